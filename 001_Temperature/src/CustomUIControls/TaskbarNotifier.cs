@@ -551,7 +551,7 @@ namespace CustomUIControls
 			} 
 			catch (Exception ex)
 			{
-			    Temperature.LogFile.MetLogStream.MetLog(ex.ToString());
+			    LogFile.MetLogStream.MetLog(ex.ToString());
 			}
 		}
 

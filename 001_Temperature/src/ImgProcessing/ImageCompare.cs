@@ -39,7 +39,7 @@ namespace ImgProcessing
             Rectangle rect = new Rectangle((int)bounds.X, (int)bounds.Y, (int)bounds.Width, (int)bounds.Height);
 
             // Lock bitmap and return bitmap data
-            width = ((int)bounds.Width) * sizeof(Pixel);
+            width = ((int)bounds.Width) * sizeof(PixelData);
             if (width % 4 != 0) width = 4 * (width / 4 + 1);
 
             bitmapData = flag.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);

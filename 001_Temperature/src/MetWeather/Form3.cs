@@ -50,9 +50,22 @@ namespace MetWeather
 		private bool pause=false;
 		private int p;
 		private int fileCountAvi = 0;
-		public Form3()
+		private string loopTitle;
+		private string printTitle;
+		protected bool markRegion = true;
+		public Form3() : this("", "Local Radar Loop", "Local Radar Loop Image: " + TemperatureForm.RadCity)
 		{
+		}
+		/// <summary>
+		/// A loop over the frames in data plus subFolder, titled loopTitle on screen and printTitle on paper
+		/// </summary>
+		protected Form3(string subFolder, string loopTitle, string printTitle)
+		{
+			this.m_imagePath += subFolder;
+			this.loopTitle = loopTitle;
+			this.printTitle = printTitle;
 			InitializeComponent();
+			this.Text = loopTitle + " [F1 for Help]";
 			this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 
 
@@ -65,7 +78,7 @@ namespace MetWeather
 				toolTip1.ShowAlways = true;
 				
 				// Set up the ToolTip text for the Button and Checkbox.
-				toolTip1.SetToolTip(this.logoPictureBox, "The radar images which comprise the Local Radar Loop.");
+				toolTip1.SetToolTip(this.logoPictureBox, "The radar images which comprise the " + loopTitle + ".");
 				toolTip1.SetToolTip(this.Print, "Print\r\nUnavailable unless loop is paused.");
 				toolTip1.SetToolTip(this.PrintP, "Print Preview\r\nUnavailable unless loop is paused.");
 				toolTip1.SetToolTip(this.PrintSet, "Print Setup\r\nUnavailable unless loop is paused.");
@@ -553,6 +566,7 @@ namespace MetWeather
 		/// </summary>
 		private void logoPictureBox_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
+			if (!markRegion) return;
 			Graphics g = e.Graphics;
 			float zoom2 = TemperatureForm.zoom * 1f;
 			float ptX=logoPictureBox.Width / (640f * .165625f) ;
@@ -777,7 +791,7 @@ namespace MetWeather
 			int printableareaBottom = printDocument1.PrinterSettings.DefaultPageSettings.Margins.Bottom;
 			int printableareaPageHeight = printDocument1.PrinterSettings.DefaultPageSettings.PaperSize.Height;
 
-			e.Graphics.DrawString("Local Radar Loop Image: " + TemperatureForm.RadCity, new Font("Arial", 14, FontStyle.Bold), 
+			e.Graphics.DrawString(printTitle, new Font("Arial", 14, FontStyle.Bold), 
 				Brushes.Firebrick, printableareaLeft, printableareaTop + 15);	
 			e.Graphics.DrawString(txtFrame.Text, new Font("Arial", 12, FontStyle.Bold), Brushes.Black, 
 				printableareaLeft, printableareaTop + 40);	
@@ -790,6 +804,9 @@ namespace MetWeather
 			e.Graphics.DrawImage(this.logoPictureBox.Image,(printableareaPageWidth - this.logoPictureBox.Image.Width)/2, printableareaTop + 120, 
 				this.logoPictureBox.Image.Width, this.logoPictureBox.Image.Height);
 
+			penHorLine.Dispose();
+			penHorLine2.Dispose();
+			if (!markRegion) return;
 			float zoom2 = TemperatureForm.zoom * 1f;
 						float ptX=logoPictureBox.Width / (640f * .165625f) ;
 			float ptY = logoPictureBox.Height / (640f * .15f);
@@ -804,8 +821,6 @@ namespace MetWeather
 				rectXsize, 
 				rectYsize);
 			linepen.Dispose();
-			penHorLine.Dispose();
-			penHorLine2.Dispose();
 		}
 
 		/// <summary>

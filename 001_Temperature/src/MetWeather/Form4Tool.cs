@@ -12,7 +12,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SourceGrid2;
-using ColorTrackBar;
 namespace MetWeather
 {
 	using Temperature;

@@ -10,9 +10,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using SourceGrid2;
 using SourceGrid2.Cells.Real;
-using SourceGrid2.Cells.Virtual;
 using SourceGrid2.Cells;
-using SourceGrid2.Cells.Controllers;
 
 namespace Temperature
 {

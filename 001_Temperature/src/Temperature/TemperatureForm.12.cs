@@ -14,7 +14,6 @@ namespace Temperature
 	using SGC = System.Globalization;
 	using System.Net;
 	using System.Net.Sockets;
-	using Ralrilix;
 	using Timer = System.Timers.Timer;
 
 	public partial class TemperatureForm : System.Windows.Forms.Form
@@ -24,6 +23,7 @@ namespace Temperature
         private void GetForecast()
         {
             string httpPath = ForecastLoc;
+            int WarningFound = 0;
             taskHeadTemp = "";
             taskbarForecast = "";
             taskbarDay = "";

@@ -3,12 +3,10 @@ using System.IO.IsolatedStorage;
 using System.Drawing; 
 using System.ComponentModel; 
 using System.Windows.Forms; 
-using Globals;
 using GradientControls;
 using Microsoft.Win32;
 using System.Threading;
 using System.Drawing.Drawing2D; 
-using Metar.Properties; 
 using SourceGrid2;
 
 namespace Temperature
@@ -825,68 +823,6 @@ namespace Temperature
 	}
         #endregion
         #region Non Designer Modified Declarations
-        private System.Windows.Forms.TextBox zipcodeBox;
-        private System.Windows.Forms.Button updateButton;
-        private System.Windows.Forms.NotifyIcon notifyIcon1;
-        private System.Windows.Forms.Button FindMetar;
-        private System.Windows.Forms.Timer timer1;
-        private System.Windows.Forms.ImageList imageListIcons32;
-        private System.Windows.Forms.ImageList imageListIcons48;
-        private System.Windows.Forms.Label CityLocation;
-        private System.Windows.Forms.Label MetTime;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.PictureBox imgCtrl;
-        private System.Windows.Forms.PictureBox imgCtrlZoom;
-        private System.Windows.Forms.Label zoomPercent;
-        private System.Windows.Forms.Button Animate;
-        private System.Windows.Forms.PictureBox LCDBg;
-        private System.Windows.Forms.PictureBox OrangeBG;
-        private System.Windows.Forms.ImageList DigitSm;
-        private System.Windows.Forms.ImageList ODigitSm;
-        private System.Windows.Forms.ImageList DigitBG;
-        private System.Windows.Forms.ImageList ODigitBG;
-        private System.Windows.Forms.PictureBox imgCrtlNation;
-        private System.Windows.Forms.Button NatLoop;
-        private System.Windows.Forms.ImageList CloudsD;
-        private System.Windows.Forms.ImageList CloudsN;
-        private System.Windows.Forms.PictureBox IconClouds;
-        private System.Windows.Forms.Button extrema;
-        private System.Windows.Forms.Button forcast;
-        private System.Windows.Forms.Label warning;
-        private System.Windows.Forms.ImageList forecastIcons;
-        private System.Windows.Forms.ImageList forecastIconsN;
-        private GradientControls.ColorTrackBar zoomLevelA;
-        private System.Windows.Forms.Label zoomLabel;
-        private System.Windows.Forms.ImageList imageListIconsLoop;
-        private System.Windows.Forms.PrintDialog printDialog1;
-        private System.Windows.Forms.PrintPreviewDialog printPreviewDialog1;
-        private System.Drawing.Printing.PrintDocument printDocument1;
-        private System.Windows.Forms.PageSetupDialog pageSetupDialog1;
-        private System.Windows.Forms.ImageList imageWarnIcon;
-        private System.Windows.Forms.Button Options;
-        private System.Windows.Forms.CheckBox Topmost;
-        private System.Windows.Forms.Button Interface;
-        private System.Windows.Forms.CheckBox RadarCB;
-        private System.Windows.Forms.Button buttonHelp;
-        private System.Windows.Forms.ContextMenu contextMenu1;
-        private System.Windows.Forms.MenuItem menuThis;
-        private System.Windows.Forms.MenuItem menuQS;
-        private System.Windows.Forms.MenuItem menuWeb;
-        private System.Windows.Forms.MenuItem menuForum;
-        private System.Windows.Forms.MenuItem menuIndex;
-        private System.Windows.Forms.MenuItem menuContents;
-        private System.Windows.Forms.MenuItem menuWebHelp;
-        private System.Windows.Forms.MenuItem menuItem1;
-        private System.Windows.Forms.MenuItem menuItem5;
-        private System.Windows.Forms.MenuItem menuTutorial;
-        private System.Windows.Forms.Button aboutButton;
-        private System.Windows.Forms.MenuItem menuDonate;
-        private System.Windows.Forms.Button PrintSet;
-        private System.Windows.Forms.Button printD;
-        private System.Windows.Forms.Button PPreview;
-        private System.Windows.Forms.ToolTip toolTip1;
-        private Metar.Grid grid1;
-        private System.Windows.Forms.Button Donate;
         #endregion
 	}
 }

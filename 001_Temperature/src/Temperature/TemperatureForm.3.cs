@@ -11,7 +11,6 @@ using System.Security.Policy;
 using System.Security.Permissions;
 
 using ThreadState = System.Threading.ThreadState;
-using AutoPathSound;
 using WorkerThreadClass;
 using Metar;
 using SSCalc;

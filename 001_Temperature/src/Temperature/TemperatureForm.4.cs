@@ -8,7 +8,6 @@ using System.Net;
 using System.Security.Permissions;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
-using TMan;
 
 
 namespace Temperature

@@ -12,7 +12,6 @@ using System.Text.RegularExpressions;
 using CustomUIControls;
 using Metar;
 using SourceGrid2;
-using Ini;
 using MetWeather;
 using WorkerThreadClass;
 using LogFile;

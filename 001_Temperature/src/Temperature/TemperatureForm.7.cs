@@ -21,7 +21,7 @@ namespace Temperature
 			
 			Match mt = r.Match(time);
 
-			DateTime dt = DateTime.Parse(mt.Value);
+			DateTime dt = mt.Success ? DateTime.Parse(mt.Value) : DateTime.Now;
 			if (Hour24Format) {
 				newDate = dt.ToString("HH:mm:ss");
 			}

@@ -1,0 +1,75 @@
+using System.Drawing;
+using MetWeather;
+using MetWeather.Mathrgb;
+using Xunit;
+
+namespace MetWeather.Tests
+{
+    public class HSLFilteringTests
+    {
+        // The reflectivity swatches of Form10's fifteen levels, weakest first.
+        static readonly Color[] Levels =
+        {
+            Color.FromArgb(0, 236, 236), Color.FromArgb(1, 160, 246), Color.FromArgb(0, 0, 246),
+            Color.FromArgb(0, 255, 0), Color.FromArgb(0, 200, 0), Color.FromArgb(0, 144, 0),
+            Color.FromArgb(255, 255, 0), Color.FromArgb(231, 192, 0), Color.FromArgb(255, 144, 0),
+            Color.FromArgb(255, 0, 0), Color.FromArgb(214, 0, 0), Color.FromArgb(192, 0, 0),
+            Color.FromArgb(255, 0, 255), Color.FromArgb(153, 85, 201), Color.FromArgb(255, 255, 255),
+        };
+
+        static Bitmap Swatches()
+        {
+            Bitmap b = new Bitmap(Levels.Length, 1, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            for (int i = 0; i < Levels.Length; i++) b.SetPixel(i, 0, Levels[i]);
+            return b;
+        }
+
+        static bool[] Removed(int hueMin, int hueMax, double lumMin, double lumMax, bool outside = false)
+        {
+            HSLFiltering filter = new HSLFiltering();
+            filter.Hue = new Range(hueMin, hueMax);
+            filter.Saturation = new RangeD(0, 1);
+            filter.Luminance = new RangeD(lumMin, lumMax);
+            filter.FillOutsideRange = outside;
+            Bitmap b = filter.Apply(Swatches());
+            bool[] removed = new bool[Levels.Length];
+            for (int i = 0; i < Levels.Length; i++) removed[i] = b.GetPixel(i, 0).ToArgb() != Levels[i].ToArgb();
+            return removed;
+        }
+
+        [Fact]
+        public void Form5EnhancedRemovesTheBlueEchoesOnly()
+        {
+            // Form5's "Enhanced": hue 170 to 260, any saturation and luminance.
+            Assert.Equal(new[] { true, true, true, false, false, false, false, false, false, false, false, false, false, false, false },
+                Removed(170, 260, 0, 1));
+            // Form5 unchecked: saturation and luminance both 1, which no colour has.
+            HSLFiltering plain = new HSLFiltering();
+            plain.Saturation = new RangeD(1, 1);
+            plain.Luminance = new RangeD(1, 1);
+            Assert.Equal(0, plain.CountPix(Swatches()));
+        }
+
+        [Fact]
+        public void AHueRangeWhoseMinIsAboveMaxWrapsThroughRed()
+        {
+            // Form10's level 13 keeps magenta and the levels above it, removing all that is below.
+            bool[] removed = Removed(322, 260, 0.273, 0.91);
+            for (int i = 0; i < 12; i++) Assert.True(removed[i], "level " + (i + 1));
+            Assert.False(removed[12]);
+            Assert.False(removed[13]);
+        }
+
+        [Fact]
+        public void FillOutsideRangeFillsAndCountsTheComplement()
+        {
+            HSLFiltering filter = new HSLFiltering();
+            filter.Hue = new Range(170, 260);
+            filter.FillOutsideRange = true;
+            Assert.Equal(Levels.Length - 3, filter.CountPix(Swatches()));
+            bool[] removed = Removed(170, 260, 0, 1, true);
+            Assert.False(removed[2]);
+            Assert.True(removed[3]);
+        }
+    }
+}
