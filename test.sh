@@ -6,8 +6,8 @@ dotnet build MetWeather.sln -nologo -v q
 export MONO_IOMAP=all LANG=en_US.UTF-8
 out=$(mktemp)
 set +e
-xvfb-run -a -s "-screen 0 1024x768x24" mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
-  tests/MetWeather.Tests/bin/Debug/net48/MetWeather.Tests.dll -parallel none 2>&1 | tee "$out"
+xvfb-run -a -s "-screen 0 1024x768x24" mono tests/MetWeather.Tests/bin/Debug/net48/xunit.console.exe \
+  tests/MetWeather.Tests/bin/Debug/net48/MetWeather.Tests.dll -parallel none -noshadow 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
 sum=$(grep -E "Total: [0-9]+" "$out" | tail -1)

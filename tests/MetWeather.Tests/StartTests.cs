@@ -1,0 +1,52 @@
+using System.Linq;
+using System.Windows.Forms;
+using Temperature;
+using Xunit;
+
+namespace MetWeather.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void TheMainWindowLoadsTheDefaultSettingsWithNoLocation()
+        {
+            Program.PutSettings();
+            using (TemperatureForm main = new TemperatureForm())
+            {
+                main.Show();
+                Assert.Contains("Default Location not set", main.AllText);
+                Assert.Equal("Default Location not set.", Program.Get<NotifyIcon>(main, "notifyIcon1").Text);
+                Assert.False(Program.Get<Button>(main, "Animate").Enabled);
+                Assert.True(Program.Get<Button>(main, "FindMetar").Enabled);
+                Assert.Equal(10 * 60 * 1000, Program.Get<Timer>(main, "timer1").Interval);
+            }
+        }
+
+        [Fact]
+        public void DisplayOptionsOkSwitchesTheDataFace()
+        {
+            TemperatureForm.DataFace = "G";
+            using (Form4 options = new Form4())
+            {
+                Program.Get<RadioButton>(options, "radioLCD").Checked = true;
+                Program.Click(options, "OKa_Click");
+            }
+            Assert.Equal("L", TemperatureForm.DataFace);
+        }
+
+        [Fact]
+        public void TheWindowTabOpensWithTheReadingOfTheSettings()
+        {
+            Program.PutSettings("tempLoc", "True", "tempSmData", "DP");
+            using (TemperatureForm main = new TemperatureForm())
+            {
+                main.Show();
+                FormTool tab = Application.OpenForms.OfType<FormTool>().Single();
+                Assert.True(Program.Get<MenuItem>(tab, "menuDew").Checked);
+                Assert.False(Program.Get<MenuItem>(tab, "menuTemp").Checked);
+                tab.Close();
+            }
+            TemperatureForm.TemperatureLoc = false;
+        }
+    }
+}
