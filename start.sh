@@ -7,9 +7,15 @@ export MONO_IOMAP=all LANG=en_US.UTF-8
 # Mono's CommonApplicationData is /usr/share: the installer put a settings file there.
 settings=/usr/share/Jennings/Metar
 [ -f "$settings/settings.xml" ] || { mkdir -p "$settings"; cp "$bin/settings.xml" "$settings/"; }
+# The weather servers' stand-in, reached through http_proxy; the program's URLs stay as they are.
+port=${WEATHER_PORT:-8079}
+mono stubs/WeatherServer/bin/Debug/net48/WeatherServer.exe "$port" stubs/WeatherServer/data > /tmp/weather-stand-in.log 2>&1 &
+trap 'kill $! 2>/dev/null' EXIT
+export http_proxy=http://127.0.0.1:$port
+stubs/backslash-links.sh "$bin"
 cd "$bin"
 if [ -n "${DISPLAY:-}" ]; then
-  exec mono MetWeather.exe "$@"
+  mono MetWeather.exe "$@"
 else
-  exec xvfb-run -a -s "-screen 0 1024x768x24" mono MetWeather.exe "$@"
+  xvfb-run -a -s "-screen 0 1024x768x24" mono MetWeather.exe "$@"
 fi

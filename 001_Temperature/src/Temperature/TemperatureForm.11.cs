@@ -146,7 +146,7 @@ namespace Temperature
                  XmlTextReader reader = null;
                  string path = "";
                  path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                 path = path + "\\Beldalix\\Metar\\forecast.xml";
+                 path = path + "\\Jennings\\Metar\\forecast.xml";
                Image icon1 = null, icon2 = null , icon3 = null, icon4 = null;
                string curCode1 = "";
                string curCode2 = "";

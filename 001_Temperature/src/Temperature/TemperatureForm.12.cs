@@ -33,7 +33,7 @@ namespace Temperature
             Boolean regExCorrect = false;
 
             string dataFileLoc = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            dataFileLoc += "\\Beldalix\\Metar\\forecast.xml";
+            dataFileLoc += "\\Jennings\\Metar\\forecast.xml";
 
             int today,
                 tonight,

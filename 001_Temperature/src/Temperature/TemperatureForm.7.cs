@@ -1247,7 +1247,7 @@ namespace Temperature
 				{
 					metWindDir2 = "NW";
 				}
-				if(WDeg2 == 0)
+				if(WDeg2 == 0 || WDeg2 == 360)
 				{
 					metWindDir2 = "N";
 				}
