@@ -4,6 +4,7 @@ set -eu
 cd "$(dirname "$0")"
 dotnet build MetWeather.sln -nologo -v q
 export MONO_IOMAP=all LANG=en_US.UTF-8
+stubs/backslash-links.sh tests/MetWeather.Tests/bin/Debug/net48
 out=$(mktemp)
 set +e
 xvfb-run -a -s "-screen 0 1024x768x24" mono tests/MetWeather.Tests/bin/Debug/net48/xunit.console.exe \

@@ -31,23 +31,32 @@ namespace MetWeather.Tests
             filter.Saturation = new RangeD(0, 1);
             filter.Luminance = new RangeD(lumMin, lumMax);
             filter.FillOutsideRange = outside;
-            Bitmap b = filter.Apply(Swatches());
-            bool[] removed = new bool[Levels.Length];
-            for (int i = 0; i < Levels.Length; i++) removed[i] = b.GetPixel(i, 0).ToArgb() != Levels[i].ToArgb();
-            return removed;
+            return Changed(filter.Apply(Swatches()));
+        }
+
+        static bool[] Changed(Image shown)
+        {
+            Bitmap b = (Bitmap)shown;
+            bool[] changed = new bool[Levels.Length];
+            for (int i = 0; i < Levels.Length; i++) changed[i] = b.GetPixel(i, 0).ToArgb() != Levels[i].ToArgb();
+            return changed;
         }
 
         [Fact]
-        public void Form5EnhancedRemovesTheBlueEchoesOnly()
+        public void TheEnhancedLocalRadarRemovesTheBlueEchoesOnly()
         {
-            // Form5's "Enhanced": hue 170 to 260, any saturation and luminance.
-            Assert.Equal(new[] { true, true, true, false, false, false, false, false, false, false, false, false, false, false, false },
-                Removed(170, 260, 0, 1));
-            // Form5 unchecked: saturation and luminance both 1, which no colour has.
-            HSLFiltering plain = new HSLFiltering();
-            plain.Saturation = new RangeD(1, 1);
-            plain.Luminance = new RangeD(1, 1);
-            Assert.Equal(0, plain.CountPix(Swatches()));
+            Form5.imgName = "Local";
+            Temperature.TemperatureForm.CurrentRadar = Swatches();
+            using (Form5 radar = new Form5())
+            {
+                System.Windows.Forms.CheckBox enhanced = Program.Get<System.Windows.Forms.CheckBox>(radar, "checkEnh");
+                System.Windows.Forms.PictureBox picture = Program.Get<System.Windows.Forms.PictureBox>(radar, "pictureBox1");
+                enhanced.Checked = true;
+                Assert.Equal(new[] { true, true, true, false, false, false, false, false, false, false, false, false, false, false, false },
+                    Changed(picture.Image));
+                enhanced.Checked = false;
+                Assert.DoesNotContain(true, Changed(picture.Image));
+            }
         }
 
         [Fact]

@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -14,6 +18,70 @@ namespace MetWeather.Tests
     {
         public static readonly string SettingsFolder =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Jennings", "Metar");
+
+        public static readonly string DataFolder = Path.Combine(Application.StartupPath, "data");
+        static bool serving;
+
+        /// <summary>
+        /// Starts the weather servers' stand-in on a free port and points the program's web
+        /// requests at it, as http_proxy does at a start.
+        /// </summary>
+        public static void ServeWeather()
+        {
+            if (serving) return;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string data = Path.GetFullPath(Path.Combine(Application.StartupPath, "../../../../../stubs/WeatherServer/data"));
+            new Thread(() => WeatherServer.Program.Main(new[] { port.ToString(), data })) { IsBackground = true }.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            Thread.Sleep(500);
+            serving = true;
+        }
+
+        /// <summary>A main window started on the default settings, with the data folder emptied.</summary>
+        public static Temperature.TemperatureForm Start()
+        {
+            ServeWeather();
+            Application.DoEvents();
+            if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
+            PutSettings();
+            Temperature.TemperatureForm.newLocation = false;
+            Temperature.TemperatureForm.ConnectionsError = false;
+            Temperature.TemperatureForm main = new Temperature.TemperatureForm();
+            main.Show();
+            return main;
+        }
+
+        /// <summary>Picks a station in Choose Location (Form2) as a user would, through FindMetar.</summary>
+        public static void ChooseLocation(Temperature.TemperatureForm main, string state, string city)
+        {
+            System.Windows.Forms.Timer picker = new System.Windows.Forms.Timer { Interval = 50 };
+            picker.Tick += (s, e) =>
+            {
+                Form2 dialog = Application.OpenForms.OfType<Form2>().FirstOrDefault();
+                if (dialog == null) return;
+                picker.Stop();
+                Get<ComboBox>(dialog, "stateBox").SelectedItem = state;
+                Get<ListBox>(dialog, "cityList").SelectedItem = city;
+                Click(dialog, "OK_Click");
+            };
+            picker.Start();
+            Click(main, "FindMetar_Click");
+            picker.Dispose();
+        }
+
+        /// <summary>Lets the window run until the condition holds, 30 seconds at the most.</summary>
+        public static bool WaitFor(Func<bool> condition)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end; Thread.Sleep(50))
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+            }
+            return false;
+        }
 
         /// <summary>The shipped default settings, with some keys set to other values.</summary>
         public static void PutSettings(params string[] keyValues)

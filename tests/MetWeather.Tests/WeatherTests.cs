@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Temperature;
+using Xunit;
+
+namespace MetWeather.Tests
+{
+    public class WeatherTests
+    {
+        static string Forecast { get { return Path.Combine(Program.SettingsFolder, "forecast.xml"); } }
+
+        static int Frames(string folder)
+        {
+            string path = Path.Combine(Program.DataFolder, folder);
+            return Directory.Exists(path) ? Directory.GetFiles(path, "*.jpg").Length : 0;
+        }
+
+        [Fact]
+        public void ChoosingTwoStationsShowsEachOnesConditionsRadarMapsAndWarning()
+        {
+            using (TemperatureForm main = Program.Start())
+            {
+                Metar.Grid grid = Program.Get<Metar.Grid>(main, "grid1");
+                Label warning = Program.Get<Label>(main, "warning");
+
+                Program.ChooseLocation(main, "Illinois", "Chicago O'Hare");
+                Assert.Equal("KORD", main.zipcodeBox.Text);
+                Assert.Equal("Chicago O'Hare, Illinois", Program.Get<Label>(main, "CityLocation").Text);
+                Assert.Equal("CST", TemperatureForm.tz);
+                Assert.True(Program.WaitFor(() => grid.getValue(1, 0) == "24.8°F" && File.Exists(Forecast)
+                    && Frames(Path.Combine("USAux", "UV")) == 1));
+                Assert.Equal("13.8  mph N", grid.getValue(1, 4));
+                Assert.Contains("No Watches", warning.Text);
+                Assert.Equal(1, Frames(""));
+                Assert.Equal(1, Frames("US"));
+
+                Program.ChooseLocation(main, "Arizona", "Phoenix");
+                Assert.Equal("http://radar.weather.gov/ridge/RadarImg/N0R/IWA_N0R_0.gif", main.RadImage);
+                Assert.True(Program.WaitFor(() => warning.Text.Contains("HEAT ADVISORY")
+                    && Program.Get<Button>(main, "updateButton").Enabled));
+                Assert.Equal("100.4°F", grid.getValue(1, 0));
+                Assert.DoesNotContain("More", warning.Text);
+                Assert.Equal("MST", TemperatureForm.tz);
+            }
+        }
+
+        [Fact]
+        public void TheReportIsReadIntoEachReading()
+        {
+            using (TemperatureForm main = new TemperatureForm())
+            {
+                Assert.Equal("24.8", main.Temp("KORD 181751Z 36012KT 10SM BKN035 M04/M09 A3021"));
+                Assert.Equal("15.8", main.Dew("KORD 181751Z 36012KT 10SM BKN035 M04/M09 A3021"));
+                Assert.Equal("100.4", main.Temp("KPHX 181751Z 27008KT 10SM FEW120 38/08 A2985"));
+                Assert.Equal("30.21", main.Barom("KORD 181751Z 36012KT 10SM BKN035 M04/M09 A3021"));
+                Assert.Equal("17.3|28.8", main.Wind("KIND 181754Z 27015G25KT 10SM OVC020 02/M03 A2998"));
+                Assert.Equal("0.0|0.0", main.Wind("KSPI 181754Z 00000KT 10SM CLR M07/M12 A3030"));
+                Assert.Equal("N", main.WindDirection("KORD 181751Z 36012KT 10SM BKN035 M04/M09 A3021"));
+                Assert.Equal("W", main.WindDirection("KIND 181754Z 27015G25KT 10SM OVC020 02/M03 A2998"));
+                Assert.Equal("SW", main.WindDirection("KJFK 181751Z 22008KT 10SM FEW250 08/01 A3005"));
+                Assert.Equal("OVC", main.Clds("KIND 181754Z 27015G25KT 10SM OVC020 02/M03 A2998"));
+                Assert.Equal("CLR", main.Clds("KSPI 181754Z 00000KT 10SM CLR M07/M12 A3030"));
+            }
+        }
+
+        [Fact]
+        public void EachRadarUpdateAfterTheIntervalKeepsAFrameAndTheLoopExportsThemToAvi()
+        {
+            using (TemperatureForm main = Program.Start())
+            {
+                main.RadImage = "http://radar.weather.gov/ridge/RadarImg/N0R/LOT_N0R_0.gif";
+                Directory.CreateDirectory(Program.DataFolder); // as FirstEntryPoint does
+                Program.Call(main, "LoadImage");
+                string first = Directory.GetFiles(Program.DataFolder, "*.jpg").Single();
+                File.SetLastWriteTime(first, DateTime.Now.AddMinutes(-10)); // the update interval has passed
+                Program.Call(main, "LoadImage");
+                Assert.Equal(2, Directory.GetFiles(Program.DataFolder, "*.jpg").Length);
+
+                using (Form3 loop = new Form3())
+                {
+                    Assert.Equal(2, Program.Get<int>(loop, "fileCount"));
+                    string avi = Path.Combine(Path.GetTempPath(), "loop.avi");
+                    Program.Call(loop, "CreateAvi", avi, Program.DataFolder);
+                    byte[] bytes = File.ReadAllBytes(avi);
+                    Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(bytes, 0, 4));
+                    Assert.Equal("AVI ", System.Text.Encoding.ASCII.GetString(bytes, 8, 4));
+                    Assert.Equal(2, BitConverter.ToInt32(bytes, 48));      // avih: total frames
+                    Assert.Equal(600, BitConverter.ToInt32(bytes, 64));    // avih: width
+                    Assert.Equal(bytes.Length - 8, BitConverter.ToInt32(bytes, 4));
+                }
+            }
+        }
+
+        [Fact]
+        public void TheNationalRadarIsKeptForTheUSLoop()
+        {
+            using (TemperatureForm main = Program.Start())
+            {
+                Program.Call(main, "LoadNationalImage");
+                Assert.Single(Directory.GetFiles(Path.Combine(Program.DataFolder, "US"), "*.jpg"));
+                using (Form6 loop = new Form6())
+                {
+                    Assert.Equal(1, Program.Get<int>(loop, "fileCount"));
+                    Assert.StartsWith("U.S. Radar Loop", loop.Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheForecastIsWrittenWhereTheForecastWindowReadsIt()
+        {
+            using (TemperatureForm main = Program.Start())
+            {
+                main.ForecastLoc = "http://weather.noaa.gov/pub/data/forecasts/zone/az/azz023.txt";
+                Program.Call(main, "GetForecast");
+                Program.Call(main, "GetForecast"); // a second fetch counts its own warnings
+                Label warning = Program.Get<Label>(main, "warning");
+                Assert.Contains("HEAT ADVISORY", warning.Text);
+                Assert.DoesNotContain("More", warning.Text);
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(Forecast);
+                Assert.Contains("HEAT ADVISORY", doc.SelectSingleNode("//Warning").InnerText);
+                using (Form8 window = new Form8())
+                {
+                    string shown = Program.Get<RichTextExLib.RichTextBoxEx>(window, "richForcast").Text;
+                    Assert.Contains("HEAT ADVISORY", shown);
+                    Assert.Contains("SATURDAY", shown);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheExtremaKeepTheHighAndTheLowAndFillTheTable()
+        {
+            using (TemperatureForm main = Program.Start())
+            {
+                foreach (string f in Directory.GetFiles(Program.SettingsFolder, "extrema*.xml")) File.Delete(f);
+                TemperatureForm.tz = "EST";
+                main.zipcodeBox.Text = "KIND";
+                Program.Call(main, "MetarInit");
+                main.zipcodeBox.Text = "KORD";
+                Program.Call(main, "MetarInit");
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(Path.Combine(Program.SettingsFolder, "extrema.xml"));
+                Assert.Equal("35.6", doc.SelectSingleNode("//Temperature").InnerText);
+                Assert.Equal("24.8", doc.SelectSingleNode("//TemperatureL").InnerText);
+                using (Form7 table = new Form7())
+                {
+                    SourceGrid2.Grid grid = Program.Get<SourceGrid2.Grid>(table, "grid1");
+                    Assert.Equal("35.6", grid[1, 2].ToString());
+                    Assert.Equal("24.8", grid[2, 2].ToString());
+                }
+            }
+        }
+
+        [Fact]
+        public void TheSunTableFollowsTheStation()
+        {
+            using (TemperatureForm main = new TemperatureForm())
+            {
+                TemperatureForm.MetLat = "41.9786";
+                TemperatureForm.MetLong = "-87.9048";
+                TemperatureForm.tz = "CST";
+                main.LoadTimeZValues();
+                DateTime twiRise = Program.Get<DateTime>(main, "twiRise"), sunrise = Program.Get<DateTime>(main, "sunrise");
+                DateTime sunset = Program.Get<DateTime>(main, "sunset"), twiSet = Program.Get<DateTime>(main, "twiSet");
+                Assert.True(twiRise < sunrise && sunrise < sunset && sunset < twiSet);
+                Assert.InRange((sunset - sunrise).TotalHours, 8.5, 15.5);
+            }
+        }
+    }
+}
