@@ -49,6 +49,7 @@ namespace MetWeather.Tests
             PutSettings();
             Temperature.TemperatureForm.newLocation = false;
             Temperature.TemperatureForm.ConnectionsError = false;
+            Temperature.TemperatureForm.radio20a = false;
             Temperature.TemperatureForm main = new Temperature.TemperatureForm();
             main.Show();
             return main;
@@ -57,18 +58,27 @@ namespace MetWeather.Tests
         /// <summary>Picks a station in Choose Location (Form2) as a user would, through FindMetar.</summary>
         public static void ChooseLocation(Temperature.TemperatureForm main, string state, string city)
         {
-            System.Windows.Forms.Timer picker = new System.Windows.Forms.Timer { Interval = 50 };
-            picker.Tick += (s, e) =>
+            InDialog<Form2>(main, "FindMetar_Click", dialog =>
             {
-                Form2 dialog = Application.OpenForms.OfType<Form2>().FirstOrDefault();
-                if (dialog == null) return;
-                picker.Stop();
                 Get<ComboBox>(dialog, "stateBox").SelectedItem = state;
                 Get<ListBox>(dialog, "cityList").SelectedItem = city;
                 Click(dialog, "OK_Click");
+            });
+        }
+
+        /// <summary>Clicks a button of the main window and works the dialog it opens.</summary>
+        public static void InDialog<T>(Temperature.TemperatureForm main, string handler, Action<T> work) where T : Form
+        {
+            System.Windows.Forms.Timer picker = new System.Windows.Forms.Timer { Interval = 50 };
+            picker.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog == null) return;
+                picker.Stop();
+                work(dialog);
             };
             picker.Start();
-            Click(main, "FindMetar_Click");
+            Click(main, handler);
             picker.Dispose();
         }
 
