@@ -20,6 +20,7 @@ namespace MetWeather.Tests
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Jennings", "Metar");
 
         public static readonly string DataFolder = Path.Combine(Application.StartupPath, "data");
+        public static readonly string ServedData = Path.GetFullPath(Path.Combine(Application.StartupPath, "../../../../../stubs/WeatherServer/data"));
         static bool serving;
 
         /// <summary>
@@ -33,8 +34,7 @@ namespace MetWeather.Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string data = Path.GetFullPath(Path.Combine(Application.StartupPath, "../../../../../stubs/WeatherServer/data"));
-            new Thread(() => WeatherServer.Program.Main(new[] { port.ToString(), data })) { IsBackground = true }.Start();
+            new Thread(() => WeatherServer.Program.Main(new[] { port.ToString(), ServedData })) { IsBackground = true }.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             Thread.Sleep(500);
             serving = true;

@@ -12,6 +12,22 @@ namespace MetWeather.Tests
     {
         static string Forecast { get { return Path.Combine(Program.SettingsFolder, "forecast.xml"); } }
 
+        /// <summary>Whether the newest local frame shows the stand-in's radar image of the site.</summary>
+        static bool FrameOf(string site)
+        {
+            string served = Path.Combine(Program.ServedData, "radar.weather.gov/ridge/RadarImg/N0R/" + site + "_N0R_0.gif");
+            string frame = Directory.GetFiles(Program.DataFolder, "*.jpg").OrderBy(File.GetLastWriteTime).Last();
+            using (System.Drawing.Bitmap a = new System.Drawing.Bitmap(served))
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(frame)))))
+            {
+                int same = 0;
+                for (int x = 0; x < a.Width; x += 5)
+                    for (int y = 0; y < a.Height; y += 5)
+                        if (a.GetPixel(x, y) == b.GetPixel(x, y)) same++;
+                return same > 0.95 * (a.Width / 5) * (a.Height / 5);
+            }
+        }
+
         static int Frames(string folder)
         {
             string path = Path.Combine(Program.DataFolder, folder);
@@ -35,6 +51,7 @@ namespace MetWeather.Tests
                 Assert.Equal("13.8  mph N", grid.getValue(1, 4));
                 Assert.Contains("No Watches", warning.Text);
                 Assert.Equal(1, Frames(""));
+                Assert.True(FrameOf("LOT"));
                 Assert.Equal(1, Frames("US"));
 
                 Program.ChooseLocation(main, "Arizona", "Phoenix");
@@ -42,6 +59,8 @@ namespace MetWeather.Tests
                 Assert.True(Program.WaitFor(() => warning.Text.Contains("HEAT ADVISORY")
                     && Program.Get<Button>(main, "updateButton").Enabled));
                 Assert.Equal("100.4°F", grid.getValue(1, 0));
+                Assert.Equal(1, Frames(""));
+                Assert.True(FrameOf("IWA"));
                 Assert.DoesNotContain("More", warning.Text);
                 Assert.Equal("MST", TemperatureForm.tz);
             }

@@ -149,6 +149,12 @@ namespace Temperature
 			if(r.DialogResult == DialogResult.OK) {
 				CityLocation.Text = r.City.Trim()+", "+r.State;
 				zipcodeBox.Text = r.Metar.Trim();
+				if(oldMetCode != zipcodeBox.Text && System.IO.Directory.Exists(Application.StartupPath + "\\data")) {
+					// the local loop belongs to the old station: start the new station's radar afresh
+					foreach(string frame in System.IO.Directory.GetFiles(Application.StartupPath + "\\data", "*.jpg"))
+						System.IO.File.Delete(frame);
+					imgCtrl.Image = null;
+				}
 				RadImage = r.RadURL;
 				RadCity = r.RadCityL;
 				MetLat = r.MetSaveLat;
