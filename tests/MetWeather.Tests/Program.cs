@@ -45,7 +45,10 @@ namespace MetWeather.Tests
         {
             ServeWeather();
             Application.DoEvents();
-            if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
+            // an earlier window's update thread may still be saving maps for a moment
+            for (int tries = 0; Directory.Exists(DataFolder); tries++)
+                try { Directory.Delete(DataFolder, true); }
+                catch (IOException) when (tries < 40) { Thread.Sleep(250); }
             PutSettings();
             Temperature.TemperatureForm.newLocation = false;
             Temperature.TemperatureForm.ConnectionsError = false;
@@ -67,12 +70,12 @@ namespace MetWeather.Tests
         }
 
         /// <summary>Clicks a button of the main window and works the dialog it opens.</summary>
-        public static void InDialog<T>(Temperature.TemperatureForm main, string handler, Action<T> work) where T : Form
+        public static void InDialog<T>(Form main, string handler, Action<T> work) where T : Form
         {
             System.Windows.Forms.Timer picker = new System.Windows.Forms.Timer { Interval = 50 };
             picker.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f != main);
                 if (dialog == null) return;
                 picker.Stop();
                 work(dialog);

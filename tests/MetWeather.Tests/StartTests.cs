@@ -10,10 +10,8 @@ namespace MetWeather.Tests
         [Fact]
         public void TheMainWindowLoadsTheDefaultSettingsWithNoLocation()
         {
-            Program.PutSettings();
-            using (TemperatureForm main = new TemperatureForm())
+            using (TemperatureForm main = Program.Start())
             {
-                main.Show();
                 Assert.Contains("Default Location not set", main.AllText);
                 Assert.Equal("Default Location not set.", Program.Get<NotifyIcon>(main, "notifyIcon1").Text);
                 Assert.False(Program.Get<Button>(main, "Animate").Enabled);
@@ -47,6 +45,20 @@ namespace MetWeather.Tests
                 tab.Close();
             }
             TemperatureForm.TemperatureLoc = false;
+        }
+
+        [Fact]
+        public void AlwaysOnTopIsKeptInTheSettings()
+        {
+            using (TemperatureForm main = Program.Start())
+            {
+                Program.Get<CheckBox>(main, "Topmost").Checked = true;
+                Assert.True(main.TopMost);
+            }
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(System.IO.Path.Combine(Program.SettingsFolder, "settings.xml"));
+            Assert.Equal("True", doc.SelectSingleNode("//top").InnerText);
+            Program.PutSettings();
         }
     }
 }

@@ -168,7 +168,6 @@ namespace Temperature
 				this.RadarCB.Checked = false;
 				this.zoomLevelA.Enabled = true;
 				Interface.Enabled = true;
-				this.updateNowButton_Click(null, EventArgs.Empty);
 				fullCityName = CityLocation.Text;
 				reportTime = MetTime.Text;
 				SaveDefaultExtrema();
@@ -177,6 +176,7 @@ namespace Temperature
 					SaveDefaultExtremaLT("extremaLTM");
 					SaveDefaultExtremaLT("extremaLTW");
 				}
+				this.updateNowButton_Click(null, EventArgs.Empty);
 				UpdateTimer();
 			}
 			if(Topmost.Checked == true) {
