@@ -98,6 +98,12 @@ namespace MetWeather.Tests
                 Program.Call(main, "LoadImage");
                 Assert.Equal(2, Directory.GetFiles(Program.DataFolder, "*.jpg").Length);
 
+                GradientControls.ColorTrackBar slider = Program.Get<GradientControls.ColorTrackBar>(main, "zoomLevelA");
+                slider.Value = 50;
+                Program.Call(main, "zoomLevelA_Scroll", slider, EventArgs.Empty);
+                Assert.Equal("50%", Program.Get<Label>(main, "zoomPercent").Text);
+                Assert.Equal(2f, TemperatureForm.zoom);
+
                 using (Form3 loop = new Form3())
                 {
                     Assert.Equal(2, Program.Get<int>(loop, "fileCount"));
@@ -125,6 +131,27 @@ namespace MetWeather.Tests
                     Assert.Equal(1, Program.Get<int>(loop, "fileCount"));
                     Assert.StartsWith("U.S. Radar Loop", loop.Text);
                 }
+            }
+        }
+
+        [Fact]
+        public void TheUSRadarWindowShowsTheMaps()
+        {
+            using (TemperatureForm main = Program.Start())
+            {
+                Program.Call(main, "LoadNationalImage");
+                Program.Call(main, "SecondEntryPoint");
+                string title = null;
+                System.Drawing.Size shown = System.Drawing.Size.Empty;
+                Program.InDialog<Form5>(main, "imgCrtlNation_Click", usRadar =>
+                {
+                    Program.Click(usRadar, "HT_Click");
+                    title = usRadar.Text;
+                    shown = Program.Get<PictureBox>(usRadar, "pictureBox1").Image.Size;
+                    usRadar.Close();
+                });
+                Assert.StartsWith("Current US Predicted High Temperatures", title);
+                Assert.Equal(new System.Drawing.Size(400, 300), shown);
             }
         }
 
