@@ -31,10 +31,9 @@ namespace RichTextExLib
             int i = charFrom;
             while (i < charTo)
             {
-                int end = TokenEnd(text, i, charTo);
-                Select(i, 1);
-                Font font = SelectionFont ?? Font;
-                Color color = SelectionColor;
+                Font font;
+                Color color;
+                int end = TokenEnd(text, i, charTo, out font, out color);
                 float height = font.GetHeight(e.Graphics);
                 if (text[i] == '\n')
                 {
@@ -71,19 +70,19 @@ namespace RichTextExLib
             Select(0, 0);
         }
 
-        // A token is a line break, a run of spaces, or a word in one font and colour.
-        private int TokenEnd(string text, int start, int limit)
+        // A token is a line break, a run of spaces, or a word in one font and colour, given back.
+        private int TokenEnd(string text, int start, int limit, out Font font, out Color color)
         {
+            Select(start, 1);
+            font = SelectionFont ?? Font;
+            color = SelectionColor;
             if (text[start] == '\n') return start + 1;
             bool space = char.IsWhiteSpace(text[start]);
-            Select(start, 1);
-            Font font = SelectionFont;
-            Color color = SelectionColor;
             int end = start + 1;
             while (end < limit && text[end] != '\n' && char.IsWhiteSpace(text[end]) == space)
             {
                 Select(end, 1);
-                if (!Equals(SelectionFont, font) || SelectionColor != color) break;
+                if (!Equals(SelectionFont ?? Font, font) || SelectionColor != color) break;
                 end++;
             }
             return end;
