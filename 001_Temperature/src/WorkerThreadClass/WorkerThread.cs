@@ -1,15 +1,12 @@
 namespace WorkerThreadClass
 {
     /// <summary>
-    /// The worker object that stands beside each update thread; Kill asks the work to stop.
+    /// The worker object that stands beside each update thread; its callers call Kill as they end that thread.
     /// </summary>
     public class WorkerThread
     {
-        private volatile bool killed;
-
         public void Kill()
         {
-            killed = true;
         }
     }
 }
