@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts MetWeather (built by ./test.sh or dotnet build) under Mono with its stand-ins; in Xvfb,
-# with a system tray, when there is no display. Run as root (it sets up a printer and certificates).
+# with a window manager and a system tray, when there is no display. Run as root (it sets up a printer and certificates).
 set -eu
 cd "$(dirname "$0")"
 bin=001_Temperature/bin/Debug/net48
@@ -23,5 +23,5 @@ if [ -n "${DISPLAY:-}" ]; then
   mono MetWeather.exe "$@"
 else
   xvfb-run -a -s "-screen 0 1024x768x24" bash -c \
-    'trayer --edge top --align right --widthtype pixel --width 80 --height 24 & mono MetWeather.exe "$@"' start "$@"
+    'openbox & trayer --edge top --align right --widthtype pixel --width 80 --height 24 & mono MetWeather.exe "$@"' start "$@"
 fi

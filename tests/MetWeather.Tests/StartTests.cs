@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Temperature;
@@ -58,6 +59,38 @@ namespace MetWeather.Tests
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.Load(System.IO.Path.Combine(Program.SettingsFolder, "settings.xml"));
             Assert.Equal("True", doc.SelectSingleNode("//top").InnerText);
+            Program.PutSettings();
+        }
+
+        [Fact]
+        public void ExitAndTheCloseButtonAskOnceThenSaveTheSettingsAndEnd()
+        {
+            foreach (Action<TemperatureForm> exit in new Action<TemperatureForm>[] { main => Program.Click(main, "button1_Click"), main => main.Close() })
+            {
+                using (TemperatureForm main = Program.Start())
+                using (Timer answer = new Timer { Interval = 50 })
+                {
+                    TemperatureForm.DataFace = "L";
+                    int questions = 0;
+                    Form asked = null;
+                    answer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                        if (box == null || box == asked) return;
+                        asked = box;
+                        // Yes to the first question; No ends a second one
+                        box.Controls.OfType<Button>().First(b => b.Text == (++questions == 1 ? "Yes" : "No")).PerformClick();
+                    };
+                    answer.Start();
+                    exit(main);
+                    Assert.Equal(1, questions);
+                    Assert.True(main.IsDisposed);
+                }
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(System.IO.Path.Combine(Program.SettingsFolder, "settings.xml"));
+                Assert.Equal("L", doc.SelectSingleNode("//Iface").InnerText);
+            }
+            TemperatureForm.DataFace = "G";
             Program.PutSettings();
         }
     }

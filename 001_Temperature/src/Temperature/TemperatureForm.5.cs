@@ -598,6 +598,8 @@ namespace Temperature
 			
 		protected override void OnClosing(CancelEventArgs e)
 		{
+			// Mono's Application.Exit raises Closing again once the exit is confirmed
+			if (ExitConfirmed) return;
 			String exitMsg = "Are you sure you want to exit?";
 			String exitCaption = "MetWeather Confirmation";
 			MessageBoxButtons buttons = MessageBoxButtons.YesNo;
@@ -615,6 +617,7 @@ namespace Temperature
 							secondThread.Kill();
 						}
 						notifyIcon1.Dispose();
+						ExitConfirmed = true;
 						Application.Exit();
 				}
 				else
@@ -628,6 +631,7 @@ namespace Temperature
 				firstThread.Kill();
 				secondThread.Kill();
 				notifyIcon1.Dispose();
+				ExitConfirmed = true;
 				Application.Exit();
 			}
 		}

@@ -200,6 +200,7 @@ namespace Temperature
 						secondThread.Kill() ;
 					}
 					notifyIcon1.Dispose();
+					ExitConfirmed = true;
 					System.Windows.Forms.Application.Exit();
 				}
 			}

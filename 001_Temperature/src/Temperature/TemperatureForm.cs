@@ -35,6 +35,7 @@ namespace Temperature
 
         private ImgProcessing.ImageCompare ImgComp;
         private bool WindowsClosing;
+        private bool ExitConfirmed;
         private bool ExplorerCrash;
         private string MetarURL = "http://weather.noaa.gov/pub/data/observations/metar/stations/";
         private string NationalURL = "http://radar.weather.gov/Conus/RadarImg/latest_Small.gif";
