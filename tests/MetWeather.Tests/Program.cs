@@ -85,6 +85,24 @@ namespace MetWeather.Tests
             picker.Dispose();
         }
 
+        /// <summary>Runs the action and works each modal dialog it opens: Mono's message boxes and file dialogs too.</summary>
+        public static void Answering(Action action, Action<Form> work)
+        {
+            Form worked = null;
+            using (System.Windows.Forms.Timer picker = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                picker.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (dialog == null || dialog == worked) return;
+                    worked = dialog;
+                    work(dialog);
+                };
+                picker.Start();
+                action();
+            }
+        }
+
         /// <summary>Lets the window run until the condition holds, 30 seconds at the most.</summary>
         public static bool WaitFor(Func<bool> condition)
         {

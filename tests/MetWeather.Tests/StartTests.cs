@@ -68,21 +68,12 @@ namespace MetWeather.Tests
             foreach (Action<TemperatureForm> exit in new Action<TemperatureForm>[] { main => Program.Click(main, "button1_Click"), main => main.Close() })
             {
                 using (TemperatureForm main = Program.Start())
-                using (Timer answer = new Timer { Interval = 50 })
                 {
                     TemperatureForm.DataFace = "L";
                     int questions = 0;
-                    Form asked = null;
-                    answer.Tick += (s, e) =>
-                    {
-                        Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                        if (box == null || box == asked) return;
-                        asked = box;
-                        // Yes to the first question; No ends a second one
-                        box.Controls.OfType<Button>().First(b => b.Text == (++questions == 1 ? "Yes" : "No")).PerformClick();
-                    };
-                    answer.Start();
-                    exit(main);
+                    // Yes to the first question; No ends a second one
+                    Program.Answering(() => exit(main), box =>
+                        box.Controls.OfType<Button>().First(b => b.Text == (++questions == 1 ? "Yes" : "No")).PerformClick());
                     Assert.Equal(1, questions);
                     Assert.True(main.IsDisposed);
                 }

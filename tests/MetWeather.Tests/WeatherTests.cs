@@ -120,16 +120,29 @@ namespace MetWeather.Tests
         }
 
         [Fact]
-        public void TheNationalRadarIsKeptForTheUSLoop()
+        public void TheNationalRadarIsKeptForTheUSLoopAndItsAvi()
         {
             using (TemperatureForm main = Program.Start())
             {
+                main.RadImage = "http://radar.weather.gov/ridge/RadarImg/N0R/LOT_N0R_0.gif";
+                Directory.CreateDirectory(Program.DataFolder);
+                Program.Call(main, "LoadImage"); // a local frame beside the national one
                 Program.Call(main, "LoadNationalImage");
                 Assert.Single(Directory.GetFiles(Path.Combine(Program.DataFolder, "US"), "*.jpg"));
                 using (Form6 loop = new Form6())
                 {
                     Assert.Equal(1, Program.Get<int>(loop, "fileCount"));
                     Assert.StartsWith("U.S. Radar Loop", loop.Text);
+                    string avi = Path.Combine(Path.GetTempPath(), "us.avi");
+                    File.Delete(avi);
+                    Program.Answering(() => Program.Click(loop, "Cavi_Click"), dialog =>
+                    {
+                        if (dialog.Text == "Output Destination...") dialog.Controls.OfType<ComboBox>().First(c => c.Text.StartsWith("Local")).Text = avi;
+                        dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "OK").PerformClick();
+                    });
+                    byte[] bytes = File.ReadAllBytes(avi);
+                    Assert.Equal(1, BitConverter.ToInt32(bytes, 48));      // avih: total frames
+                    Assert.Equal(400, BitConverter.ToInt32(bytes, 68));    // avih: height of the national frame
                 }
             }
         }

@@ -663,8 +663,7 @@ namespace MetWeather
 		private void Cavi_Click(object sender, System.EventArgs e)
 		{
 			// Specifies the location of the .jpg images to be compiled into the avi
-			string m_imagePathA = Application.StartupPath.ToString();
-			m_imagePathA = m_imagePathA + "\\data";
+			string m_imagePathA = m_imagePath;
 			System.DateTime rightNow = System.DateTime.Now;
 			saveAvi.FileName = "Local" + rightNow.ToString().Replace("/","").Replace(":","");
 			if (this.checkBox1.Checked) Timer.Stop();

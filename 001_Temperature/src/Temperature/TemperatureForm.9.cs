@@ -65,6 +65,7 @@ namespace Temperature
 				this.TopMost = false; 
 			}	
 			f.ShowDialog();
+			f.Dispose();
 			if(Topmost.Checked == true)
 			{	
 				this.TopMost = true; 
@@ -79,6 +80,7 @@ namespace Temperature
 				this.TopMost = false; 
 			}	
 			f.ShowDialog();
+			f.Dispose();
 			if(Topmost.Checked == true)
 			{	
 				this.TopMost = true; 
