@@ -72,17 +72,7 @@ namespace MetWeather.Tests
         /// <summary>Clicks a button of the main window and works the dialog it opens.</summary>
         public static void InDialog<T>(Form main, string handler, Action<T> work) where T : Form
         {
-            System.Windows.Forms.Timer picker = new System.Windows.Forms.Timer { Interval = 50 };
-            picker.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f != main);
-                if (dialog == null) return;
-                picker.Stop();
-                work(dialog);
-            };
-            picker.Start();
-            Click(main, handler);
-            picker.Dispose();
+            Answering(() => Click(main, handler), dialog => { if (dialog is T) work((T)dialog); });
         }
 
         /// <summary>Runs the action and works each modal dialog it opens: Mono's message boxes and file dialogs too.</summary>
