@@ -166,16 +166,17 @@ namespace CustomUIControls
 		/// <summary>
 		/// Showing the form while minimized and hiding it at once creates its window handle without
 		/// leaving it on screen. That way Handle and CreateGraphics work before the first Show
-		/// call.
+		/// call. ShowInTaskbar is set before that Show, as setting it on a created window maps the
+		/// window again under Mono.
 		/// </summary>
 		public TaskbarNotifier() : base()
 		{
 			this.FormBorderStyle = FormBorderStyle.None;
 			this.WindowState = FormWindowState.Minimized;
+			this.ShowInTaskbar = false;
 			this.Show();
 			base.Hide();
 			this.WindowState = FormWindowState.Normal;
-			this.ShowInTaskbar = false;
 			this.TopMost = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
