@@ -82,6 +82,9 @@ namespace MetWeather.Tests
                 Assert.Equal("SW", main.WindDirection("KJFK 181751Z 22008KT 10SM FEW250 08/01 A3005"));
                 Assert.Equal("OVC", main.Clds("KIND 181754Z 27015G25KT 10SM OVC020 02/M03 A2998"));
                 Assert.Equal("CLR", main.Clds("KSPI 181754Z 00000KT 10SM CLR M07/M12 A3030"));
+                main.zipcodeBox.Text = "kord"; // a code kept in lower case finds the report all the same
+                TemperatureForm.tz = "CST";
+                Assert.Contains("12/18/2026", main.Metartime("2026/12/18 17:51\nKORD 181751Z 36012KT 10SM BKN035 M04/M09 A3021"));
             }
         }
 
@@ -92,9 +95,12 @@ namespace MetWeather.Tests
             {
                 main.RadImage = "http://radar.weather.gov/ridge/RadarImg/N0R/LOT_N0R_0.gif";
                 Directory.CreateDirectory(Program.DataFolder); // as FirstEntryPoint does
+                using (Form3 empty = new Form3()) // a loop with no frames yet does not step
+                    Program.Call(empty, "framePos_Scroll", empty, EventArgs.Empty);
                 Program.Call(main, "LoadImage");
                 string first = Directory.GetFiles(Program.DataFolder, "*.jpg").Single();
                 File.SetLastWriteTime(first, DateTime.Now.AddMinutes(-10)); // the update interval has passed
+                TemperatureForm.LoopTime = "7"; // a loop length beside the four keeps its hours too
                 Program.Call(main, "LoadImage");
                 Assert.Equal(2, Directory.GetFiles(Program.DataFolder, "*.jpg").Length);
 
@@ -107,6 +113,7 @@ namespace MetWeather.Tests
                 using (Form3 loop = new Form3())
                 {
                     Assert.Equal(2, Program.Get<int>(loop, "fileCount"));
+                    File.WriteAllText(Path.Combine(Program.DataFolder, "broken.jpg"), "no image"); // left out of the AVI
                     string avi = Path.Combine(Path.GetTempPath(), "loop.avi");
                     Program.Call(loop, "CreateAvi", avi, Program.DataFolder);
                     byte[] bytes = File.ReadAllBytes(avi);
@@ -189,6 +196,12 @@ namespace MetWeather.Tests
                     Assert.Contains("HEAT ADVISORY", shown);
                     Assert.Contains("SATURDAY", shown);
                 }
+
+                // a period whose sky is named on its second line gets the sky's icon
+                main.ForecastLoc = "http://weather.noaa.gov/pub/data/forecasts/zone/in/inz048.txt";
+                Program.Call(main, "GetForecast");
+                doc.Load(Forecast);
+                Assert.Equal("1", doc.SelectSingleNode("//GSkyN2").InnerText);
             }
         }
 
@@ -208,6 +221,24 @@ namespace MetWeather.Tests
                 doc.Load(Path.Combine(Program.SettingsFolder, "extrema.xml"));
                 Assert.Equal("35.6", doc.SelectSingleNode("//Temperature").InnerText);
                 Assert.Equal("24.8", doc.SelectSingleNode("//TemperatureL").InnerText);
+
+                // a report with no temperature keeps the records, one with no dew point sets none
+                TemperatureForm.temperature = TemperatureForm.dew = TemperatureForm.RH = "--";
+                TemperatureForm.HeatIndex = TemperatureForm.WindChill = "N/A";
+                Program.Call(main, "SaveExtrema");
+                Program.Call(main, "SaveExtremaLT", "extremaLTY");
+                TemperatureForm.temperature = "30.2";
+                Program.Call(main, "SaveExtrema");
+                Program.Call(main, "SaveExtremaLT", "extremaLTY");
+                Assert.Equal("24.8", TemperatureForm.temperatureElowDigital);
+                foreach (string kept in new[] { "extrema.xml", "extremaLTY.xml" })
+                {
+                    doc.Load(Path.Combine(Program.SettingsFolder, kept));
+                    Assert.Equal("35.6", doc.SelectSingleNode("//Temperature").InnerText);
+                    Assert.Equal("24.8", doc.SelectSingleNode("//TemperatureL").InnerText);
+                    Assert.Equal("15.8", doc.SelectSingleNode("//DewPointL").InnerText);
+                    Assert.Equal("N/A", doc.SelectSingleNode("//HeatIndexL").InnerText);
+                }
                 using (Form7 table = new Form7())
                 {
                     SourceGrid2.Grid grid = Program.Get<SourceGrid2.Grid>(table, "grid1");
@@ -230,6 +261,14 @@ namespace MetWeather.Tests
                 DateTime sunset = Program.Get<DateTime>(main, "sunset"), twiSet = Program.Get<DateTime>(main, "twiSet");
                 Assert.True(twiRise < sunrise && sunrise < sunset && sunset < twiSet);
                 Assert.InRange((sunset - sunrise).TotalHours, 8.5, 15.5);
+
+                // in the polar night and the midnight sun there is neither a rise nor a set
+                SSCalc.SunriseSunsetCalculator.SunInfo night = SSCalc.SunriseSunsetCalculator.GetSunInformation(
+                    new DateTime(2026, 12, 21), 0, 71.29, -156.79, SSCalc.SunriseSunsetCalculator.SunThreshold.Official);
+                SSCalc.SunriseSunsetCalculator.SunInfo day = SSCalc.SunriseSunsetCalculator.GetSunInformation(
+                    new DateTime(2026, 6, 21), 0, 71.29, -156.79, SSCalc.SunriseSunsetCalculator.SunThreshold.Official);
+                Assert.Equal(DateTime.MinValue, night.Sunset);
+                Assert.Equal(DateTime.MaxValue, day.Sunrise);
             }
         }
     }

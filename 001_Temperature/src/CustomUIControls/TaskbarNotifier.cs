@@ -934,7 +934,7 @@ namespace CustomUIControls
 				string NowWG = (TemperatureForm.GustsS) + "  mph " + (TemperatureForm.WindDir);
 				string NowHI = (TemperatureForm.HeatIndex) + "°F";
 				string NowWC = (TemperatureForm.WindChill) + "°F";
-				if (NowWC == "N/A") { NowWC = NowHI; }
+				if (TemperatureForm.WindChill == "N/A") { NowWC = NowHI; }
 				grfx.DrawString(NowT, f, new SolidBrush(Color.Black),
 					new Rectangle(137, 165, 72, 14), strFormat);
 				grfx.DrawString(NowDew, f, new SolidBrush(Color.Black),
@@ -962,7 +962,7 @@ namespace CustomUIControls
 				string HighWG = appendSymbol(TemperatureForm.GustsSEDigital, "  mph");
 				string HighHI = appendSymbol(TemperatureForm.HIEDigital, "°F");
 				string HighWC = appendSymbol(TemperatureForm.WCEDigital, "°F");
-				if (HighWC == "N/A") { HighWC = HighHI; }
+				if (TemperatureForm.WCEDigital == "N/A") { HighWC = HighHI; }
 				grfx.DrawString(HighT, f, new SolidBrush(Color.Black),
 					new Rectangle(241, 165, 72, 14), strFormat);
 				grfx.DrawString(HighDew, f, new SolidBrush(Color.Black),
@@ -988,7 +988,7 @@ namespace CustomUIControls
 				string LowWG = appendSymbol(TemperatureForm.GustsSElowDigital, "  mph");
 				string LowHI = appendSymbol(TemperatureForm.HIElowDigital, "°F");
 				string LowWC = appendSymbol(TemperatureForm.WCElowDigital, "°F");
-				if (LowWC == "N/A") { LowWC = LowHI; }
+				if (TemperatureForm.WCElowDigital == "N/A") { LowWC = LowHI; }
 				grfx.DrawString(LowT, f, new SolidBrush(Color.Black),
 					new Rectangle(313, 165, 72, 14), strFormat);
 				grfx.DrawString(LowDew, f, new SolidBrush(Color.Black),
@@ -1437,7 +1437,7 @@ namespace CustomUIControls
 		/// <summary>
 		/// Builds the whole frame in an off-screen bitmap the size of the background and copies it
 		/// to the screen with one DrawImage, so partial drawing never shows. Layers go background,
-		/// forecast icons or close button, text, grid table, and the zoom frame last, on top.
+		/// forecast icons or close button, text, grid tables, and the zoom frame last, on top.
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs pea)
 		{
@@ -1489,12 +1489,12 @@ namespace CustomUIControls
 				new System.Drawing.Font("Arial", 16, FontStyle.Bold, GraphicsUnit.Pixel));
 
 			DrawGrid(g);
+			DrawGridEX(g);
 
 			DrawLRRect(g, LRRect);
 
             grfx.DrawImage(bitmap, 0, 0);
 			bitmap.Dispose();
-			grfx.Dispose();
 			g.Dispose();
 		}
     }

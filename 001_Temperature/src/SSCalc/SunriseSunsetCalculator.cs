@@ -167,15 +167,14 @@ namespace SSCalc
             // Sun's local hour angle
             double cosH = (Math.Cos(zenith) - (sinDec * Math.Sin(latit_rads))) / (cosDec * Math.Cos(latit_rads));
 
-            // don't set or rise
+            // the sun never rises (polar night): no rise and no set
             if (cosH > 1)
             {
-                if (isRise)
                 return DateTime.MinValue; // error value
             }
 
-            // Sun rises or sets
-            if (cosH < -1 && !isRise)
+            // the sun never sets (midnight sun): no rise and no set
+            if (cosH < -1)
             {
                 return DateTime.MaxValue; // error value
             }

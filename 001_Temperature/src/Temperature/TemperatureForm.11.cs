@@ -111,10 +111,11 @@ namespace Temperature
 
                if (System.IO.File.Exists(publicPathLR))
                {
-                   System.IO.FileStream stream = new System.IO.FileStream(publicPathLR, System.IO.FileMode.Open);
+                   using (System.IO.FileStream stream = new System.IO.FileStream(publicPathLR, System.IO.FileMode.Open))
+                   {
                    Image bmp = Image.FromStream(stream);
-                   stream.Close();
                    taskbarNotifier.SetBackgroundBitmapEx(bmp, Color.FromArgb(255, 0, 255), TaskLRp, true);
+                   }
                    taskbarNotifier.Refresh();
                } 
              }
@@ -131,10 +132,11 @@ namespace Temperature
                taskHead = "";
                if (System.IO.File.Exists(publicPathUR))
                {
-                   System.IO.FileStream stream = new System.IO.FileStream(publicPathUR, System.IO.FileMode.Open);
+                   using (System.IO.FileStream stream = new System.IO.FileStream(publicPathUR, System.IO.FileMode.Open))
+                   {
                    Image bmp = Image.FromStream(stream);
-                   stream.Close();
                    taskbarNotifier.SetBackgroundBitmapEx(bmp, Color.FromArgb(255, 0, 255), TaskURp, false);
+                   }
                    taskbarNotifier.Refresh();
                } 
  

@@ -60,10 +60,12 @@ namespace Temperature
                 File.Delete(dataFileLoc); 
             }
 
+            System.Net.HttpWebResponse httpResp = null;
+            XmlTextWriter tWriter = null;
             try
             {
                 System.Net.WebRequest httpReq = System.Net.WebRequest.Create(httpPath);
-                System.Net.HttpWebResponse httpResp = (System.Net.HttpWebResponse)httpReq.GetResponse();
+                httpResp = (System.Net.HttpWebResponse)httpReq.GetResponse();
                 System.IO.Stream httpRtr = httpResp.GetResponseStream();
                 long respLength = httpResp.ContentLength;
                 Convert.ToInt32(respLength);
@@ -107,7 +109,7 @@ namespace Temperature
 
                 line = respReader.ReadLine();
 
-                XmlTextWriter tWriter = new XmlTextWriter(dataFileLoc, null);
+                tWriter = new XmlTextWriter(dataFileLoc, null);
                 tWriter.Formatting = Formatting.Indented;
                 tWriter.Indentation = 4;
                 tWriter.WriteComment("Forcast for MetWeather");
@@ -165,6 +167,8 @@ namespace Temperature
 
                         foundProper += 1;
                         foundForecast += 1;
+                        cicleTwoCount = 0;
+                        cicleTwoCountTask = 0;
 
                         string shDay = "";
                         shDay = line.Remove(0, pM.Value.Length - 1);
@@ -1096,6 +1100,11 @@ namespace Temperature
             catch (Exception err)
             {
                 LogFile.MetLogStream.MetLog(err.ToString());
+            }
+            finally
+            {
+                if (tWriter != null) tWriter.Close();
+                if (httpResp != null) httpResp.Close();
             }
 
         }

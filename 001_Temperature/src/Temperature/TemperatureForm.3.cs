@@ -298,6 +298,10 @@ namespace Temperature
        
         public void FirstEntryPoint()
         {
+            // One update at a time: one started by the timer or a click while another runs
+            // waits for it to end.
+            lock (updateLock)
+            {
             this.updateButton.Enabled = false;
             this.zoomLevelA.Enabled = true;            
             this.Animate.Enabled = false;
@@ -354,7 +358,7 @@ namespace Temperature
                 // Start the thread calling the worker object's DoWork method.
                 workerThread2.Start();
             }
-            
+            }
         }
 
         public void LoadTimeZValues()
@@ -420,7 +424,7 @@ namespace Temperature
                 TemperatureForm.LoopImageTZ = tz.Trim();
                 if (tz != "" && sunTimeh)
                 {
-                    if (tz.Trim() != stdtz || tz.Trim() != dlitz)
+                    if (tz.Trim() != stdtz && tz.Trim() != dlitz)
                     {
                         double metarTZOffset = 0;
                         switch (tz.Trim())
@@ -646,8 +650,8 @@ namespace Temperature
             second.Save(m2, ImageFormat.Bmp);
             temp2 = m2.ToArray();
 
-            sTemp1 = System.Text.Encoding.ASCII.GetString(temp1);
-            sTemp2 = System.Text.Encoding.ASCII.GetString(temp2);
+            sTemp1 = Convert.ToBase64String(temp1);
+            sTemp2 = Convert.ToBase64String(temp2);
 
             return (sTemp1 == sTemp2);
         }
@@ -673,7 +677,7 @@ namespace Temperature
                         imageLength[ii] = File.GetLastWriteTime(imgCountF[ii]);
                     }
                     Array.Sort(imageLength, imgCountF);
-                    FileStream fs = new FileStream(path + "//" + imgCountF[0], FileMode.Open);
+                    FileStream fs = new FileStream(imgCountF[0], FileMode.Open);
                     Image.FromStream(fs);
                     long le = fs.Length;
                     fs.Close();

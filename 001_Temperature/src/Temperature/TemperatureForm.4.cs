@@ -79,6 +79,8 @@ namespace Temperature
                                         j = (60 / r) * 24 + 1;
                                         break;
                                     case 7:
+                                    default:
+                                        j = (60 / r) * int.Parse(LoopTime) + 1;
                                         break;
                                 }
                                 img.Save(m_imagePath + "//" + k);
@@ -565,6 +567,8 @@ namespace Temperature
                                         j = (60 / r) * 24 + 1;
                                         break;
                                     case 7:
+                                    default:
+                                        j = (60 / r) * int.Parse(LoopTime) + 1;
                                         break;
                                 }
                                 img.Save(m_imagePathNat + "//" + k);

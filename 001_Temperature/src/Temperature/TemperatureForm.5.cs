@@ -66,7 +66,7 @@ namespace Temperature
 					{
 						MetTime.Text = "Data not correct. Retrying...";					
 					}
-					int nameL = wpage.IndexOf(zipcodeBox.Text, 0);
+					int nameL = wpage.IndexOf(zipcodeBox.Text.ToUpper(), 0);
 					string nameS = wpage.Substring(0, nameL);
 					wpage = wpage.Remove(0, nameS.Length);
 			
@@ -449,9 +449,9 @@ namespace Temperature
 				if (decpoint != -1)
 				{
 					realTemp = Double.Parse(formattednumber);
-					roundTemp = Math.Round(realTemp, 1);
+					roundTemp = Math.Round(realTemp, 0);
 					formattednumber = ""+roundTemp;
-					number = formattednumber.Remove(decpoint, 2);
+					number = formattednumber;
 					if (roundTemp > 99.9)
 					{
 						myBrush = hot;
@@ -860,7 +860,7 @@ namespace Temperature
 			 		{
 			 			if ((reader.NodeType == XmlNodeType.EndElement) && (reader.Name == "font"))
 			 			{
-			 				taskFont = new Font(taskFontName, taskFontSize, taskStyle);
+			 				taskFont = new Font(TaskfontName, TaskfontSize, TaskfontStyle);
 			 			}
 			 			else
 			 			{
@@ -873,7 +873,7 @@ namespace Temperature
 										zipcodeBox.Text = zipS;
 										break;
 									case "name":
-										taskFontName = reader.Value;
+										TaskfontName = reader.Value;
 										break;
 									case "size":
 										TaskfontSize = float.Parse(reader.Value);

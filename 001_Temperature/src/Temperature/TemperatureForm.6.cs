@@ -278,42 +278,42 @@ namespace Temperature
 			// Save the highest and lowest values to an xml file
 			if (reset == false || temperature != "--")
 			{
-    		if (temp >= MaxTemp)
+    		if (temp >= MaxTemp && temperature != "--")
     		{
     			temperatureE = temp.ToString();
     			tempDateMax  = tempDate;
     		}
     		else
     			temperatureE = MaxTemp.ToString();
-    		if (temp <= MinTemp)
+    		if (temp <= MinTemp && temperature != "--")
     		{
     			temperatureElow = temp.ToString();
     			tempDateMin     = tempDate;
     		}
 			else
     			temperatureElow = MinTemp.ToString();
-    		if (dp >= MaxDP)
+    		if (dp >= MaxDP && dew != "--")
     		{
     			dewE     = dp.ToString();
     			dpDateMax = tempDate;
     		}
     		else
     			dewE = MaxDP.ToString();
-    		if (dp <= MinDP)
+    		if (dp <= MinDP && dew != "--")
     		{
     			dewElow  = dp.ToString();
     			dpDateMin = tempDate;
     		}
     		else
     			dewElow = MinDP.ToString();
-    		if (humid >= MaxHumid)
+    		if (humid >= MaxHumid && RH != "--")
     		{
     			RHE      = humid.ToString();
     			RHDateMax = tempDate;
     		}
     		else
     			RHE = MaxHumid.ToString();
-    		if (humid <= MinHumid)
+    		if (humid <= MinHumid && RH != "--")
     		{
     			RHElow  = humid.ToString();
     			RHDateMin = tempDate;
@@ -377,7 +377,7 @@ namespace Temperature
     		else
     			GustsSElow = "0.0";
     			
-    		if (TempChk != "N/A" && hi != 200)
+    		if (TempChk != "N/A" && hi != 0)
     		{
             	if (hi >= MaxHumidex)
     			{
@@ -387,7 +387,7 @@ namespace Temperature
     			else
     				HIE = MaxHumidex.ToString();
     		}
-    		if (HIChk != "N/A" && hilow != 0)
+    		if (HIChk != "N/A" && hilow != 200)
     		{
             	if (hilow <= MinHumidex)
     			{
@@ -397,6 +397,10 @@ namespace Temperature
     			else
     				HIElow = MinHumidex.ToString();
     		}
+    		if (TempChk != "N/A" && HeatIndex == "N/A")
+	    		HIE = MaxHumidex.ToString();
+    		if (HIChk != "N/A" && HeatIndex == "N/A")
+	    		HIElow = MinHumidex.ToString();
     		if (WLChk != "N/A" && wc != -200)
     		{
     			if (wc >= MaxWc)
@@ -614,6 +618,12 @@ namespace Temperature
 					writer.Indentation = 4;
 					writer.WriteComment("Extrema for MetWeather");
 					writer.WriteStartElement("extrema");
+					writer.WriteElementString("Temperature", MaxTemp.ToString());
+					writer.WriteElementString("TemperatureDate", tempDateMax);
+					writer.WriteElementString("DewPoint", MaxDP.ToString());
+					writer.WriteElementString("DewPointDate", dpDateMax);
+					writer.WriteElementString("RelativeHumidity", MaxHumid.ToString());
+					writer.WriteElementString("RelativeHumidityDate", RHDateMax);
 					if (BA != "--")
 					{
     					writer.WriteElementString("BarometricPressure", BAE);
@@ -623,6 +633,16 @@ namespace Temperature
 					writer.WriteElementString("WindSpeedDate", windDateMax);
 					writer.WriteElementString("WindGusts", GustsSE);
 					writer.WriteElementString("WindGustsDate", gustsDateMax);
+					writer.WriteElementString("HeatIndex", TempChk == "N/A" ? TempChk : MaxHumidex.ToString());
+					writer.WriteElementString("HeatIndexDate", hiDateMax);
+					writer.WriteElementString("WindChill", WLChk == "N/A" ? WLChk : MaxWc.ToString());
+					writer.WriteElementString("WindChillDate", wcDateMax);
+					writer.WriteElementString("TemperatureL", MinTemp.ToString());
+					writer.WriteElementString("TemperatureLDate", tempDateMin);
+					writer.WriteElementString("DewPointL", MinDP.ToString());
+					writer.WriteElementString("DewPointLDate", dpDateMin);
+					writer.WriteElementString("RelativeHumidityL", MinHumid.ToString());
+					writer.WriteElementString("RelativeHumidityLDate", RHDateMin);
                     if (BA != "--")
                     {
     					writer.WriteElementString("BarometricPressureL", BAElow);
@@ -632,6 +652,10 @@ namespace Temperature
 					writer.WriteElementString("WindSpeedLDate", windDateMin);
 					writer.WriteElementString("WindGustsL", GustsSElow);
 					writer.WriteElementString("WindGustsLDate", gustsDateMin);
+					writer.WriteElementString("HeatIndexL", HIChk == "N/A" ? HIChk : MinHumidex.ToString());
+					writer.WriteElementString("HeatIndexLDate", hiDateMin);
+					writer.WriteElementString("WindChillL", WLLChk == "N/A" ? WLLChk : MinWc.ToString());
+					writer.WriteElementString("WindChillLDate", wcDateMin);
 
 					writer.WriteEndElement();
 					writer.Flush();

@@ -530,7 +530,7 @@ namespace Temperature
 
 			if (!resetLT || temperature != "--")
 			{
-				if(tempE >= tempE2)
+				if(tempE >= tempE2 && temperature != "--")
 				{
 					temperatureE = tempE.ToString();
 					temperatureD = newDate;
@@ -541,7 +541,7 @@ namespace Temperature
 					temperatureE = tempE2.ToString();
 				}
 
-				if(tempE <= tempL)
+				if(tempE <= tempL && temperature != "--")
 				{
 					temperatureElow = tempE.ToString();
 					temperatureLD = newDate;
@@ -551,7 +551,7 @@ namespace Temperature
 					temperatureElow = tempL.ToString();
 				}
 
-				if(dewPE >= dewPE2)
+				if(dewPE >= dewPE2 && dew != "--")
 				{
 					dewE = dewPE.ToString();
 					dewD = newDate;
@@ -562,7 +562,7 @@ namespace Temperature
 					dewE = dewPE2.ToString();
 				}
 
-				if(dewPE <= dewPL)
+				if(dewPE <= dewPL && dew != "--")
 				{
 					dewElow = dewPE.ToString();
 					dewLD = newDate;
@@ -573,7 +573,7 @@ namespace Temperature
 					dewElow = dewPL.ToString();
 				}
 
-				if(relHE >= relHE2)
+				if(relHE >= relHE2 && RH != "--")
 				{
 					RHE = relHE.ToString();
 					RHD = newDate;
@@ -584,7 +584,7 @@ namespace Temperature
 					RHE = relHE2.ToString();
 				}
 
-				if(relHE <= relHL)
+				if(relHE <= relHL && RH != "--")
 				{
 					RHElow =relHE.ToString();
 					RHLD = newDate;
@@ -683,7 +683,7 @@ namespace Temperature
 					GustsSElow = "0.0";
 				}
 
-				if(hiChecker != "N/A" && hIE != 200)
+				if(hiChecker != "N/A" && hIE != 0)
 				{		
 					if(hIE >= hIE3)
 					{
@@ -697,7 +697,7 @@ namespace Temperature
 					}
 				}
 
-				if(hiChecker2 != "N/A" && hIE2 != 0)
+				if(hiChecker2 != "N/A" && hIE2 != 200)
 				{				
 					if(hIE2 <= hIL)
 					{
@@ -709,6 +709,16 @@ namespace Temperature
 					{
 						HIElow = hIL.ToString();
 					}
+				}
+
+				if(hiChecker != "N/A" && HeatIndex == "N/A")
+				{
+					HIE = hIE3.ToString();
+				}
+
+				if(hiChecker2 != "N/A" && HeatIndex == "N/A")
+				{
+					HIElow = hIL.ToString();
 				}
 
 				if(wCChecker != "N/A" && wCE != -200)
@@ -867,6 +877,12 @@ namespace Temperature
 				dataLTWriter.Indentation = 4;
 				dataLTWriter.WriteComment("Long Term Extrema for MetWeather");
 				dataLTWriter.WriteStartElement("extrema");
+				dataLTWriter.WriteElementString("Temperature", tempE2.ToString());
+				dataLTWriter.WriteElementString("TemperatureDate", temperatureD);
+				dataLTWriter.WriteElementString("DewPoint", dewPE2.ToString());
+				dataLTWriter.WriteElementString("DewPointDate", dewD);
+				dataLTWriter.WriteElementString("RelativeHumidity", relHE2.ToString());
+				dataLTWriter.WriteElementString("RelativeHumidityDate", RHD);
 				
 				if(BA !="--")
 				{
@@ -878,6 +894,16 @@ namespace Temperature
 				dataLTWriter.WriteElementString("WindSpeedDate", WindSD);
 				dataLTWriter.WriteElementString("WindGusts", GustsSE);
 				dataLTWriter.WriteElementString("WindGustsDate", GustsSD);
+				dataLTWriter.WriteElementString("HeatIndex", hiChecker == "N/A" ? hiChecker : hIE3.ToString());
+				dataLTWriter.WriteElementString("HeatIndexDate", HID);
+				dataLTWriter.WriteElementString("WindChill", wCChecker == "N/A" ? wCChecker : wCE3.ToString());
+				dataLTWriter.WriteElementString("WindChillDate", WCD);
+				dataLTWriter.WriteElementString("TemperatureL", tempL.ToString());
+				dataLTWriter.WriteElementString("TemperatureLDate", temperatureLD);
+				dataLTWriter.WriteElementString("DewPointL", dewPL.ToString());
+				dataLTWriter.WriteElementString("DewPointLDate", dewLD);
+				dataLTWriter.WriteElementString("RelativeHumidityL", relHL.ToString());
+				dataLTWriter.WriteElementString("RelativeHumidityLDate", RHLD);
 				
 				if(BA !="--")
 				{
@@ -889,6 +915,10 @@ namespace Temperature
 				dataLTWriter.WriteElementString("WindSpeedLDate", WindSLD);
 				dataLTWriter.WriteElementString("WindGustsL", GustsSElow);
 				dataLTWriter.WriteElementString("WindGustsLDate", GustsSLD);
+				dataLTWriter.WriteElementString("HeatIndexL", hiChecker2 == "N/A" ? hiChecker2 : hIL.ToString());
+				dataLTWriter.WriteElementString("HeatIndexLDate", HILD);
+				dataLTWriter.WriteElementString("WindChillL", wCChecker2 == "N/A" ? wCChecker2 : wCL.ToString());
+				dataLTWriter.WriteElementString("WindChillLDate", WCLD);
 				dataLTWriter.WriteEndElement();
 				dataLTWriter.Flush();
 				dataLTWriter.Close();
@@ -899,7 +929,7 @@ namespace Temperature
 		public string Metartime(string wpage)
 		{
 
-			int timeend = wpage.IndexOf(zipcodeBox.Text.Trim(), 0);
+			int timeend = wpage.IndexOf(zipcodeBox.Text.Trim().ToUpper(), 0);
 			string metTemp = wpage.Substring(0,timeend);
 			DateTime dt = DateTime.Parse(metTemp);
 			double hourdif =0;

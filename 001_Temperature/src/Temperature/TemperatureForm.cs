@@ -52,6 +52,7 @@ namespace Temperature
 		protected WorkerThreadClass.WorkerThread firstThread;
 		protected WorkerThreadClass.WorkerThread secondThread;
 		protected WorkerThreadClass.WorkerThread thirdThread;
+		private readonly object updateLock = new object();
 		protected WorkerThreadClass.WorkerThread fourthThread;
 		protected WorkerThreadClass.WorkerThread fifthThread;
 		private System.Windows.Forms.Label zoomPercent;
