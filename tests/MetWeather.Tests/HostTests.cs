@@ -15,6 +15,12 @@ namespace MetWeather.Tests
             using (TemperatureForm main = Program.Start())
                 Program.InDialog<Form9>(main, "Options_Click", options =>
                 {
+                    // the size table follows the interval checked now, not the one saved (10 minutes)
+                    Program.Get<RadioButton>(options, "radio5").Checked = true;
+                    string withSaved = TableOf(options);
+                    TemperatureForm.radio10a = false;
+                    Assert.Equal(TableOf(options), withSaved);
+                    TemperatureForm.radio10a = true;
                     Program.Get<RadioButton>(options, "radio20").Checked = true;
                     Program.Get<RadioButton>(options, "radio12").Checked = true;
                     Program.Get<CheckBox>(options, "startWinCB").Checked = true;
@@ -37,6 +43,19 @@ namespace MetWeather.Tests
             Program.PutSettings();
         }
 
+        /// <summary>The options' loop-duration table as the dialog paints it.</summary>
+        static string TableOf(Form9 options)
+        {
+            using (Bitmap canvas = new Bitmap(400, 150))
+            using (Graphics g = Graphics.FromImage(canvas))
+            using (System.IO.MemoryStream png = new System.IO.MemoryStream())
+            {
+                Program.Call(options, "Form9_Paint", options, new PaintEventArgs(g, new Rectangle(0, 0, 400, 150)));
+                canvas.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                return System.Convert.ToBase64String(png.ToArray());
+            }
+        }
+
         [Fact]
         public void TheTrayPopUpShowsTheCurrentConditions()
         {
@@ -45,6 +64,9 @@ namespace MetWeather.Tests
                 TemperatureForm.tz = "CST";
                 main.zipcodeBox.Text = "KORD";
                 Program.Call(main, "MetarInit");
+                TemperatureForm.temperature = "77.0"; // a whole degree, as the digits leave it
+                Program.Call(main, "UpdateTaskBar");
+                TemperatureForm.temperature = "24.8";
                 Program.Get<Label>(main, "CityLocation").Text = "Chicago O'Hare, Illinois";
                 Program.Call(main, "TaskNotifyUpdate", "CC");
                 Program.Call(main, "notifyIcon1_MouseUp", null, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));

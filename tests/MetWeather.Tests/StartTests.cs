@@ -31,18 +31,53 @@ namespace MetWeather.Tests
                 Program.Click(options, "OKa_Click");
             }
             Assert.Equal("L", TemperatureForm.DataFace);
+
+            // closed by the title bar, the dialog puts back what its buttons changed
+            TemperatureForm.TemperatureLocSm = true;
+            using (Form4 options = new Form4())
+            {
+                options.Show();
+                Program.Get<RadioButton>(options, "radioLg").Checked = true;
+                options.Close();
+            }
+            Assert.True(TemperatureForm.TemperatureLocSm);
         }
 
         [Fact]
         public void TheWindowTabOpensWithTheReadingOfTheSettings()
         {
-            Program.PutSettings("tempLoc", "True", "tempSmData", "DP");
+            Program.PutSettings("tempLoc", "True", "tempSmData", "DP", "size", "12", "style", "Bold");
             using (TemperatureForm main = new TemperatureForm())
             {
                 main.Show();
+                Assert.Equal(12f, TemperatureForm.taskFont.Size);
+                Assert.True(TemperatureForm.taskFont.Bold);
                 FormTool tab = Application.OpenForms.OfType<FormTool>().Single();
                 Assert.True(Program.Get<MenuItem>(tab, "menuDew").Checked);
                 Assert.False(Program.Get<MenuItem>(tab, "menuTemp").Checked);
+
+                // an opacity from the menu, where the decimal separator is a comma
+                System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    Program.Click(tab, "menu30p_Click");
+                    Program.Call(tab, "timer1_Tick", tab, EventArgs.Empty);
+                    Assert.Equal(0.3, tab.Opacity, 2);
+                }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+
+                // the radar corner gives up, until the next image, with no radar shown or no image to show
+                using (System.Drawing.Bitmap canvas = new System.Drawing.Bitmap(62, 57))
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(canvas))
+                    foreach (bool radar in new[] { false, true })
+                    {
+                        TemperatureForm.TemperatureLocRadar = radar;
+                        TemperatureForm.publicPathLR = "missing.jpg";
+                        FormTool.paintRadar = true;
+                        Program.Call(tab, "radarPanel_Paint", tab, new PaintEventArgs(g, new System.Drawing.Rectangle(0, 0, 62, 57)));
+                        Assert.False(FormTool.paintRadar);
+                    }
                 tab.Close();
             }
             TemperatureForm.TemperatureLoc = false;

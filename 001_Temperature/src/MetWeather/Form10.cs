@@ -2,7 +2,7 @@
  * Shows a radar image in a 620 by 620 picture box, passes it through an HSL filter picked with a
  * 15-step level slider, and outlines a selection rectangle whose size and centre come from static
  * fields of Temperature.TemperatureForm. The constructor takes the radar image, sets up both
- * filters and then starts DrawImg on a new thread. After that, every slider or radio change calls
+ * filters and then runs DrawImg once. After that, every slider or radio change calls
  * FirstEntryPoint again, which refilters the whole image and invalidates both picture boxes. The
  * two Paint handlers then redo the same rectangle arithmetic: region_Paint draws the outlines, and
  * pictureResult_Paint shows the selected part and writes a match percentage and count into enumT.
@@ -51,7 +51,7 @@ namespace MetWeather
 		private TrackBar trackDBZ;
 		/// <summary>
 		/// filter produces the image shown in region, and filterC only counts pixels in
-		/// pictureResult_Paint. Both are given the same hue, saturation and luminance fields.
+		/// pictureResult_Paint. filterC is given the C-suffixed hue, saturation and luminance fields.
 		/// </summary>
 		private HSLFiltering filter = new HSLFiltering( );
 		/// <summary>
@@ -78,9 +78,8 @@ namespace MetWeather
 			// form is closed.
 			if(Temperature.TemperatureForm.CurrentRadarRegion != null) {
 				img = Temperature.TemperatureForm.CurrentRadarRegion;
-				// The thread is only started at the end, after both filters are configured,
+				// The first redraw runs only at the end, after both filters are configured,
 				// because DrawImg applies filter to the image.
-				Thread firstEntry = new Thread(new ThreadStart(FirstEntryPoint));
 				float zoom = Temperature.TemperatureForm.zoom;
 				// The label shows 99 divided by the main form's zoom, so zoom 3 gives "33%".
 				float zoomVal = (99f/zoom);
@@ -111,12 +110,12 @@ namespace MetWeather
 				luminanceC.Min = 0;
 				luminanceC.Max = 1;
 
-				filterC.Hue = hue;
-				filterC.Saturation = saturation;
-				filterC.Luminance = luminance;
+				filterC.Hue = hueC;
+				filterC.Saturation = saturationC;
+				filterC.Luminance = luminanceC;
 				filterC.FillOutsideRange = false;
 
-				firstEntry.Start();
+				FirstEntryPoint();
 			}
 			else {
 				Close();
@@ -312,7 +311,7 @@ namespace MetWeather
 		#endregion
 
 		/// <summary>
-		/// Serves as the start-up thread's entry and as the redraw routine every control handler
+		/// Serves as the constructor's first redraw and as the redraw routine every control handler
 		/// calls. It only forwards to DrawImg.
 		/// </summary>
 		public void FirstEntryPoint ()
@@ -349,8 +348,8 @@ namespace MetWeather
 			Bitmap tmp = new Bitmap(img);
 			region.Image = filter.Apply(tmp);
 
-			pictureResult.Height = (int)_sizeX+(int)expansion;
-			pictureResult.Width = (int)_sizeY+(int)expansion;
+			pictureResult.Height = (int)_sizeY+(int)expansion;
+			pictureResult.Width = (int)_sizeX+(int)expansion;
 
 			region.Invalidate();
 			pictureResult.Invalidate();
@@ -438,9 +437,10 @@ namespace MetWeather
 			// arithmetic.
 			Rectangle _rect = new Rectangle((int)x+(int)zoom-(int)expansion/2, (int)y+(int)zoom-(int)expansion/2,(int)_sizeX+(int)expansion,(int)_sizeY+(int)expansion  ) ;
 			Size sz = new Size((int)_sizeX+(int)expansion,(int)_sizeY+(int)expansion);
-			// tmp is the whole image resampled to the expanded area's size. The count below runs
-			// on it, so areaSize equals that area's pixel count.
-			Bitmap tmp = new Bitmap(img, sz);
+			// tmp holds the expanded area of img, as the box shows it. The count below runs on it,
+			// so areaSize equals that area's pixel count.
+			Bitmap tmp = new Bitmap(sz.Width, sz.Height);
+			using (Graphics g = Graphics.FromImage(tmp)) g.DrawImage(img, 0, 0, _rect, GraphicsUnit.Pixel);
 			int pixCount = 0;
 
 			// Copies the source rectangle _rect of img, pixel for pixel, to the box's top-left
@@ -465,8 +465,7 @@ namespace MetWeather
 				float zoom = Temperature.TemperatureForm.zoom;
 				float zoomVal = (99f/zoom);
 				expand.Text = zoomVal.ToString() + "%";
-			// Here the redraw runs synchronously on the UI thread, unlike the start-up call on the
-			// constructor's thread.
+			// Here the redraw runs synchronously on the UI thread, as every redraw does.
 			FirstEntryPoint();
 			region.Invalidate(  );
 		}
@@ -748,9 +747,9 @@ namespace MetWeather
 			filter.Hue = hue;
 			filter.Saturation = saturation;
 			filter.Luminance = luminance;
-			filterC.Hue = hue;
-			filterC.Saturation = saturation;
-			filterC.Luminance = luminance;
+			filterC.Hue = hueC;
+			filterC.Saturation = saturationC;
+			filterC.Luminance = luminanceC;
 			FirstEntryPoint();
 		}
 

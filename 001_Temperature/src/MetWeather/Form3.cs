@@ -541,6 +541,7 @@ namespace MetWeather
 					pause = false;
 				}
 
+			if (this.fileCount == 0) return;
 			this.countImg = (this.countImg + 1) % this.fileCount;
 			this.logoPictureBox.Image = (Image)this.images[this.countImg];
 			this.framePos.Value = this.countImg;
@@ -622,6 +623,7 @@ namespace MetWeather
 		/// </summary>
 		private void framePos_Scroll(object sender, System.EventArgs e)
 		{
+			if (this.fileCount == 0) return;
 			if (this.framePos.Value < this.countImg)
 			{
 				this.countImg = (this.countImg - 1) % this.fileCount;
@@ -726,8 +728,10 @@ namespace MetWeather
 			{
 				for (p=0 ; p< arrayImages.Length ; p++)
 				{
-					Bitmap bitmap = new Bitmap (LoadImageEx(arrayImages[p]));
-					writer.AddFrame (bitmap);
+					using (Image frame = LoadImageEx(arrayImages[p]))
+					if (frame != null)
+					using (Bitmap bitmap = new Bitmap (frame))
+						writer.AddFrame (bitmap);
 					this.progressBar1.Increment(1);
 					this.Refresh();
 				}

@@ -3,8 +3,8 @@
  * of Temperature.TemperatureForm. The constructor copies those settings into the controls and
  * snapshots them into private fields. Control handlers write some changes straight back to the
  * statics as the user clicks, and set flags telling FormTool what to redraw. OKa_Click writes the
- * remaining choices and raises refreshTool. Cancela_Click writes the snapshots back instead. F1
- * and Ctrl+Q are caught in ProcessCmdKey.
+ * remaining choices and raises refreshTool. Cancela_Click, and closing by the title bar, write
+ * the snapshots back instead. F1 and Ctrl+Q are caught in ProcessCmdKey.
  */
 #region Using directives
 
@@ -166,17 +166,17 @@ namespace MetWeather
                 smState = false;
             }
 
-            // Opacity is stored as a string parsed with the current culture. The track bar accepts
+            // Opacity is stored as a string with a dot, parsed with the invariant culture. The track bar accepts
             // only 30 to 100. For example, "0.2" is below 0.30 and shows 60, while "0.85" becomes
             // 85. This assignment also raises trackBar1_ValueChanged.
-            if (float.Parse(Temperature.TemperatureForm.TemperatureLocOpacity) < 0.30)
+            if (float.Parse(Temperature.TemperatureForm.TemperatureLocOpacity, System.Globalization.CultureInfo.InvariantCulture) < 0.30)
             {
                 trackBar1.Value = 60;
                 opState = trackBar1.Value;
             }
             else
             {
-                trackBar1.Value = (int)(float.Parse(Temperature.TemperatureForm.TemperatureLocOpacity) * 100);
+                trackBar1.Value = (int)Math.Round(float.Parse(Temperature.TemperatureForm.TemperatureLocOpacity, System.Globalization.CultureInfo.InvariantCulture) * 100);
                 opState = trackBar1.Value;
             }
             
@@ -542,8 +542,8 @@ namespace MetWeather
             trackBar1.Value = opState;
             
             // Writes the fraction with two decimals. For example, 75 gives 0.75, stored as "0.75"
-            // in the current culture.
-            Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / 100.0, 2).ToString();
+            // whatever the culture.
+            Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / 100.0, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			
 			// The preview images are released and a collection is forced before the form closes.
 			pictureBox1.Dispose();
@@ -553,6 +553,22 @@ namespace MetWeather
 			GC.WaitForPendingFinalizers();
 			this.Close();
 
+		}
+
+		/// <summary>
+		/// Closing by the title bar puts the snapshots back into the statics, as Cancel does.
+		/// </summary>
+		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+		{
+			if (DialogResult != DialogResult.OK)
+			{
+				Temperature.TemperatureForm.TemperatureLocDock = dockState;
+				Temperature.TemperatureForm.TemperatureLocFree = freeState;
+				Temperature.TemperatureForm.TemperatureLoc = !taskState;
+				Temperature.TemperatureForm.TemperatureLocSm = smState;
+				Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(opState / 100.0, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+			}
+			base.OnClosing(e);
 		}
 
 		private void OKa_Click(object sender, System.EventArgs e)
@@ -621,7 +637,7 @@ namespace MetWeather
 
             // Stores the final track bar position as a two-decimal fraction string, for example 60
             // becomes "0.6".
-            Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / 100.0, 2).ToString();
+            Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / 100.0, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 
 
@@ -652,7 +668,7 @@ namespace MetWeather
 		/// </summary>
 		private void trackBar1_ValueChanged(object sender, System.EventArgs e)
 		{
-			Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / (double)100, 2).ToString();
+			Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / (double)100, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			FormTool.opacityChange = true;
 			refreshTool = true;
 		}

@@ -851,6 +851,7 @@ namespace MetWeather
             System.Drawing.Printing.PrintEventArgs e)
         {
             m_nFirstChar = 0;
+            pgCount = 1;
         }
 
         private void printDocument1_EndPrint(object sender,

@@ -93,7 +93,7 @@ namespace MetWeather {
 			init = true;
 			TemperatureForm.isOpen = true;
 			if (TemperatureForm.TemperatureLocOpacity.Length > 0) {
-				opac = float.Parse(TemperatureForm.TemperatureLocOpacity);
+				opac = float.Parse(TemperatureForm.TemperatureLocOpacity, System.Globalization.CultureInfo.InvariantCulture);
 				opacityChange = true;
 			}
 			if (opac <= 0.34 && opac >= 0.3) {
@@ -1330,10 +1330,16 @@ namespace MetWeather {
 
 					}
 				}
+				if (_RbackBuffer == null) {
+					paintRadar = false;
+					return;
+				}
 				Graphics g = Graphics.FromImage(_RbackBuffer);
 				img = LoadBitmap(TemperatureForm.publicPathLR);
 				if (img == null) {
 					System.Threading.Thread.Sleep(1000);
+					paintRadar = false;
+					g.Dispose();
 					return;
 				}
 					float p = 1f;
@@ -1426,7 +1432,7 @@ namespace MetWeather {
 						radarPanel.Refresh();
 					}
 					if (opacityChange) {
-						this.Opacity=(double)float.Parse(TemperatureForm.TemperatureLocOpacity);
+						this.Opacity=(double)float.Parse(TemperatureForm.TemperatureLocOpacity, System.Globalization.CultureInfo.InvariantCulture);
 						opac=(float)this.Opacity;
 						this.Refresh();
 

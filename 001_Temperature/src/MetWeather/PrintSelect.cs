@@ -50,6 +50,12 @@ namespace MetWeather
 		private CheckBox checkSCforecast;
 		private RadioButton radioSCforecastSHRINK;
 		private RadioButton radioSCforecastFULL;
+		/// <summary>
+		/// Each size pair sits in its own panel, so a pair's two buttons exclude only each other.
+		/// </summary>
+		private Panel panelSCcImagery;
+		private Panel panelSCfImagery;
+		private Panel panelSCforecast;
 		private CheckBox checkCompact;
 		private CheckBox checkBox1;
 		private CheckBox checkRemember;
@@ -114,6 +120,9 @@ namespace MetWeather
 			this.checkCompact = new System.Windows.Forms.CheckBox();
 			this.radioSCforecastSHRINK = new System.Windows.Forms.RadioButton();
 			this.radioSCforecastFULL = new System.Windows.Forms.RadioButton();
+			this.panelSCcImagery = new System.Windows.Forms.Panel();
+			this.panelSCfImagery = new System.Windows.Forms.Panel();
+			this.panelSCforecast = new System.Windows.Forms.Panel();
 			this.checkSCforecast = new System.Windows.Forms.CheckBox();
 			this.radioSCfImagerySHRINK = new System.Windows.Forms.RadioButton();
 			this.radioSCfImageryFULL = new System.Windows.Forms.RadioButton();
@@ -329,13 +338,10 @@ namespace MetWeather
 			// 
 			this.groupBox3.Controls.Add(this.checkBox1);
 			this.groupBox3.Controls.Add(this.checkCompact);
-			this.groupBox3.Controls.Add(this.radioSCforecastSHRINK);
-			this.groupBox3.Controls.Add(this.radioSCforecastFULL);
+			this.groupBox3.Controls.Add(this.panelSCforecast);
 			this.groupBox3.Controls.Add(this.checkSCforecast);
-			this.groupBox3.Controls.Add(this.radioSCfImagerySHRINK);
-			this.groupBox3.Controls.Add(this.radioSCfImageryFULL);
-			this.groupBox3.Controls.Add(this.radioSCcImagerySHRINK);
-			this.groupBox3.Controls.Add(this.radioSCcImageryFULL);
+			this.groupBox3.Controls.Add(this.panelSCfImagery);
+			this.groupBox3.Controls.Add(this.panelSCcImagery);
 			this.groupBox3.Controls.Add(this.checkSCf);
 			this.groupBox3.Controls.Add(this.checkSCcImagery);
 			this.groupBox3.Controls.Add(this.checkSCcc);
@@ -362,9 +368,16 @@ namespace MetWeather
 			this.checkCompact.TabIndex = 11;
 			this.checkCompact.Text = "Compact Summary (Everything on as few pages as possible)";
 			// 
+			// panelSCforecast
+			// 
+			this.panelSCforecast.Controls.Add(this.radioSCforecastSHRINK);
+			this.panelSCforecast.Controls.Add(this.radioSCforecastFULL);
+			this.panelSCforecast.Location = new System.Drawing.Point(216, 96);
+			this.panelSCforecast.Size = new System.Drawing.Size(192, 16);
+			// 
 			// radioSCforecastSHRINK
 			// 
-			this.radioSCforecastSHRINK.Location = new System.Drawing.Point(216, 96);
+			this.radioSCforecastSHRINK.Location = new System.Drawing.Point(0, 0);
 			this.radioSCforecastSHRINK.Name = "radioSCforecastSHRINK";
 			this.radioSCforecastSHRINK.Size = new System.Drawing.Size(120, 16);
 			this.radioSCforecastSHRINK.TabIndex = 10;
@@ -372,7 +385,7 @@ namespace MetWeather
 			// 
 			// radioSCforecastFULL
 			// 
-			this.radioSCforecastFULL.Location = new System.Drawing.Point(336, 96);
+			this.radioSCforecastFULL.Location = new System.Drawing.Point(120, 0);
 			this.radioSCforecastFULL.Name = "radioSCforecastFULL";
 			this.radioSCforecastFULL.Size = new System.Drawing.Size(72, 16);
 			this.radioSCforecastFULL.TabIndex = 9;
@@ -386,9 +399,16 @@ namespace MetWeather
 			this.checkSCforecast.TabIndex = 8;
 			this.checkSCforecast.Text = "Forecast";
 			// 
+			// panelSCfImagery
+			// 
+			this.panelSCfImagery.Controls.Add(this.radioSCfImagerySHRINK);
+			this.panelSCfImagery.Controls.Add(this.radioSCfImageryFULL);
+			this.panelSCfImagery.Location = new System.Drawing.Point(216, 72);
+			this.panelSCfImagery.Size = new System.Drawing.Size(192, 16);
+			// 
 			// radioSCfImagerySHRINK
 			// 
-			this.radioSCfImagerySHRINK.Location = new System.Drawing.Point(216, 72);
+			this.radioSCfImagerySHRINK.Location = new System.Drawing.Point(0, 0);
 			this.radioSCfImagerySHRINK.Name = "radioSCfImagerySHRINK";
 			this.radioSCfImagerySHRINK.Size = new System.Drawing.Size(120, 16);
 			this.radioSCfImagerySHRINK.TabIndex = 7;
@@ -396,15 +416,22 @@ namespace MetWeather
 			// 
 			// radioSCfImageryFULL
 			// 
-			this.radioSCfImageryFULL.Location = new System.Drawing.Point(336, 72);
+			this.radioSCfImageryFULL.Location = new System.Drawing.Point(120, 0);
 			this.radioSCfImageryFULL.Name = "radioSCfImageryFULL";
 			this.radioSCfImageryFULL.Size = new System.Drawing.Size(72, 16);
 			this.radioSCfImageryFULL.TabIndex = 6;
 			this.radioSCfImageryFULL.Text = "Full Size";
 			// 
+			// panelSCcImagery
+			// 
+			this.panelSCcImagery.Controls.Add(this.radioSCcImagerySHRINK);
+			this.panelSCcImagery.Controls.Add(this.radioSCcImageryFULL);
+			this.panelSCcImagery.Location = new System.Drawing.Point(216, 48);
+			this.panelSCcImagery.Size = new System.Drawing.Size(192, 16);
+			// 
 			// radioSCcImagerySHRINK
 			// 
-			this.radioSCcImagerySHRINK.Location = new System.Drawing.Point(216, 48);
+			this.radioSCcImagerySHRINK.Location = new System.Drawing.Point(0, 0);
 			this.radioSCcImagerySHRINK.Name = "radioSCcImagerySHRINK";
 			this.radioSCcImagerySHRINK.Size = new System.Drawing.Size(120, 16);
 			this.radioSCcImagerySHRINK.TabIndex = 5;
@@ -412,7 +439,7 @@ namespace MetWeather
 			// 
 			// radioSCcImageryFULL
 			// 
-			this.radioSCcImageryFULL.Location = new System.Drawing.Point(336, 48);
+			this.radioSCcImageryFULL.Location = new System.Drawing.Point(120, 0);
 			this.radioSCcImageryFULL.Name = "radioSCcImageryFULL";
 			this.radioSCcImageryFULL.Size = new System.Drawing.Size(72, 16);
 			this.radioSCcImageryFULL.TabIndex = 4;
