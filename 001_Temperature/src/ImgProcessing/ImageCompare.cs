@@ -75,7 +75,8 @@ namespace ImgProcessing
 
             // Lock the bitmap's bits.  
             LockBitmap(imagea);
-            LockBitmap(imageb);
+            try { LockBitmap(imageb); }
+            catch { UnlockBitmap(imagea); throw; }
 
             for (int y = 0; y < pixelSize.Y; y++)
             {

@@ -78,7 +78,7 @@ namespace MetWeather
 			// The tooltips are created only when the main form has tooltips switched on.
 			if (Temperature.TemperatureForm.showToolTip)
 			{
-				ToolTip ToolTip1 = new ToolTip();
+				ToolTip ToolTip1 = new ToolTip(components = new System.ComponentModel.Container());
 				ToolTip1.AutoPopDelay = 50000;
 				ToolTip1.InitialDelay = 250;
 				ToolTip1.ReshowDelay = 10;

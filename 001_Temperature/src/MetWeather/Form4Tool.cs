@@ -76,7 +76,7 @@ namespace MetWeather
 			// controls have no hover help.
 			if (TemperatureForm.showToolTip)
 			{
-				System.Windows.Forms.ToolTip showTip = new System.Windows.Forms.ToolTip();
+				System.Windows.Forms.ToolTip showTip = new System.Windows.Forms.ToolTip(components = new System.ComponentModel.Container());
 				showTip.AutoPopDelay = 50000; 
 				showTip.InitialDelay = 250;
 				showTip.ReshowDelay = 10;

@@ -527,6 +527,7 @@ namespace MetWeather
 					g.DrawString("Graphical Forecast",rectfont,rect1brush,text);
 					rect1brush.Dispose();
 					rect1pen.Dispose();
+					rectfont.Dispose();
 				}
 				if(selected != "AQ")
 				{
@@ -538,6 +539,7 @@ namespace MetWeather
 					g.DrawString("Air Quaility",rectfont,rect6brush,text);
 					rect6brush.Dispose();
 					rect6pen.Dispose();
+					rectfont.Dispose();
 				}
 				if(selected != "UV")
 				{
@@ -549,6 +551,7 @@ namespace MetWeather
 					g.DrawString("UV Index",rectfont,rect11brush,text);
 					rect11brush.Dispose();
 					rect11pen.Dispose();
+					rectfont.Dispose();
 				}
 
 				if(selected != "HT")
@@ -561,6 +564,7 @@ namespace MetWeather
 					g.DrawString("High Temps",rectfont,rect2brush,text);
 					rect2brush.Dispose();
 					rect2pen.Dispose();
+					rectfont.Dispose();
 				}
 				if(selected != "LT")
 				{
@@ -572,6 +576,7 @@ namespace MetWeather
 					g.DrawString("Low Temps",rectfont,rect3brush,text);
 					rect3brush.Dispose();
 					rect3pen.Dispose();
+					rectfont.Dispose();
 				}
 				if(selected != "Weather")
 				{
@@ -583,6 +588,7 @@ namespace MetWeather
 					g.DrawString("Weather",rectfont,rect4brush,text);
 					rect4brush.Dispose();
 					rect4pen.Dispose();
+					rectfont.Dispose();
 				}
 
 				if(selected != "US")
@@ -595,6 +601,7 @@ namespace MetWeather
 					g.DrawString("US Radar",rectfont,rect5brush,text);
 					rect5brush.Dispose();
 					rect5pen.Dispose();
+					rectfont.Dispose();
 				}
 
 				if(selected != "Wind")
@@ -607,6 +614,7 @@ namespace MetWeather
 					g.DrawString("Wind Speed",rectfont,rect6brush,text);
 					rect6brush.Dispose();
 					rect6pen.Dispose();
+					rectfont.Dispose();
 				}
 				if(selected != "PerAmount")
 				{
@@ -618,6 +626,7 @@ namespace MetWeather
 					g.DrawString("Precipitation",rectfont,rect7brush,text);
 					rect7brush.Dispose();
 					rect7pen.Dispose();
+					rectfont.Dispose();
 				}
 				if(selected != "Wave")
 				{
@@ -629,6 +638,7 @@ namespace MetWeather
 					g.DrawString("Waves",rectfont,rect8brush,text);
 					rect8brush.Dispose();
 					rect8pen.Dispose();
+					rectfont.Dispose();
 				}
 
 				g.Dispose();
@@ -752,6 +762,7 @@ namespace MetWeather
 					new Rectangle(175,753,500,20));
 				titlepen.Dispose();
 				titlebrush.Dispose();
+				titlefont.Dispose();
 			}//endif imgName
 
 			else
@@ -762,6 +773,7 @@ namespace MetWeather
 				DrawRoundRect(g, titlepen, 6, 560, 540, 70, 8, true, titlebrush);
 				titlepen.Dispose();
 				titlebrush.Dispose();
+				titlefont.Dispose();
 			}//endelse
 
 		}

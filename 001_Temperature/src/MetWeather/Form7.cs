@@ -1162,12 +1162,14 @@ namespace MetWeather
                 SolidBrush PaintBrush = new SolidBrush(System.Drawing.Color.Black);
                 SolidBrush b = new SolidBrush(System.Drawing.Color.FromArgb(240 , 0, 0, 0));
 
-                g.DrawString(Temperature.TemperatureForm.fullCityName, new Font("Arial", 12, FontStyle.Bold), PaintBrush, (float)13, (float)5);
+                using (Font cityFont = new Font("Arial", 12, FontStyle.Bold))
+                g.DrawString(Temperature.TemperatureForm.fullCityName, cityFont, PaintBrush, (float)13, (float)5);
 
                 string temp = Temperature.TemperatureForm.reportTime;
                 temp = temp.Replace("Reported Time:","");
 
-                g.DrawString("As of: "+ temp , new Font("Arial", 9), b, (float)13, (float)25);
+                using (Font timeFont = new Font("Arial", 9))
+                g.DrawString("As of: "+ temp , timeFont, b, (float)13, (float)25);
 
 
                 // Round frame
@@ -1179,7 +1181,6 @@ namespace MetWeather
 
                     PaintBrush.Dispose();
                     b.Dispose();
-                    g.Dispose();
         }
         #endregion
 
@@ -1529,6 +1530,8 @@ namespace MetWeather
                 highBrush.Dispose();
                 lowBrush.Dispose();
                 datesBrush.Dispose();
+                cm10Font.Dispose();
+                cm9Font.Dispose();
         }
         #endregion
 

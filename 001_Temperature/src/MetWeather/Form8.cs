@@ -708,7 +708,11 @@ namespace MetWeather
 
             P4.Dispose();
             PennBrush.Dispose();
-            g.Dispose();
+            P2.Dispose();
+            P3.Dispose();
+            Bost.Dispose();
+            Bost2.Dispose();
+            f.Dispose();
         }
 
         public void DrawRoundRect(Graphics g, Pen p, float X, float Y,float width,float height,float radius,bool fill,

@@ -838,6 +838,9 @@ namespace Temperature
 
 					blackPen.Dispose();
 					whitePen.Dispose();
+					gPath1.Dispose();
+					gPath3.Dispose();
+					gPath5.Dispose();
 				}
 			}
 			catch
@@ -1032,9 +1035,9 @@ namespace Temperature
 							break;
 
 						default:
-							CloudsD.Draw(g,0,0,4);	// cloudy
-							taskCloudsD = "4";
-							toolCloudsD = "4";
+							CloudsN.Draw(g,0,0,4);	// cloudy
+							taskCloudsN = "4";
+							toolCloudsN = "4";
 							break;
 					}
 				}

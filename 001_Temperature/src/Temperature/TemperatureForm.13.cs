@@ -139,6 +139,7 @@ namespace Temperature
             {
                 Form8 productsform = new Form8();
                 productsform.ShowDialog();
+                productsform.Dispose();
             }
         }
 
@@ -213,6 +214,7 @@ namespace Temperature
 
                 ShowToolTips(showToolTip);
             }
+            satform.Dispose();
             if (Topmost.Checked) { TopMost = true; }
         }
 

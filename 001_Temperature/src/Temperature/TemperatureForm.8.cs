@@ -274,14 +274,14 @@ namespace Temperature
 			Rectangle rct = new Rectangle(32,28,40,40);
 			Rectangle rct2 = new Rectangle(40,8,40,40);
 			if(imgCtrl.Image == null) {
-				imgCtrl.CreateGraphics().DrawIcon(this.Icon, rct);
-				imgCtrlZoom.CreateGraphics().DrawIcon(this.Icon, rct);
+				using (Graphics ig = imgCtrl.CreateGraphics()) ig.DrawIcon(this.Icon, rct);
+				using (Graphics ig = imgCtrlZoom.CreateGraphics()) ig.DrawIcon(this.Icon, rct);
 			}
 			if(imgCtrlZoom.Image == null) {
-				imgCtrlZoom.CreateGraphics().DrawIcon(this.Icon, rct);
+				using (Graphics ig = imgCtrlZoom.CreateGraphics()) ig.DrawIcon(this.Icon, rct);
 			}
 			if(imgCrtlNation.Image == null) {
-				imgCrtlNation.CreateGraphics().DrawIcon(this.Icon, rct2);
+				using (Graphics ig = imgCrtlNation.CreateGraphics()) ig.DrawIcon(this.Icon, rct2);
 			}
             System.Drawing.Drawing2D.LinearGradientBrush myLinearGradientBrush1 = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(98, 33, 41, 45), Color.FromArgb(80, 0, 191, 255), Color.FromArgb(50, 0, 0, 255), 180F, false);
 			System.Drawing.Drawing2D.LinearGradientBrush myLinearGradientBrush2 = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(139, 33, 41, 45), Color.FromArgb(80, 255, 255, 0), Color.FromArgb(80, 0, 191, 255), 180F, false);

@@ -159,6 +159,10 @@ namespace Temperature
 						this.TopMost = true; 
 					}	
 			}
+			else if(Topmost.Checked == true)
+			{
+				this.TopMost = true;
+			}
 		}
 		
 		

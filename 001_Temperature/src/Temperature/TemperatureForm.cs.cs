@@ -1225,6 +1225,9 @@ namespace Temperature
 					
 					ArrowBlack.Dispose();
 					ArrowRed.Dispose();
+					Path1.Dispose();
+					Path2.Dispose();
+					Path.Dispose();
 
 				} 
 			}
