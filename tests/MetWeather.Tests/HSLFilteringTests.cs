@@ -60,6 +60,34 @@ namespace MetWeather.Tests
         }
 
         [Fact]
+        public void TheWarningAreaShowsAndCountsTheSelectedRegion()
+        {
+            // a black region in a white radar image, selected 10 wide and 20 high around its centre
+            Bitmap radar = new Bitmap(620, 620);
+            using (Graphics g = Graphics.FromImage(radar))
+            {
+                g.Clear(Color.White);
+                g.FillRectangle(Brushes.Black, 240, 240, 140, 140);
+            }
+            Temperature.TemperatureForm.CurrentRadarRegion = radar;
+            Temperature.TemperatureForm.rectXsize = 10;
+            Temperature.TemperatureForm.rectYsize = 20;
+            Temperature.TemperatureForm._mouseX = Temperature.TemperatureForm._mouseY = 48;
+            Temperature.TemperatureForm.zoom = 1;
+            using (Form10 area = new Form10())
+            using (Bitmap canvas = new Bitmap(100, 150))
+            using (Graphics g = Graphics.FromImage(canvas))
+            {
+                System.Windows.Forms.PictureBox result = Program.Get<System.Windows.Forms.PictureBox>(area, "pictureResult");
+                Assert.Equal(new Size(65, 130), result.Size);
+                Program.Get<System.Windows.Forms.TrackBar>(area, "trackDBZ").Value = 15; // counts white alone
+                Program.Call(area, "trackDBZ_Scroll", area, System.EventArgs.Empty);
+                Program.Call(area, "pictureResult_Paint", result, new System.Windows.Forms.PaintEventArgs(g, new Rectangle(0, 0, 100, 150)));
+                Assert.StartsWith("0\r\n", Program.Get<System.Windows.Forms.Label>(area, "enumT").Text);
+            }
+        }
+
+        [Fact]
         public void AHueRangeWhoseMinIsAboveMaxWrapsThroughRed()
         {
             // Form10's level 13 keeps magenta and the levels above it, removing all that is below.

@@ -99,6 +99,14 @@ namespace MetWeather.Tests
                         if (page.GetPixel(x, y).GetBrightness() < 0.5) inked++;
                 Assert.True(inked > 1000, "the page is blank: " + inked);
             }
+
+            // the print shortcuts keep one size for each kind of page
+            using (PrintSelect shortcuts = new PrintSelect())
+            {
+                Program.Get<RadioButton>(shortcuts, "radioSCcImageryFULL").Checked = true;
+                Program.Get<RadioButton>(shortcuts, "radioSCforecastSHRINK").Checked = true;
+                Assert.True(Program.Get<RadioButton>(shortcuts, "radioSCcImageryFULL").Checked);
+            }
         }
     }
 }
