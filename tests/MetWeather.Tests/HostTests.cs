@@ -76,6 +76,16 @@ namespace MetWeather.Tests
                 Assert.Equal("Chicago O'Hare, Illinois", popUp.TitleText);
                 Assert.StartsWith("Reported Time: 12/18/2026", popUp.ContentText);
                 popUp.Hide();
+
+                // the alternative table is drawn where the conditions table would be
+                popUp.grid = false;
+                popUp.gridEX = true;
+                using (Bitmap shot = new Bitmap(400, 300))
+                using (Graphics g = Graphics.FromImage(shot))
+                {
+                    Program.Call(popUp, "OnPaintBackground", new PaintEventArgs(g, new Rectangle(0, 0, shot.Width, shot.Height)));
+                    Assert.Equal(Color.FromArgb(169, 169, 169).ToArgb(), shot.GetPixel(100, 164).ToArgb());
+                }
             }
         }
 
