@@ -424,7 +424,7 @@ namespace Temperature
                 TemperatureForm.LoopImageTZ = tz.Trim();
                 if (tz != "" && sunTimeh)
                 {
-                    if (tz.Trim() != stdtz && tz.Trim() != dlitz)
+                    if (tz.Trim() != stdtz || tz.Trim() != dlitz)
                     {
                         double metarTZOffset = 0;
                         switch (tz.Trim())
