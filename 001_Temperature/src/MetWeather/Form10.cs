@@ -15,7 +15,6 @@ namespace MetWeather
 	using System.Drawing.Imaging;
 	using System.Drawing.Text;
 	using System.Windows.Forms;
-	using System.Threading;
 	using System.ComponentModel;
 
 	public class Form10 : System.Windows.Forms.Form

@@ -845,11 +845,8 @@ namespace Temperature
 				String fYears = "";
 				String shs = "";
 				String tps = "";
-				String taskFontName = TaskfontName;
 				String zipS = "";
-				float taskFontSize = 9.75f;
 				int minutes = 0;
-				FontStyle taskStyle = TaskfontStyle; 
 				while (reader.Read())
 				{
  					if (reader.NodeType == XmlNodeType.Element)
