@@ -18,8 +18,8 @@ namespace Uninstaller
             {
                 pathSettings = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
                 pathSettings += @"\Jennings";
-                pathAppLog = System.Windows.Forms.Application.StartupPath.ToString() + @"\mwlog.txt";
-                pathAppRadar = System.Windows.Forms.Application.StartupPath.ToString();
+                pathAppLog = System.Windows.Forms.Application.StartupPath + @"\mwlog.txt";
+                pathAppRadar = System.Windows.Forms.Application.StartupPath;
                 pathAppRadar += @"\data";
 
                 Remove();
