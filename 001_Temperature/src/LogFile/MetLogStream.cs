@@ -7,16 +7,16 @@ namespace LogFile
     {
         public static void MetLog(string txt)
         {
-            if (File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + @"\mwlog.txt") == true)
+            if (File.Exists(System.Windows.Forms.Application.StartupPath + @"\mwlog.txt") == true)
             {
-                FileInfo fi = new FileInfo(System.Windows.Forms.Application.StartupPath.ToString() + @"\mwlog.txt");
+                FileInfo fi = new FileInfo(System.Windows.Forms.Application.StartupPath + @"\mwlog.txt");
                 long FileLength = fi.Length;
                 if (FileLength > 1024 * 1024)
                 {
-                    File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + @"\mwlog.txt");
+                    File.Delete(System.Windows.Forms.Application.StartupPath + @"\mwlog.txt");
                 }
             }
-            using (StreamWriter w = File.AppendText(System.Windows.Forms.Application.StartupPath.ToString() + @"\mwlog.txt"))
+            using (StreamWriter w = File.AppendText(System.Windows.Forms.Application.StartupPath + @"\mwlog.txt"))
             {
                 Log(txt, w);
                 w.Close();

@@ -25,7 +25,7 @@ namespace MetWeather
 		private System.Windows.Forms.Label txtFrame;
 
 		private System.Collections.ArrayList images = new System.Collections.ArrayList();
-		private string m_imagePath = Application.StartupPath.ToString() + "\\data";
+		private string m_imagePath = Application.StartupPath + "\\data";
 		private string frameNumber;
 		private string stamp;
 		private string lastImage;

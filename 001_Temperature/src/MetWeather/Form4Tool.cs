@@ -58,7 +58,7 @@ namespace MetWeather
 		private bool radarState;
 		private bool cloudsState;
 
-		private string m_imagePath = Application.StartupPath.ToString()+@"\data";
+		private string m_imagePath = Application.StartupPath+@"\data";
 		private System.Windows.Forms.GroupBox groupBox3;
 		private System.Windows.Forms.CheckBox checkRadar;
 		private System.Windows.Forms.CheckBox checkClouds;

@@ -855,7 +855,7 @@ namespace MetWeather
 
 		private bool LoadImage(string location)
 		{
-			string tempdir = System.Windows.Forms.Application.StartupPath.ToString();
+			string tempdir = System.Windows.Forms.Application.StartupPath;
 			tempdir = tempdir + "\\data\\USAux\\"+ location;
 			if( !Directory.Exists( tempdir ) )
 			{

@@ -1060,7 +1060,7 @@ namespace Temperature
                     taskbarNotifier.nws = true;
 
                     System.Drawing.Bitmap cgB = new System.Drawing.Bitmap(400, 300);
-                    string newSkinPath = System.Windows.Forms.Application.StartupPath.ToString() + Convert.ToChar(47) + "mwb" + Convert.ToChar(47) + "cg.bmp";
+                    string newSkinPath = System.Windows.Forms.Application.StartupPath + Convert.ToChar(47) + "mwb" + Convert.ToChar(47) + "cg.bmp";
                     LoadBitmap(newSkinPath);
 
                     taskbarNotifier.SetBackgroundBitmap(newSkinPath, System.Drawing.Color.FromArgb(255, 0, 255));

@@ -260,7 +260,7 @@ namespace Temperature
             taskHead = "";
             AllText = "";
 
-            helpPath = System.Windows.Forms.Application.StartupPath.ToString();
+            helpPath = System.Windows.Forms.Application.StartupPath;
             helpPath += "\\" + "MetWeather.chm";
 		}
 
