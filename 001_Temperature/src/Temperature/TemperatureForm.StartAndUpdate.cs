@@ -22,9 +22,9 @@ namespace Temperature
         [STAThread]
         static void Main(string[] args)
         {
-            bool flag;
-            System.Threading.Mutex mutex = new System.Threading.Mutex(true,"MetWeather", out flag);
-            if (!flag)
+            bool createdNew;
+            System.Threading.Mutex mutex = new System.Threading.Mutex(true,"MetWeather", out createdNew);
+            if (!createdNew)
             {
                 MessageBox.Show("Only one instance of MetWeather allowed\r\nto run at any given time.", "MetWeather v 1.0", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                 return;
@@ -33,12 +33,12 @@ namespace Temperature
             {
                 System.Collections.ArrayList arguments = new System.Collections.ArrayList(args);
                 
-                TemperatureForm foretoSet = new TemperatureForm();
+                TemperatureForm mainForm = new TemperatureForm();
                 if (arguments.Contains("/m"))
                 {
-                 foretoSet.WindowState = FormWindowState.Minimized;  
+                 mainForm.WindowState = FormWindowState.Minimized;  
                 }              
-                Application.Run(foretoSet);
+                Application.Run(mainForm);
                 GC.KeepAlive(mutex);    //Must come after Application.Run()
             }
         }
@@ -140,7 +140,6 @@ namespace Temperature
             System.Windows.Forms.MessageBoxIcon.Information,
             System.Windows.Forms.MessageBoxDefaultButton.Button1);
 
-            IDataObject dataObj = Clipboard.GetDataObject();
             Clipboard.SetDataObject(wpage, true);
            }
            break;
@@ -312,7 +311,7 @@ namespace Temperature
             LoadTimeZValues();          
             MetarInit();
             MetWeather.FormTool.paintRadar = false;
-            String cFolder = Application.StartupPath.ToString();
+            String cFolder = Application.StartupPath;
             cFolder += "\\data";
             if (!Directory.Exists(cFolder))
             {
@@ -472,12 +471,12 @@ namespace Temperature
                                 metarTZOffset = -4;
                                 break;
                         }
-                        int mux = 1;
+                        int sign = 1;
                         if (metarTZOffset < z.GetUtcOffset(dt1).Hours)
                         {
-                        mux = -1;
+                        sign = -1;
                         }
-                        offset = mux * (Math.Abs(z.GetUtcOffset(dt1).Hours - metarTZOffset));
+                        offset = sign * (Math.Abs(z.GetUtcOffset(dt1).Hours - metarTZOffset));
                     }
                 }
                 if (tz.Trim() != stdtz)
@@ -528,7 +527,7 @@ namespace Temperature
         public void SecondEntryPoint()
         {            
             DateTime[] imageLength = null;
-            m_imagePathNat = Application.StartupPath.ToString();
+            m_imagePathNat = Application.StartupPath;
             m_imagePathNat += "\\data\\USAux\\USFore";
             if (!Directory.Exists(m_imagePathNat))
             {
@@ -592,7 +591,7 @@ namespace Temperature
                 System.IO.File.Delete(sFile);
 
             FileIOPermission writePermission = new
-            FileIOPermission(FileIOPermissionAccess.Write, Application.StartupPath.ToString()+ "\\" + sFile);
+            FileIOPermission(FileIOPermissionAccess.Write, Application.StartupPath+ "\\" + sFile);
 
             //craate a new Bitmap to store the image of the PictureBox
             Bitmap bmpPaint = new Bitmap(pb.Width, pb.Height);
@@ -611,21 +610,21 @@ namespace Temperature
 
             //get the format of the image and save the bitmap to a file in that format
             System.Drawing.Imaging.ImageFormat imFormat;
-            string csFileUpr = sFile.ToLower();
+            string csFileLower = sFile.ToLower();
 
-            if (csFileUpr.EndsWith(".emf"))
+            if (csFileLower.EndsWith(".emf"))
                 imFormat = System.Drawing.Imaging.ImageFormat.Emf;
-            else if (csFileUpr.EndsWith(".exif"))
+            else if (csFileLower.EndsWith(".exif"))
                 imFormat = System.Drawing.Imaging.ImageFormat.Exif;
-            else if (csFileUpr.EndsWith(".gif"))
+            else if (csFileLower.EndsWith(".gif"))
                 imFormat = System.Drawing.Imaging.ImageFormat.Gif;
-            else if (csFileUpr.EndsWith(".jpg") || csFileUpr.EndsWith(".jpeg"))
+            else if (csFileLower.EndsWith(".jpg") || csFileLower.EndsWith(".jpeg"))
                 imFormat = System.Drawing.Imaging.ImageFormat.Jpeg;
-            else if (csFileUpr.EndsWith(".png"))
+            else if (csFileLower.EndsWith(".png"))
                 imFormat = System.Drawing.Imaging.ImageFormat.Png;
-            else if (csFileUpr.EndsWith(".tif") || csFileUpr.EndsWith(".tiff"))
+            else if (csFileLower.EndsWith(".tif") || csFileLower.EndsWith(".tiff"))
                 imFormat = System.Drawing.Imaging.ImageFormat.Tiff;
-            else if (csFileUpr.EndsWith(".wmf"))
+            else if (csFileLower.EndsWith(".wmf"))
                 imFormat = System.Drawing.Imaging.ImageFormat.Wmf;
             else
                 imFormat = System.Drawing.Imaging.ImageFormat.Bmp;
