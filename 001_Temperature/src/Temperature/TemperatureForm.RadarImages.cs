@@ -19,71 +19,70 @@ namespace Temperature
             bool isRefresh = false;
             if (imgCtrl.Image == null && !newLocation) isRefresh = true;
             //Save File Media Path
-            m_imagePath = Application.StartupPath.ToString();
+            m_imagePath = Application.StartupPath;
             m_imagePath += "\\data";
 
-            int j = 0;
-            int r = 0;
-            double f = 0;
+            int framesToKeep = 0;
+            int minutes = 0;
+            double intervalMs = 0;
             if (radio5a == true)
             {
-                r = 5;
-                f = 240000.0;
+                minutes = 5;
+                intervalMs = 240000.0;
             }
             if (radio10a == true)
             {
-                r = 10;
-                f = 540000.0;
+                minutes = 10;
+                intervalMs = 540000.0;
             }
             if (radio20a == true)
             {
-                r = 20;
-                f = 1140000.0;
+                minutes = 20;
+                intervalMs = 1140000.0;
             }
 
-            TimeSpan c = ImageInterval(m_imagePath, true);
+            TimeSpan sinceLastImage = ImageInterval(m_imagePath, true);
 
             if (isRefresh != true)
             {
-                if (c.TotalMilliseconds >= f && c.TotalMilliseconds > 0)
+                if (sinceLastImage.TotalMilliseconds >= intervalMs && sinceLastImage.TotalMilliseconds > 0)
                 {
                     if (RadImage != "" && ConnectionsError == false)
                     {
-                        string url = RadImage;  //Save File
                         try
                         {
                             WebClient wc = new WebClient();
-                            Stream stream = wc.OpenRead(url);
+                            Stream stream = wc.OpenRead(RadImage);
                             StreamReader sr = new StreamReader(stream);
                             Image img = Image.FromStream(stream);
                             if (!Directory.Exists(m_imagePath))
                                 Directory.CreateDirectory(m_imagePath);
 
                             new FileIOPermission(FileIOPermissionAccess.Write, m_imagePath);
-                            DateTime jjj = DateTime.Now;
-                            String k = jjj.Hour.ToString() + jjj.Minute.ToString() + jjj.Millisecond.ToString() + ".jpg";
-                            if (c.TotalMilliseconds != 0)
+                            DateTime now = DateTime.Now;
+                            String frameName = now.Hour.ToString() + now.Minute.ToString() + now.Millisecond.ToString() + ".jpg";
+                            if (sinceLastImage.TotalMilliseconds != 0)
                             {
                                 switch (int.Parse(LoopTime))
                                 {
                                     case 6:
-                                        j = (60 / r) * 6 + 1;
+                                        framesToKeep = (60 / minutes) * 6 + 1;
                                         break;
                                     case 8:
-                                        j = (60 / r) * 8 + 1;
+                                        framesToKeep = (60 / minutes) * 8 + 1;
                                         break;
                                     case 12:
-                                        j = (60 / r) * 12 + 1;
+                                        framesToKeep = (60 / minutes) * 12 + 1;
                                         break;
                                     case 24:
-                                        j = (60 / r) * 24 + 1;
+                                        framesToKeep = (60 / minutes) * 24 + 1;
                                         break;
                                     case 7:
                                     default:
-                                        j = (60 / r) * int.Parse(LoopTime) + 1;
+                                        framesToKeep = (60 / minutes) * int.Parse(LoopTime) + 1;
                                         break;
                                 }
-                                img.Save(m_imagePath + "//" + k);
+                                img.Save(m_imagePath + "//" + frameName);
 
                                 imgCtrl.Image = img;
 
@@ -94,9 +93,8 @@ namespace Temperature
                                 {
                                     imgCtrlZoom.Image = imgCtrl.Image;
                                     imgCtrlZoom.Invalidate();
-                                    imgCtrlZoom.Invalidate();
 
-                                    publicPathLR = m_imagePath + "//" + k;
+                                    publicPathLR = m_imagePath + "//" + frameName;
                                     if (TaskSkin == "LR")
                                     {
                                         taskbarNotifier.Hide();
@@ -108,8 +106,7 @@ namespace Temperature
                                         AllText = "";
                                         taskTitle = "";
                                         taskHead = "";
-                                        Image image = imgCtrl.Image;
-                                        taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskLRp, true);
+                                        taskbarNotifier.SetBackgroundBitmapEx(imgCtrl.Image, Color.FromArgb(255, 0, 255), TaskLRp, true);
                                     }
                                 }
 
@@ -118,17 +115,17 @@ namespace Temperature
                                 try
                                 {
                                     String[] files = Directory.GetFiles(m_imagePath, "*.jpg");
-                                    if (files.Length > 0 && files.Length == j)
+                                    if (files.Length > 0 && files.Length == framesToKeep)
                                     {
                                         Animate.Enabled = true;
                                         String DelFiles = FileOld(m_imagePath);
                                         if (DelFiles != "")
                                             File.Delete(DelFiles);
                                     } //End IF
-                                    else if (files.Length > 0 && files.Length > j)
+                                    else if (files.Length > 0 && files.Length > framesToKeep)
                                     {
                                         Animate.Enabled = true;
-                                        while (files.Length > j)
+                                        while (files.Length > framesToKeep)
                                         {
                                             String DelFiles = FileOld(m_imagePath);
                                             if (DelFiles != "")
@@ -147,14 +144,14 @@ namespace Temperature
                                     else
                                         Animate.Enabled = false;
                                 }
-                                catch (Exception f2)
+                                catch (Exception ex)
                                 {
                                     if (GetFileCount(m_imagePath, "*.jpg") == true)
                                         Animate.Enabled = true;
                                     else
                                         Animate.Enabled = false;
 
-                                    LogFile.MetLogStream.MetLog(f2.ToString());
+                                    LogFile.MetLogStream.MetLog(ex.ToString());
                                 }
                                 //End Remove and Keep
 
@@ -171,19 +168,19 @@ namespace Temperature
                             sr.DiscardBufferedData();
                             sr.Close();
                         }
-                        catch (Exception f2)
+                        catch (Exception ex)
                         {
                            if (GetFileCount(m_imagePath, "*.jpg") == true)
                                 Animate.Enabled = true;
                             else
                                 Animate.Enabled = false;
 
-                            LogFile.MetLogStream.MetLog(f2.ToString());
+                            LogFile.MetLogStream.MetLog(ex.ToString());
                         }
                     } //End if 
                     else
                     {
-                        DateTime[] NewFiles = null;
+                        DateTime[] fileTimes = null;
                         int newfileCount = 0;
                         string LastFile = "";
                         try
@@ -192,13 +189,12 @@ namespace Temperature
                             newfileCount = files.Length;
                             if (newfileCount > 0)
                             {
-                                NewFiles = new DateTime[files.Length];
+                                fileTimes = new DateTime[files.Length];
                                 for (int i = 0; i < files.Length; i++)
-                                    NewFiles[i] = File.GetLastWriteTime(files[i]);
+                                    fileTimes[i] = File.GetLastWriteTime(files[i]);
 
-                                Array.Sort(NewFiles, files);
+                                Array.Sort(fileTimes, files);
                                 LastFile = files[files.Length - 1];
-                                int count = files.Length;
 
                                 imgCtrl.Image = LoadImageEx(LastFile);
                                 imgCtrl.Invalidate();
@@ -221,8 +217,7 @@ namespace Temperature
                                     AllText = "";
                                     taskTitle = "";
                                     taskHead = "";
-                                    Image image = imgCtrl.Image;
-                                    taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskLRp, true);
+                                    taskbarNotifier.SetBackgroundBitmapEx(imgCtrl.Image, Color.FromArgb(255, 0, 255), TaskLRp, true);
 
                                 }
                             }
@@ -234,34 +229,33 @@ namespace Temperature
                                 Animate.Enabled = false;
 
                         }
-                        catch (Exception f2)
+                        catch (Exception ex)
                         {
                             if (GetFileCount(m_imagePath, "*.jpg") == true)
                                 Animate.Enabled = true;
                             else
                                 Animate.Enabled = false;
 
-                            LogFile.MetLogStream.MetLog(f2.ToString());
+                            LogFile.MetLogStream.MetLog(ex.ToString());
                         }
                     } //End else 
                 } //end if for radImage
                 else if (RadImage != "" && ConnectionsError == false)
                 {
-                    string url = RadImage;  //Save File
                     try
                     {
                         WebClient wc = new WebClient();
-                        Stream stream = wc.OpenRead(url);
+                        Stream stream = wc.OpenRead(RadImage);
                         StreamReader sr = new StreamReader(stream);
                         Image img = Image.FromStream(stream);
                         if (!Directory.Exists(m_imagePath))
                             Directory.CreateDirectory(m_imagePath);
 
                         new FileIOPermission(FileIOPermissionAccess.Write, m_imagePath);
-                        DateTime jjj = DateTime.Now;
-                        String k = jjj.Hour.ToString() + jjj.Minute.ToString() + jjj.Millisecond.ToString() + ".jpg";
+                        DateTime now = DateTime.Now;
+                        String frameName = now.Hour.ToString() + now.Minute.ToString() + now.Millisecond.ToString() + ".jpg";
 
-                        img.Save(m_imagePath + "//" + k);
+                        img.Save(m_imagePath + "//" + frameName);
 
                         imgCtrl.Image = img;
 
@@ -273,7 +267,7 @@ namespace Temperature
                             imgCtrlZoom.Image = imgCtrl.Image;
                             imgCtrlZoom.Invalidate();
 
-                            publicPathLR = m_imagePath + "//" + k;
+                            publicPathLR = m_imagePath + "//" + frameName;
                             if (TaskSkin == "LR")
                             {
                                 taskbarNotifier.Hide();
@@ -285,8 +279,7 @@ namespace Temperature
                                 AllText = "";
                                 taskTitle = "";
                                 taskHead = "";
-                                Image image = imgCtrl.Image;
-                                taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskLRp, true);
+                                taskbarNotifier.SetBackgroundBitmapEx(imgCtrl.Image, Color.FromArgb(255, 0, 255), TaskLRp, true);
                             }
                         }
 
@@ -306,9 +299,9 @@ namespace Temperature
                         else
                             Animate.Enabled = false;
                     }
-                    catch (Exception f2)
+                    catch (Exception ex)
                     {
-                        LogFile.MetLogStream.MetLog(f2.ToString());
+                        LogFile.MetLogStream.MetLog(ex.ToString());
                     }
                 }
                 else
@@ -320,7 +313,7 @@ namespace Temperature
             }
             else
             {
-                DateTime[] NewFiles = null;
+                DateTime[] fileTimes = null;
                 int newfileCount = 0;
                 string LastFile = "";
                 try
@@ -329,13 +322,12 @@ namespace Temperature
                     newfileCount = files.Length;
                     if (newfileCount > 0)
                     {
-                        NewFiles = new DateTime[files.Length];
+                        fileTimes = new DateTime[files.Length];
                         for (int i = 0; i < files.Length; i++)
-                            NewFiles[i] = File.GetLastWriteTime(files[i]);
+                            fileTimes[i] = File.GetLastWriteTime(files[i]);
 
-                        Array.Sort(NewFiles, files);
+                        Array.Sort(fileTimes, files);
                         LastFile = files[files.Length - 1];
-                        int count = files.Length;
 
                         imgCtrl.Image = LoadImageEx(LastFile);
                         imgCtrl.Invalidate();
@@ -358,8 +350,7 @@ namespace Temperature
                             AllText = "";
                             taskTitle = "";
                             taskHead = "";
-                            Image image = imgCtrl.Image;
-                            taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskLRp, true);
+                            taskbarNotifier.SetBackgroundBitmapEx(imgCtrl.Image, Color.FromArgb(255, 0, 255), TaskLRp, true);
                         }
                         if (GetFileCount(m_imagePath, "*.jpg") == true)
                             Animate.Enabled = true;
@@ -368,21 +359,20 @@ namespace Temperature
                     }
                     else if (RadImage != "" && ConnectionsError == false)
                     {
-                        string url = RadImage;  //Save File
                         try
                         {
                             WebClient wc = new WebClient();
-                            Stream stream = wc.OpenRead(url);
+                            Stream stream = wc.OpenRead(RadImage);
                             StreamReader sr = new StreamReader(stream);
                             Image img = Image.FromStream(stream);
                             if (!Directory.Exists(m_imagePath))
                                 Directory.CreateDirectory(m_imagePath);
 
                             new FileIOPermission(FileIOPermissionAccess.Write, m_imagePath);
-                            DateTime jjj = DateTime.Now;
-                            String k = jjj.Hour.ToString() + jjj.Minute.ToString() + jjj.Millisecond.ToString() + ".jpg";
+                            DateTime now = DateTime.Now;
+                            String frameName = now.Hour.ToString() + now.Minute.ToString() + now.Millisecond.ToString() + ".jpg";
 
-                            img.Save(m_imagePath + "//" + k);
+                            img.Save(m_imagePath + "//" + frameName);
 
                             imgCtrl.Image = img;
 
@@ -394,7 +384,7 @@ namespace Temperature
                                 imgCtrlZoom.Image = imgCtrl.Image;
                                 imgCtrlZoom.Invalidate();
 
-                                publicPathLR = m_imagePath + "//" + k;
+                                publicPathLR = m_imagePath + "//" + frameName;
                                 if (TaskSkin == "LR")
                                 {
                                     taskbarNotifier.Hide();
@@ -406,8 +396,7 @@ namespace Temperature
                                     AllText = "";
                                     taskTitle = "";
                                     taskHead = "";
-                                    Image image = imgCtrl.Image;
-                                    taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskLRp, true);
+                                    taskbarNotifier.SetBackgroundBitmapEx(imgCtrl.Image, Color.FromArgb(255, 0, 255), TaskLRp, true);
                                 }
                             }
 
@@ -422,14 +411,14 @@ namespace Temperature
                             sr.DiscardBufferedData();
                             sr.Close();
                         }
-                        catch (Exception f2)
+                        catch (Exception ex)
                         {
                             if (GetFileCount(m_imagePath, "*.jpg") == true)
                                 Animate.Enabled = true;
                             else
                                 Animate.Enabled = false;
 
-                            LogFile.MetLogStream.MetLog(f2.ToString());
+                            LogFile.MetLogStream.MetLog(ex.ToString());
                         }
                     }
 
@@ -438,14 +427,14 @@ namespace Temperature
                     else
                         Animate.Enabled = false;
                 }
-                catch (Exception f2)
+                catch (Exception ex)
                 {
                     if (GetFileCount(m_imagePath, "*.jpg") == true)
                         Animate.Enabled = true;
                     else
                         Animate.Enabled = false;
 
-                    LogFile.MetLogStream.MetLog(f2.ToString());
+                    LogFile.MetLogStream.MetLog(ex.ToString());
 
                     firstThread = new WorkerThreadClass.WorkerThread();
                     ThreadStart jobForAThread = new ThreadStart(FirstEntryPoint);
@@ -506,77 +495,76 @@ namespace Temperature
             bool isRefresh = false;
             if (imgCrtlNation.Image == null && newLocation != true) isRefresh = true;
             //Save File Media Path
-            m_imagePathNat = Application.StartupPath.ToString();
+            m_imagePathNat = Application.StartupPath;
             m_imagePathNat += "\\data\\US";
             if (!Directory.Exists(m_imagePathNat))
                 Directory.CreateDirectory(m_imagePathNat);
-            int j = 0;
-            int r = 0;
-            double f = 0;
+            int framesToKeep = 0;
+            int minutes = 0;
+            double intervalMs = 0;
             if (radio5a == true)
             {
-                r = 5;
-                f = 1800000.0;
+                minutes = 5;
+                intervalMs = 1800000.0;
             }
             if (radio10a == true)
             {
-                r = 10;
-                f = 1800000.0;
+                minutes = 10;
+                intervalMs = 1800000.0;
             }
             if (radio20a == true)
             {
-                r = 20;
-                f = 1800000.0;
+                minutes = 20;
+                intervalMs = 1800000.0;
             }
 
-            TimeSpan c = ImageInterval(m_imagePathNat, true);
+            TimeSpan sinceLastImage = ImageInterval(m_imagePathNat, true);
        
             if (isRefresh != true)
             {
-                if (c.TotalMilliseconds >= f && c.TotalMilliseconds > 0)
+                if (sinceLastImage.TotalMilliseconds >= intervalMs && sinceLastImage.TotalMilliseconds > 0)
                 {
                     if (NationalURL != "" && ConnectionsError == false)
                     {
-                        string url = NationalURL;  //Save File
                         try
                         {
                             WebClient wc = new WebClient();
-                            Stream stream = wc.OpenRead(url);
+                            Stream stream = wc.OpenRead(NationalURL);
                             StreamReader sr = new StreamReader(stream);
                             Image img = Image.FromStream(stream);
                             if (!Directory.Exists(m_imagePathNat))
                                 Directory.CreateDirectory(m_imagePathNat);
 
                             new FileIOPermission(FileIOPermissionAccess.Write, m_imagePathNat);
-                            DateTime jjj = DateTime.Now;
-                            String k = jjj.Hour.ToString() + jjj.Minute.ToString() + jjj.Millisecond.ToString() + ".jpg";
-                            if (c.TotalMilliseconds != 0)
+                            DateTime now = DateTime.Now;
+                            String frameName = now.Hour.ToString() + now.Minute.ToString() + now.Millisecond.ToString() + ".jpg";
+                            if (sinceLastImage.TotalMilliseconds != 0)
                             {
                                 switch (int.Parse(LoopTime))
                                 {
                                     case 6:
-                                        j = (60 / r) * 6 + 1;
+                                        framesToKeep = (60 / minutes) * 6 + 1;
                                         break;
                                     case 8:
-                                        j = (60 / r) * 8 + 1;
+                                        framesToKeep = (60 / minutes) * 8 + 1;
                                         break;
                                     case 12:
-                                        j = (60 / r) * 12 + 1;
+                                        framesToKeep = (60 / minutes) * 12 + 1;
                                         break;
                                     case 24:
-                                        j = (60 / r) * 24 + 1;
+                                        framesToKeep = (60 / minutes) * 24 + 1;
                                         break;
                                     case 7:
                                     default:
-                                        j = (60 / r) * int.Parse(LoopTime) + 1;
+                                        framesToKeep = (60 / minutes) * int.Parse(LoopTime) + 1;
                                         break;
                                 }
-                                img.Save(m_imagePathNat + "//" + k);
+                                img.Save(m_imagePathNat + "//" + frameName);
 
                                 imgCrtlNation.Image = img;
 
                                 imgCrtlNation.Invalidate();
-                                publicPathUR = m_imagePathNat + "//" + k;
+                                publicPathUR = m_imagePathNat + "//" + frameName;
                                 if (TaskSkin == "UR")
                                 {
                                     taskbarNotifier.Hide();
@@ -588,8 +576,7 @@ namespace Temperature
                                     AllText = "";
                                     taskTitle = "";
                                     taskHead = "";
-                                    Image image = imgCrtlNation.Image;
-                                    taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskURp, false);
+                                    taskbarNotifier.SetBackgroundBitmapEx(imgCrtlNation.Image, Color.FromArgb(255, 0, 255), TaskURp, false);
 
                                 }
 
@@ -597,17 +584,17 @@ namespace Temperature
                                 try
                                 {
                                     String[] files = Directory.GetFiles(m_imagePathNat, "*.jpg");
-                                    if (files.Length > 0 && files.Length == j)
+                                    if (files.Length > 0 && files.Length == framesToKeep)
                                     {
                                         NatLoop.Enabled = true;
                                         String DelFiles = FileOld(m_imagePathNat);
                                         if (DelFiles != "")
                                             File.Delete(DelFiles);
                                     } //End IF
-                                    else if (files.Length > 0 && files.Length > j)
+                                    else if (files.Length > 0 && files.Length > framesToKeep)
                                     {
                                         NatLoop.Enabled = true;
-                                        while (files.Length > j)
+                                        while (files.Length > framesToKeep)
                                         {
                                             String DelFiles = FileOld(m_imagePathNat);
                                             if (DelFiles != "")
@@ -623,9 +610,9 @@ namespace Temperature
                                     else
                                         NatLoop.Enabled = false;
                                 }
-                                catch (Exception f2)
+                                catch (Exception ex)
                                 {
-                                    LogFile.MetLogStream.MetLog(f2.ToString());
+                                    LogFile.MetLogStream.MetLog(ex.ToString());
                                 }
                                 //End Remove and Keep
 
@@ -636,15 +623,15 @@ namespace Temperature
                             sr.DiscardBufferedData();
                             sr.Close();
                         }
-                        catch (Exception f2)
+                        catch (Exception ex)
                         {
-                            LogFile.MetLogStream.MetLog(f2.ToString());
+                            LogFile.MetLogStream.MetLog(ex.ToString());
                         }
                     } //End if
                 } //End if for National
                 else
                 {
-                    DateTime[] NewFiles = null;
+                    DateTime[] fileTimes = null;
                     int newfileCount = 0;
                     int fileCount = 0;
                     string LastFile = "";
@@ -654,11 +641,11 @@ namespace Temperature
                         newfileCount = files.Length;
                         if (newfileCount > 0)
                         {
-                            NewFiles = new DateTime[files.Length];
+                            fileTimes = new DateTime[files.Length];
                             for (int i = 0; i < files.Length; i++)
-                                NewFiles[i] = File.GetLastWriteTime(files[i]);
+                                fileTimes[i] = File.GetLastWriteTime(files[i]);
 
-                            Array.Sort(NewFiles, files);
+                            Array.Sort(fileTimes, files);
                             LastFile = files[files.Length - 1];
 
                             fileCount = files.Length;
@@ -678,8 +665,7 @@ namespace Temperature
                                 AllText = "";
                                 taskTitle = "";
                                 taskHead = "";
-                                Image image = imgCrtlNation.Image;
-                                taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskURp, false);
+                                taskbarNotifier.SetBackgroundBitmapEx(imgCrtlNation.Image, Color.FromArgb(255, 0, 255), TaskURp, false);
                             }
 
                         }
@@ -689,15 +675,15 @@ namespace Temperature
                             NatLoop.Enabled = false;
 
                     }
-                    catch (Exception f2)
+                    catch (Exception ex)
                     {
-                        LogFile.MetLogStream.MetLog(f2.ToString());
+                        LogFile.MetLogStream.MetLog(ex.ToString());
                     }
                 } //End else 
             } //End if 
             else
             {
-                DateTime[] NewFiles = null;
+                DateTime[] fileTimes = null;
                 int newfileCount = 0;
                 int fileCount = 0;
                 string LastFile = "";
@@ -707,11 +693,11 @@ namespace Temperature
                     newfileCount = files.Length;
                     if (newfileCount > 0)
                     {
-                        NewFiles = new DateTime[files.Length];
+                        fileTimes = new DateTime[files.Length];
                         for (int i = 0; i < files.Length; i++)
-                            NewFiles[i] = File.GetLastWriteTime(files[i]);
+                            fileTimes[i] = File.GetLastWriteTime(files[i]);
 
-                        Array.Sort(NewFiles, files);
+                        Array.Sort(fileTimes, files);
                         LastFile = files[files.Length - 1];
 
                         fileCount = files.Length;
@@ -731,33 +717,31 @@ namespace Temperature
                             AllText = "";
                             taskTitle = "";
                             taskHead = "";
-                            Image image = imgCrtlNation.Image;
-                            taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskURp, false);
+                            taskbarNotifier.SetBackgroundBitmapEx(imgCrtlNation.Image, Color.FromArgb(255, 0, 255), TaskURp, false);
                         }
 
                     } //End if
                     else if (NationalURL != "" && ConnectionsError == false)
                     {
-                        string url = NationalURL;  //Save File
                         try
                         {
                             WebClient wc = new WebClient();
-                            Stream stream = wc.OpenRead(url);
+                            Stream stream = wc.OpenRead(NationalURL);
                             StreamReader sr = new StreamReader(stream);
                             Image img = Image.FromStream(stream);
                             if (!Directory.Exists(m_imagePathNat))
                                 Directory.CreateDirectory(m_imagePathNat);
 
                             new FileIOPermission(FileIOPermissionAccess.Write, m_imagePathNat);
-                            DateTime jjj = DateTime.Now;
-                            String k = jjj.Hour.ToString() + jjj.Minute.ToString() + jjj.Millisecond.ToString() + ".jpg";
+                            DateTime now = DateTime.Now;
+                            String frameName = now.Hour.ToString() + now.Minute.ToString() + now.Millisecond.ToString() + ".jpg";
 
-                            img.Save(m_imagePathNat + "//" + k);
+                            img.Save(m_imagePathNat + "//" + frameName);
 
                             imgCrtlNation.Image = img;
 
                             imgCrtlNation.Invalidate();
-                            publicPathUR = m_imagePathNat + "//" + k;
+                            publicPathUR = m_imagePathNat + "//" + frameName;
                             if (TaskSkin == "UR")
                             {
                                 taskbarNotifier.Hide();
@@ -769,8 +753,7 @@ namespace Temperature
                                 AllText = "";
                                 taskTitle = "";
                                 taskHead = "";
-                                Image image = imgCrtlNation.Image;
-                                taskbarNotifier.SetBackgroundBitmapEx(image, Color.FromArgb(255, 0, 255), TaskURp, false);
+                                taskbarNotifier.SetBackgroundBitmapEx(imgCrtlNation.Image, Color.FromArgb(255, 0, 255), TaskURp, false);
                             }
 
                             wc.Dispose();
@@ -778,9 +761,9 @@ namespace Temperature
                             sr.DiscardBufferedData();
                             sr.Close();
                         }
-                        catch (Exception f2)
+                        catch (Exception ex)
                         {
-                            LogFile.MetLogStream.MetLog(f2.ToString());
+                            LogFile.MetLogStream.MetLog(ex.ToString());
                         }
                     }
                     if (fileCount > 1)
@@ -789,9 +772,9 @@ namespace Temperature
                         NatLoop.Enabled = false;
 
                 }
-                catch (Exception f2)
+                catch (Exception ex)
                 {
-                    LogFile.MetLogStream.MetLog(f2.ToString());
+                    LogFile.MetLogStream.MetLog(ex.ToString());
                 }
             } //End else
         }
@@ -800,30 +783,29 @@ namespace Temperature
         {
             if (url != "")
             {
-                string urlImage = url;  //Save File
-                string m_imagePathNatAux = Application.StartupPath.ToString();
-                m_imagePathNatAux += "\\data\\USAux\\" + dir;
+                string imagePathNatAux = Application.StartupPath;
+                imagePathNatAux += "\\data\\USAux\\" + dir;
 
                 try
                 {
                     WebClient wc = new WebClient();
-                    Stream stream = wc.OpenRead(urlImage);
+                    Stream stream = wc.OpenRead(url);
                     StreamReader sr = new StreamReader(stream);
                     Image img = Image.FromStream(stream);
-                    if (!Directory.Exists(m_imagePathNatAux))
-                        Directory.CreateDirectory(m_imagePathNatAux);
+                    if (!Directory.Exists(imagePathNatAux))
+                        Directory.CreateDirectory(imagePathNatAux);
 
-                    new FileIOPermission(FileIOPermissionAccess.Write, m_imagePathNatAux);
-                    DateTime jjj = DateTime.Now;
-                    String k = jjj.Hour.ToString() + jjj.Minute.ToString() + jjj.Millisecond.ToString() + ".jpg";
+                    new FileIOPermission(FileIOPermissionAccess.Write, imagePathNatAux);
+                    DateTime now = DateTime.Now;
+                    String frameName = now.Hour.ToString() + now.Minute.ToString() + now.Millisecond.ToString() + ".jpg";
 
-                    img.Save(m_imagePathNatAux + "//" + k);
+                    img.Save(imagePathNatAux + "//" + frameName);
                     try
                     {
-                        String[] files = Directory.GetFiles(m_imagePathNatAux, "*.jpg");
+                        String[] files = Directory.GetFiles(imagePathNatAux, "*.jpg");
                         if (files.Length > 0 && files.Length == 3)
                         {
-                            String DelFiles = FileOld(m_imagePathNatAux);
+                            String DelFiles = FileOld(imagePathNatAux);
                             FileInfo DelFileInfo = new FileInfo(DelFiles);
                             if (DelFiles != "")
                                 DelFileInfo.Delete();
@@ -832,12 +814,12 @@ namespace Temperature
                         {
                             while (files.Length > 2)
                             {
-                                String DelFiles = FileOld(m_imagePathNatAux);
+                                String DelFiles = FileOld(imagePathNatAux);
                                 FileInfo DelFileInfo = new FileInfo(DelFiles);
                                 if (DelFiles != "")
                                 {
                                     DelFileInfo.Delete();
-                                    files = Directory.GetFiles(m_imagePathNatAux, "*.jpg");
+                                    files = Directory.GetFiles(imagePathNatAux, "*.jpg");
                                 }
                             } //End while
                         } //End else if
@@ -868,10 +850,10 @@ namespace Temperature
                 string oldFile = files[0];
                 foreach (string f in files)
                 {
-                    DateTime newFile = File.GetLastWriteTime(f);
-                    if (newFile < oldDate)
+                    DateTime fileTime = File.GetLastWriteTime(f);
+                    if (fileTime < oldDate)
                     {
-                        oldDate = newFile;
+                        oldDate = fileTime;
                         oldFile = f;
                     }
                 }
