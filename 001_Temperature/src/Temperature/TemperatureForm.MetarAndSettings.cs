@@ -23,7 +23,7 @@ namespace Temperature
 			#region MetarCode
 			private void MetarInit()
 			{
-				String Door = "Right-Click for weather pop-up\nClick to restore";
+				String trayText = "Right-Click for weather pop-up\nClick to restore";
 				time = "";
 				temperature = "";
 				dew = "";
@@ -49,15 +49,14 @@ namespace Temperature
 				this.grid1.setValue(0, 7, "Wind Chill");
 				this.grid1.Invalidate();
 				// Request Metar Data.
-				String test = UpdateTemperature(MetarURL);
+				String report = UpdateTemperature(MetarURL);
 			
-				if (test != "ERROR")
+				if (report != "ERROR")
 				{
-					wpage = test.Replace(")", "").Replace("(", "").Replace("}", "").Replace("{", "");              		
+					wpage = report.Replace(")", "").Replace("(", "").Replace("}", "").Replace("{", "");              		
 				}
 				MetTime.Text = "Retrieving Current Conditions...";
-				int Datalen = wpage.Length;
-				if (wpage != "ERROR" && Datalen > 10)
+				if (wpage != "ERROR" && wpage.Length > 10)
 				{
 	
 					time = Metartime(wpage);	
@@ -122,7 +121,7 @@ namespace Temperature
 							taskCloudsN = toolCloudsN;
 						}
 					}
-					notifyIcon1.Text = Door;
+					notifyIcon1.Text = trayText;
 					MetTime.Text = TimeText;
 					reportTime = TimeText;
 					// row 1
@@ -179,7 +178,7 @@ namespace Temperature
 					WindChill = "N/A";
 					HeatIndex = "N/A";
 					AllText = "Unavailable";
-					notifyIcon1.Text = Door;
+					notifyIcon1.Text = trayText;
 					if (ConnectionsError == false)
 					{
 						TimeText = "ERROR: Conditions Unavailable. Waiting...";										
@@ -294,8 +293,7 @@ namespace Temperature
 						taskbarNotifier.radLocal = false;
 						taskbarNotifier.radUS = false;
 						taskbarNotifier.nws = false;
-						Bitmap image = new Bitmap(400, 300);
-						string pathName = Application.StartupPath.ToString()+"/mwb/cg.bmp";
+						string pathName = Application.StartupPath+"/mwb/cg.bmp";
 						LoadBitmap(pathName);
 						taskbarNotifier.SetBackgroundBitmap(pathName, Color.FromArgb(255, 0, 255));
 						taskbarNotifier.TitleRectangle = new Rectangle(20, 15, 300, 20);
@@ -440,7 +438,6 @@ namespace Temperature
 				Graphics graph = Graphics.FromImage(toolIcon);
 				
 				string number = temperature;
-				string formattednumber = number;
 				int decpoint;
 				decpoint = number.IndexOf('.');
 				double realTemp;
@@ -448,10 +445,9 @@ namespace Temperature
 
 				if (decpoint != -1)
 				{
-					realTemp = Double.Parse(formattednumber);
+					realTemp = Double.Parse(number);
 					roundTemp = Math.Round(realTemp, 0);
-					formattednumber = ""+roundTemp;
-					number = formattednumber;
+					number = ""+roundTemp;
 					if (roundTemp > 99.9)
 					{
 						myBrush = hot;
@@ -547,7 +543,7 @@ namespace Temperature
 				{
 					minute = 20;
 				}
-				timer1.Interval = Convert.ToInt32((minute*60) * 1000);
+				timer1.Interval = minute * 60 * 1000;
 				if (autoUpdate == true && zipcodeBox.Text.Length > 0)
 				{
 					timer1.Start();
@@ -701,31 +697,31 @@ namespace Temperature
 
 			private String BuildSettingsPath()
 			{
-				String m_primarySettingsPath;
+				String settingsPath;
 
 				try
 				{
 					// Determine where settings file is stored
-					m_primarySettingsPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+					settingsPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 	
 					// Build rest of settings path
-					m_primarySettingsPath += @"\Jennings\Metar";
+					settingsPath += @"\Jennings\Metar";
 
 					// Verify / Create directory
-					if (Directory.Exists(m_primarySettingsPath) == false)
+					if (Directory.Exists(settingsPath) == false)
 					{
-						Directory.CreateDirectory(m_primarySettingsPath);
+						Directory.CreateDirectory(settingsPath);
 					}
 				}
 				catch(Exception exc)
 				{
 					MetLogStream.MetLog(exc.ToString());
 					// Failed, don't know why
-					m_primarySettingsPath = "";
+					settingsPath = "";
 				}
 
 				// Return value
-				return m_primarySettingsPath;
+				return settingsPath;
 			}
 
 			private void SaveSettings()
@@ -824,28 +820,6 @@ namespace Temperature
 				reader.XmlResolver = null;
 				reader.WhitespaceHandling = WhitespaceHandling.None;
 				string element = null;
-				String loc, urls, city, fore, LatS, LongS, tzS, showp;
-				String TempLS = "";
-				String TempLOS = "";
-				String TempSmS = "";
-				String TempSDS = "";
-				String TempRS = "";
-				String TempCS = "";
-				String Temp24 = "";
-				String SaveTX = "";
-				String SaveTY = "";
-				String LockRS = "";
-				String zoomS = "";
-				String taskUps = "";
-				String taskLps = "";
-				String tops = "";
-				String fHours = "";
-				String fWeeks = "";
-				String fMonths = "";
-				String fYears = "";
-				String shs = "";
-				String tps = "";
-				String zipS = "";
 				int minutes = 0;
 				while (reader.Read())
 				{
@@ -866,8 +840,7 @@ namespace Temperature
 								switch(element)
 								{
 									case "zipcode":
-										zipS = reader.Value;
-										zipcodeBox.Text = zipS;
+										zipcodeBox.Text = reader.Value;
 										break;
 									case "name":
 										TaskfontName = reader.Value;
@@ -906,90 +879,70 @@ namespace Temperature
 										hideCBa = bool.Parse(reader.Value);
 										break;
 									case "location":
-										city = reader.Value;
-										CityLocation.Text = city;
+										CityLocation.Text = reader.Value;
 										break;
 									case "radurl":
-										urls = reader.Value;
-										RadImage = urls;
+										RadImage = reader.Value;
 										break;
 									case "radcity":
 										RadCity = reader.Value;
 										break;
 									case "forecastCity":
-										fore = reader.Value;
-										ForecastLoc = fore;
+										ForecastLoc = reader.Value;
 										break;
 									case "forecastC":
 										ForecastC = reader.Value;
 										break;
 									case "Lat":
-										LatS = reader.Value;
-										MetLat = LatS;
+										MetLat = reader.Value;
 										break;
 									case "Long":
-										LongS = reader.Value;
-										MetLong = LongS;
+										MetLong = reader.Value;
 										break;
 									case "tz":
-										tzS = reader.Value;
-										tz = tzS;
+										tz = reader.Value;
 										break;
 									case "show":
-										showp = reader.Value;
-										ShowPreview = bool.Parse(showp);
+										ShowPreview = bool.Parse(reader.Value);
 										break;
 									case "tempLoc":
-										TempLS = reader.Value;
-										TemperatureLoc = bool.Parse(TempLS);
+										TemperatureLoc = bool.Parse(reader.Value);
 										break;
 									case "tempOp":
-										TempLOS = reader.Value;
-										TemperatureLocOpacity = TempLOS;
+										TemperatureLocOpacity = reader.Value;
 										break;
 									case "tempDoc":
-										TempSmS = reader.Value;
-										TemperatureLocDock = bool.Parse(TempSmS);
+										TemperatureLocDock = bool.Parse(reader.Value);
 										break;
 									case "tempFree":
-										TempSDS = reader.Value;
-										TemperatureLocFree = bool.Parse(TempSDS);
+										TemperatureLocFree = bool.Parse(reader.Value);
 										break;
 									case "tempColor":
-										TempRS = reader.Value;
-										TemperatureLocColor = TempRS;
+										TemperatureLocColor = reader.Value;
 										break;
 									case "tempSm":
-										TempSDS = reader.Value;
-										TemperatureLocSm = bool.Parse(TempSDS);
+										TemperatureLocSm = bool.Parse(reader.Value);
 										break;
 									case "tempSmData":
-										TempCS = reader.Value;
-										TemperatureLocSmData = TempCS;
+										TemperatureLocSmData = reader.Value;
 										break;
 									case "tempLgRadar":
-										TempRS = reader.Value;
-										TemperatureLocRadar = bool.Parse(TempRS);
+										TemperatureLocRadar = bool.Parse(reader.Value);
 										break;
 									case "tempLgClouds":
-										TempCS = reader.Value;
-										TemperatureLocClouds = bool.Parse(TempCS);
+										TemperatureLocClouds = bool.Parse(reader.Value);
 										break;
 									case "toolX":
-										SaveTX = reader.Value;
-										toolX = int.Parse(SaveTX);
+										toolX = int.Parse(reader.Value);
 										break;
 									case "toolY":
-										SaveTY = reader.Value;
-										toolY = int.Parse(SaveTY);
+										toolY = int.Parse(reader.Value);
 										break;
 									case "lockr":
-										LockRS = reader.Value;
-										LockRadarImg = bool.Parse(LockRS);
+										LockRadarImg = bool.Parse(reader.Value);
 										break;
 									case "zoom":
-										zoomS = reader.Value;
-										zoomLevelA.Value = int.Parse(zoomS);
+										zoomLevelA.Value = int.Parse(reader.Value);
 										zoomPercent.Text = zoomLevelA.Value.ToString()+"%";
 										zoom = 100f/zoomLevelA.Value;
 										break;
@@ -1021,44 +974,34 @@ namespace Temperature
 										TaskSkin = reader.Value;
 										break;
 									case "taskUp":
-										taskUps = reader.Value;
-										TaskURp = taskUps;
+										TaskURp = reader.Value;
 										break;
 									case "taskLp":
-										taskLps = reader.Value;
-										TaskLRp = taskLps;
+										TaskLRp = reader.Value;
 										break;
 									case "top":
-										tops = reader.Value;
-										Topmost.Checked = bool.Parse(tops);
+										Topmost.Checked = bool.Parse(reader.Value);
 										break;
 									case "fHour":
-										fHours = reader.Value;
-										fHour = bool.Parse(fHours);
+										fHour = bool.Parse(reader.Value);
 										break;
 									case "fWeek":
-										fWeeks = reader.Value;
-										fWeek = bool.Parse(fWeeks);
+										fWeek = bool.Parse(reader.Value);
 										break;
 									case "fMonth":
-										fMonths = reader.Value;
-										fMonth = bool.Parse(fMonths);
+										fMonth = bool.Parse(reader.Value);
 										break;
 									case "fYear":
-										fYears = reader.Value;
-										fYear = bool.Parse(fYears);
+										fYear = bool.Parse(reader.Value);
 										break;
 									case "sth":
-										shs = reader.Value;
-										sunTimeh = bool.Parse(shs);
+										sunTimeh = bool.Parse(reader.Value);
 										break;	
 									case "tp":
-										tps = reader.Value;
-										showToolTip = bool.Parse(tps);
+										showToolTip = bool.Parse(reader.Value);
 										break;								
 									case "Format24":
-										Temp24 = reader.Value;
-										Hour24Format = bool.Parse(Temp24);
+										Hour24Format = bool.Parse(reader.Value);
 										break;
 								}
 							}
