@@ -40,10 +40,9 @@ namespace Temperature
                  taskbarNotifier.radLocal = false;
                  taskbarNotifier.radUS = false;
                  taskbarNotifier.nws = false;
-                 Bitmap bmp = new Bitmap(400, 300);
-                 string s = Application.StartupPath.ToString() + "/mwb/cg.bmp";
-                 LoadBitmap(s);
-                 taskbarNotifier.SetBackgroundBitmap(s, Color.FromArgb(255, 0, 255));
+                 string skinPath = Application.StartupPath + "/mwb/cg.bmp";
+                 LoadBitmap(skinPath);
+                 taskbarNotifier.SetBackgroundBitmap(skinPath, Color.FromArgb(255, 0, 255));
                taskbarNotifier.TitleRectangle = new Rectangle(20, 15, 300, 20);
                  taskbarNotifier.ContentRectangle = new Rectangle(25, 35, 400, 20);
  
@@ -75,10 +74,9 @@ namespace Temperature
                  taskbarNotifier.radLocal = false;
                  taskbarNotifier.radUS = false;
                  taskbarNotifier.nws = true;
-                 Bitmap bmp = new Bitmap(400, 300); 
-                 string s = Application.StartupPath.ToString() + "/mwb/cg.bmp";
-                 LoadBitmap(s);
-                 taskbarNotifier.SetBackgroundBitmap(s, Color.FromArgb(255, 0, 255));
+                 string skinPath = Application.StartupPath + "/mwb/cg.bmp";
+                 LoadBitmap(skinPath);
+                 taskbarNotifier.SetBackgroundBitmap(skinPath, Color.FromArgb(255, 0, 255));
                  taskbarNotifier.TitleRectangle = new Rectangle(20, 15, 300, 20);
                  taskbarNotifier.ContentRectangle = new Rectangle(20, 40 , 300, 300);
                  taskbarNotifier.HeadRectangle = new Rectangle(20, 80, 360, 150);
@@ -88,12 +86,12 @@ namespace Temperature
                if (warningIssue)
                {
                    taskbarNotifier.normalHeadColor = Color.FromArgb(255, 0, 0);
-                   taskbarNotifier.NormalHeadFont = new Font("Arial", (float)12, FontStyle.Bold, GraphicsUnit.Pixel);
+                   taskbarNotifier.NormalHeadFont = new Font("Arial", 12, FontStyle.Bold, GraphicsUnit.Pixel);
                }
                else
                {
                    taskbarNotifier.normalHeadColor = Color.FromArgb(57, 38, 147);
-                   taskbarNotifier.NormalHeadFont = new Font("Arial", (float)16, FontStyle.Bold, GraphicsUnit.Pixel);
+                   taskbarNotifier.NormalHeadFont = new Font("Arial", 16, FontStyle.Bold, GraphicsUnit.Pixel);
                }
                taskbarNotifier.Refresh(); 
              }
@@ -164,17 +162,16 @@ namespace Temperature
                taskbarNotifier.radLocal = false;
                taskbarNotifier.radUS = false;
                taskbarNotifier.nws = false;
-               Bitmap bmp = new Bitmap(400, 300);
-               string s = Application.StartupPath.ToString() + "/mwb/cg.bmp";
-               LoadBitmap(s);
-               taskbarNotifier.SetBackgroundBitmap(s, Color.FromArgb(255, 0, 255));
+               string skinPath = Application.StartupPath + "/mwb/cg.bmp";
+               LoadBitmap(skinPath);
+               taskbarNotifier.SetBackgroundBitmap(skinPath, Color.FromArgb(255, 0, 255));
                taskbarNotifier.TitleRectangle = new Rectangle(20, 13, 380, 25);
                taskbarNotifier.HeadRectangle = new Rectangle(20, 25, 380, 45);
                taskbarNotifier.ContentRectangle = new Rectangle(20, 165, 380, 280);
  
                  AllText = taskbarTime + "\r\n\r\n" + taskbarForecast;
                taskTitle = CityLocation.Text;
-               taskbarNotifier.NormalHeadFont = new Font("Arial", (float)18, FontStyle.Bold, GraphicsUnit.Pixel);
+               taskbarNotifier.NormalHeadFont = new Font("Arial", 18, FontStyle.Bold, GraphicsUnit.Pixel);
                taskHead =taskbarDay.Replace(".", "");
  
                 try
