@@ -105,10 +105,10 @@ namespace Temperature
     		string hiDateMin       = tempDate;
     		WCElow                 = WindChill;
     		string wcDateMin       = tempDate;
-    		string TempChk         = "E";
-    		string HIChk           = "E";
-    		string WLChk           = "E";
-    		string WLLChk          = "E";
+    		string HIMaxChk         = "E";
+    		string HIMinChk           = "E";
+    		string WCMaxChk           = "E";
+    		string WCMinChk          = "E";
    		    XmlTextReader xmlread = null;
     		if(!File.Exists(m_settingsPath+@"\extrema.xml"))
 			    SaveDefaultExtrema();
@@ -180,7 +180,7 @@ namespace Temperature
 							        if (xmlread.Value != "N/A")
 								        MaxHumidex = Double.Parse(xmlread.Value);
 							        else
-								        TempChk = xmlread.Value;
+								        HIMaxChk = xmlread.Value;
 							        break;
 							    case "HeatIndexDate":
 							        if (xmlread.Value != "N/A")
@@ -190,7 +190,7 @@ namespace Temperature
 							        if (xmlread.Value != "N/A")
 								        MaxWc = Double.Parse(xmlread.Value);
 							        else
-								        WLChk = xmlread.Value;
+								        WCMaxChk = xmlread.Value;
 							        break;
 							    case "WindChillDate":
 							        if (xmlread.Value != "N/A")
@@ -248,7 +248,7 @@ namespace Temperature
 							        if (xmlread.Value != "N/A")
 								        MinHumidex = Double.Parse(xmlread.Value);
 							        else
-								        HIChk = xmlread.Value;
+								        HIMinChk = xmlread.Value;
 							        break;
 							    case "HeatIndexLDate":
 							        if (xmlread.Value != "N/A")
@@ -258,7 +258,7 @@ namespace Temperature
 							        if (xmlread.Value != "N/A")
 								        MinWc = Double.Parse(xmlread.Value);
 							        else
-								        WLLChk = xmlread.Value;
+								        WCMinChk = xmlread.Value;
 							        break;
 							    case "WindChillLDate":
 							        if (xmlread.Value != "N/A")
@@ -377,7 +377,7 @@ namespace Temperature
     		else
     			GustsSElow = "0.0";
     			
-    		if (TempChk != "N/A" && hi != 0)
+    		if (HIMaxChk != "N/A" && hi != 0)
     		{
             	if (hi >= MaxHumidex)
     			{
@@ -387,7 +387,7 @@ namespace Temperature
     			else
     				HIE = MaxHumidex.ToString();
     		}
-    		if (HIChk != "N/A" && hilow != 200)
+    		if (HIMinChk != "N/A" && hilow != 200)
     		{
             	if (hilow <= MinHumidex)
     			{
@@ -397,11 +397,11 @@ namespace Temperature
     			else
     				HIElow = MinHumidex.ToString();
     		}
-    		if (TempChk != "N/A" && HeatIndex == "N/A")
+    		if (HIMaxChk != "N/A" && HeatIndex == "N/A")
 	    		HIE = MaxHumidex.ToString();
-    		if (HIChk != "N/A" && HeatIndex == "N/A")
+    		if (HIMinChk != "N/A" && HeatIndex == "N/A")
 	    		HIElow = MinHumidex.ToString();
-    		if (WLChk != "N/A" && wc != -200)
+    		if (WCMaxChk != "N/A" && wc != -200)
     		{
     			if (wc >= MaxWc)
     			{
@@ -411,9 +411,9 @@ namespace Temperature
     			else
     				WCE = MaxWc.ToString();
     		}
-    		if (WLChk != "N/A" && WindChill == "N/A")
+    		if (WCMaxChk != "N/A" && WindChill == "N/A")
 	    		WCE = MaxWc.ToString();
-    		if (WLLChk != "N/A" && wclow != 200)
+    		if (WCMinChk != "N/A" && wclow != 200)
     		{
     			if (wclow <= MinWc)
     			{
@@ -423,7 +423,7 @@ namespace Temperature
     			else
     				WCElow = MinWc.ToString();
     		}   
-    		if (WLLChk != "N/A" && WindChill == "N/A")
+    		if (WCMinChk != "N/A" && WindChill == "N/A")
 	    		WCElow = MinWc.ToString();
     		}
     		else
@@ -633,9 +633,9 @@ namespace Temperature
 					writer.WriteElementString("WindSpeedDate", windDateMax);
 					writer.WriteElementString("WindGusts", GustsSE);
 					writer.WriteElementString("WindGustsDate", gustsDateMax);
-					writer.WriteElementString("HeatIndex", TempChk == "N/A" ? TempChk : MaxHumidex.ToString());
+					writer.WriteElementString("HeatIndex", HIMaxChk == "N/A" ? HIMaxChk : MaxHumidex.ToString());
 					writer.WriteElementString("HeatIndexDate", hiDateMax);
-					writer.WriteElementString("WindChill", WLChk == "N/A" ? WLChk : MaxWc.ToString());
+					writer.WriteElementString("WindChill", WCMaxChk == "N/A" ? WCMaxChk : MaxWc.ToString());
 					writer.WriteElementString("WindChillDate", wcDateMax);
 					writer.WriteElementString("TemperatureL", MinTemp.ToString());
 					writer.WriteElementString("TemperatureLDate", tempDateMin);
@@ -652,9 +652,9 @@ namespace Temperature
 					writer.WriteElementString("WindSpeedLDate", windDateMin);
 					writer.WriteElementString("WindGustsL", GustsSElow);
 					writer.WriteElementString("WindGustsLDate", gustsDateMin);
-					writer.WriteElementString("HeatIndexL", HIChk == "N/A" ? HIChk : MinHumidex.ToString());
+					writer.WriteElementString("HeatIndexL", HIMinChk == "N/A" ? HIMinChk : MinHumidex.ToString());
 					writer.WriteElementString("HeatIndexLDate", hiDateMin);
-					writer.WriteElementString("WindChillL", WLLChk == "N/A" ? WLLChk : MinWc.ToString());
+					writer.WriteElementString("WindChillL", WCMinChk == "N/A" ? WCMinChk : MinWc.ToString());
 					writer.WriteElementString("WindChillLDate", wcDateMin);
 
 					writer.WriteEndElement();
@@ -706,20 +706,20 @@ namespace Temperature
 				grid1.setValue(4, 5, GustsSElow + "  mph");
 				grid1.setValue(5, 5, gustsDateMin);
                 // Heat index cell
-                if (TempChk == "N/A")
+                if (HIMaxChk == "N/A")
 				{
-					grid1.setValue(2, 6, TempChk);
-					grid1.setValue(3, 6, TempChk);
+					grid1.setValue(2, 6, HIMaxChk);
+					grid1.setValue(3, 6, HIMaxChk);
 				}
 				else 
 				{
 					grid1.setValue(2, 6, MaxHumidex.ToString());
 					grid1.setValue(3, 6, hiDateMax);
 				}
-				if (HIChk == "N/A")
+				if (HIMinChk == "N/A")
 				{
-					grid1.setValue(4, 6, HIChk);
-					grid1.setValue(5, 6, HIChk);
+					grid1.setValue(4, 6, HIMinChk);
+					grid1.setValue(5, 6, HIMinChk);
 				}
 				else
 				{
@@ -727,20 +727,20 @@ namespace Temperature
 					grid1.setValue(5, 6, hiDateMin);
 				}
                 // Wind chill flags
-				if (WLChk == "N/A" && MaxWc != 0)
+				if (WCMaxChk == "N/A" && MaxWc != 0)
 				{
-					grid1.setValue(2, 7, WLChk);
-					grid1.setValue(3, 7, WLChk);
+					grid1.setValue(2, 7, WCMaxChk);
+					grid1.setValue(3, 7, WCMaxChk);
 				}
 				else
 				{
 					grid1.setValue(2, 7, MaxWc.ToString());
 					grid1.setValue(3, 7, wcDateMax);
 				}
-				if (WLLChk == "N/A" && MinWc != 0)
+				if (WCMinChk == "N/A" && MinWc != 0)
 				{
-					grid1.setValue(4, 7, WLLChk);
-					grid1.setValue(5, 7, WLLChk);
+					grid1.setValue(4, 7, WCMinChk);
+					grid1.setValue(5, 7, WCMinChk);
 				}
 				else
 				{
