@@ -165,9 +165,9 @@ namespace Temperature
 			double wSE = 0;
 			double wGE = 0;
 			double hIE = 0;
-			double hIE2 = 200;
+			double hILow = 200;
 			double wCE = -200;
-			double wCE2 = 200;
+			double wCLow = 200;
 
 			if (temperature != "--") {
 				tempE = double.Parse(temperature);
@@ -195,30 +195,30 @@ namespace Temperature
 
 			if (HeatIndex != "N/A") {
 				hIE = double.Parse(HeatIndex);
-				hIE2 = double.Parse(HeatIndex);
+				hILow = double.Parse(HeatIndex);
 			}
 
 			if (WindChill != "N/A") {
 				wCE = double.Parse(WindChill);
-				wCE2 = double.Parse(WindChill);
+				wCLow = double.Parse(WindChill);
 			}
 
-			double tempE2 = -10000;
-			double dewPE2 = -10000;
-			double relHE2 = -10000;
-			double bPE2 = -100;
-			double wSE2 = -10000;
-			double wGE2 = -10000;
-			double hIE3 = -10000;
-			double wCE3 = -10000;
-			double tempL = 10000;
-			double dewPL = 10000;
-			double relHL = 10000;
-			double bPL = 100;
-			double wSL = 10000;
-			double wGL = 10000;
-			double hIL = 10000;
-			double wCL = 10000;
+			double tempMax = -10000;
+			double dewPMax = -10000;
+			double relHMax = -10000;
+			double bPMax = -100;
+			double wSMax = -10000;
+			double wGMax = -10000;
+			double hIMax = -10000;
+			double wCMax = -10000;
+			double tempMin = 10000;
+			double dewPMin = 10000;
+			double relHMin = 10000;
+			double bPMin = 100;
+			double wSMin = 10000;
+			double wGMin = 10000;
+			double hIMin = 10000;
+			double wCMin = 10000;
 
 			temperatureE = temperature;
 			string temperatureD = newDate;
@@ -255,10 +255,10 @@ namespace Temperature
 			WCElow = WindChill;
 			string WCLD = newDate;
 
-			string hiChecker = "E";
-			string hiChecker2 = "E";
-			string wCChecker = "E";
-			string wCChecker2 = "E";
+			string hiMaxChecker = "E";
+			string hiMinChecker = "E";
+			string wCMaxChecker = "E";
+			string wCMinChecker = "E";
 
 			if (!File.Exists(m_settingsPath + "\\" + fileName + ".xml"))
 			{
@@ -279,7 +279,7 @@ namespace Temperature
 							case "Temperature":
 								if(DataReader.Value != "N/A")
 								{
-									tempE2 = double.Parse(DataReader.Value);
+									tempMax = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -293,7 +293,7 @@ namespace Temperature
 							case "DewPoint":
 								if(DataReader.Value != "N/A")
 								{
-									dewPE2 = double.Parse(DataReader.Value);
+									dewPMax = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -307,7 +307,7 @@ namespace Temperature
 							case "RelativeHumidity":
 								if(DataReader.Value != "N/A")
 								{
-									relHE2 = double.Parse(DataReader.Value);
+									relHMax = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -321,7 +321,7 @@ namespace Temperature
 							case "BarometricPressure":
 								if(DataReader.Value != "N/A")
 								{
-									bPE2 = double.Parse(DataReader.Value);
+									bPMax = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -335,7 +335,7 @@ namespace Temperature
 							case "WindSpeed":
 								if(DataReader.Value != "N/A")
 								{
-									wSE2 = double.Parse(DataReader.Value);
+									wSMax = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -349,7 +349,7 @@ namespace Temperature
 							case "WindGusts":
 								if(DataReader.Value != "N/A")
 								{
-									wGE2 = double.Parse(DataReader.Value);
+									wGMax = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -363,11 +363,11 @@ namespace Temperature
 							case "HeatIndex":
 								if(DataReader.Value != "N/A")
 								{
-									hIE3 = double.Parse(DataReader.Value);
+									hIMax = double.Parse(DataReader.Value);
 								}
 								else
 								{
-									hiChecker = DataReader.Value;
+									hiMaxChecker = DataReader.Value;
 								}
 								break;
 
@@ -381,11 +381,11 @@ namespace Temperature
 							case "WindChill":
 								if(DataReader.Value != "N/A")
 								{
-									wCE3 = double.Parse(DataReader.Value);
+									wCMax = double.Parse(DataReader.Value);
 								}
 								else
 								{
-									wCChecker = DataReader.Value;
+									wCMaxChecker = DataReader.Value;
 								}
 								break;
 
@@ -399,7 +399,7 @@ namespace Temperature
 							case "TemperatureL":
 								if(DataReader.Value != "N/A")
 								{
-									tempL = double.Parse(DataReader.Value);
+									tempMin = double.Parse(DataReader.Value);
 								}
 								break;
 							case "TemperatureLDate":
@@ -412,7 +412,7 @@ namespace Temperature
 							case "DewPointL":
 								if(DataReader.Value != "N/A")
 								{
-									dewPL = double.Parse(DataReader.Value);
+									dewPMin = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -426,7 +426,7 @@ namespace Temperature
 							case "RelativeHumidityL":
 								if(DataReader.Value != "N/A")
 								{
-									relHL = double.Parse(DataReader.Value);
+									relHMin = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -440,7 +440,7 @@ namespace Temperature
 							case "BarometricPressureL":
 								if(DataReader.Value != "N/A")
 								{
-									bPL = double.Parse(DataReader.Value);
+									bPMin = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -454,7 +454,7 @@ namespace Temperature
 							case "WindSpeedL":
 								if(DataReader.Value != "N/A")
 								{
-									wSL = double.Parse(DataReader.Value);
+									wSMin = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -468,7 +468,7 @@ namespace Temperature
 							case "WindGustsL":
 								if(DataReader.Value != "N/A")
 								{
-									wGL = double.Parse(DataReader.Value);
+									wGMin = double.Parse(DataReader.Value);
 								}
 								break;
 
@@ -482,11 +482,11 @@ namespace Temperature
 							case "HeatIndexL":
 								if(DataReader.Value != "N/A")
 								{
-									hIL = double.Parse(DataReader.Value);
+									hIMin = double.Parse(DataReader.Value);
 								}
 								else
 								{
-									hiChecker2 = DataReader.Value;
+									hiMinChecker = DataReader.Value;
 								}
 								break;
 
@@ -500,11 +500,11 @@ namespace Temperature
 							case "WindChillL":
 								if(DataReader.Value != "N/A")
 								{
-									wCL = double.Parse(DataReader.Value);
+									wCMin = double.Parse(DataReader.Value);
 								}
 								else
 								{
-									wCChecker2 = DataReader.Value;
+									wCMinChecker = DataReader.Value;
 								}
 								break;
 
@@ -530,7 +530,7 @@ namespace Temperature
 
 			if (!resetLT || temperature != "--")
 			{
-				if(tempE >= tempE2 && temperature != "--")
+				if(tempE >= tempMax && temperature != "--")
 				{
 					temperatureE = tempE.ToString();
 					temperatureD = newDate;
@@ -538,20 +538,20 @@ namespace Temperature
 					
 				else
 				{
-					temperatureE = tempE2.ToString();
+					temperatureE = tempMax.ToString();
 				}
 
-				if(tempE <= tempL && temperature != "--")
+				if(tempE <= tempMin && temperature != "--")
 				{
 					temperatureElow = tempE.ToString();
 					temperatureLD = newDate;
 				}
 				else
 				{
-					temperatureElow = tempL.ToString();
+					temperatureElow = tempMin.ToString();
 				}
 
-				if(dewPE >= dewPE2 && dew != "--")
+				if(dewPE >= dewPMax && dew != "--")
 				{
 					dewE = dewPE.ToString();
 					dewD = newDate;
@@ -559,10 +559,10 @@ namespace Temperature
 
 				else
 				{
-					dewE = dewPE2.ToString();
+					dewE = dewPMax.ToString();
 				}
 
-				if(dewPE <= dewPL && dew != "--")
+				if(dewPE <= dewPMin && dew != "--")
 				{
 					dewElow = dewPE.ToString();
 					dewLD = newDate;
@@ -570,10 +570,10 @@ namespace Temperature
 
 				else
 				{
-					dewElow = dewPL.ToString();
+					dewElow = dewPMin.ToString();
 				}
 
-				if(relHE >= relHE2 && RH != "--")
+				if(relHE >= relHMax && RH != "--")
 				{
 					RHE = relHE.ToString();
 					RHD = newDate;
@@ -581,20 +581,20 @@ namespace Temperature
 
 				else
 				{
-					RHE = relHE2.ToString();
+					RHE = relHMax.ToString();
 				}
 
-				if(relHE <= relHL && RH != "--")
+				if(relHE <= relHMin && RH != "--")
 				{
 					RHElow =relHE.ToString();
 					RHLD = newDate;
 				}
 				else
 				{
-					RHElow = relHL.ToString();
+					RHElow = relHMin.ToString();
 				}
 
-				if(bPE >= bPE2)
+				if(bPE >= bPMax)
 				{
 					BAE = bPE.ToString();
 					BAD = newDate;
@@ -602,11 +602,11 @@ namespace Temperature
 
 				else
 				{
-					BAE = bPE2.ToString();
+					BAE = bPMax.ToString();
 				}
 
 
-				if(bPE <= bPL && bPE != 0)
+				if(bPE <= bPMin && bPE != 0)
 				{
 					BAElow = bPE.ToString();
 					BALD = newDate;
@@ -614,10 +614,10 @@ namespace Temperature
 
 				else
 				{
-					BAElow = bPL.ToString();
+					BAElow = bPMin.ToString();
 				}
 
-				if(wSE >= wSE2)
+				if(wSE >= wSMax)
 				{
 					WindSE = wSE.ToString();
 					WindSD = newDate;
@@ -625,24 +625,24 @@ namespace Temperature
 
 				else
 				{
-					WindSE = wSE2.ToString();
+					WindSE = wSMax.ToString();
 				}
 
-				if(wSE < wSL && wSE != 0)
+				if(wSE < wSMin && wSE != 0)
 				{
 					WindSElow = wSE.ToString();
 					WindSLD = newDate;
 				}
 
-				else if(wSE > wSL && wSL == 0)
+				else if(wSE > wSMin && wSMin == 0)
 				{
 					WindSElow = wSE.ToString();
 					WindSLD = newDate;
 				}
 
-				else if(wSL != 10000)
+				else if(wSMin != 10000)
 				{
-					WindSElow = wSL.ToString();
+					WindSElow = wSMin.ToString();
 				}
 
 				else
@@ -650,7 +650,7 @@ namespace Temperature
 					WindSElow = "0.0";
 				}
 
-				if(wGE >= wGE2)
+				if(wGE >= wGMax)
 				{
 					GustsSE = wGE.ToString();
 					GustsSD = newDate;
@@ -658,24 +658,24 @@ namespace Temperature
 
 				else
 				{
-					GustsSE = wGE2.ToString();
+					GustsSE = wGMax.ToString();
 				}
 
-				if(wGE < wGL && wGE != 0)
+				if(wGE < wGMin && wGE != 0)
 				{
 					GustsSElow = wGE.ToString();
 					GustsSLD = newDate;
 				}
 
-				else if(wGE > wGL && wGL == 0)
+				else if(wGE > wGMin && wGMin == 0)
 				{
 					GustsSElow = wGE.ToString();
 					GustsSLD = newDate;
 				}
 
-				else if(wGL != 10000)
+				else if(wGMin != 10000)
 				{
-					GustsSElow = wGL.ToString();
+					GustsSElow = wGMin.ToString();
 				}
 
 				else
@@ -683,9 +683,9 @@ namespace Temperature
 					GustsSElow = "0.0";
 				}
 
-				if(hiChecker != "N/A" && hIE != 0)
+				if(hiMaxChecker != "N/A" && hIE != 0)
 				{		
-					if(hIE >= hIE3)
+					if(hIE >= hIMax)
 					{
 						HIE = hIE.ToString();
 						HID = newDate;
@@ -693,37 +693,37 @@ namespace Temperature
 
 					else
 					{
-						HIE = hIE3.ToString();
+						HIE = hIMax.ToString();
 					}
 				}
 
-				if(hiChecker2 != "N/A" && hIE2 != 200)
+				if(hiMinChecker != "N/A" && hILow != 200)
 				{				
-					if(hIE2 <= hIL)
+					if(hILow <= hIMin)
 					{
-						HIElow = hIE2.ToString();
+						HIElow = hILow.ToString();
 						HILD = newDate;
 					}
 
 					else
 					{
-						HIElow = hIL.ToString();
+						HIElow = hIMin.ToString();
 					}
 				}
 
-				if(hiChecker != "N/A" && HeatIndex == "N/A")
+				if(hiMaxChecker != "N/A" && HeatIndex == "N/A")
 				{
-					HIE = hIE3.ToString();
+					HIE = hIMax.ToString();
 				}
 
-				if(hiChecker2 != "N/A" && HeatIndex == "N/A")
+				if(hiMinChecker != "N/A" && HeatIndex == "N/A")
 				{
-					HIElow = hIL.ToString();
+					HIElow = hIMin.ToString();
 				}
 
-				if(wCChecker != "N/A" && wCE != -200)
+				if(wCMaxChecker != "N/A" && wCE != -200)
 				{
-					if(wCE >= wCE3)
+					if(wCE >= wCMax)
 					{
 						WCE = wCE.ToString();
 						WCD = newDate;
@@ -731,35 +731,35 @@ namespace Temperature
 
 					else
 					{
-						WCE = wCE3.ToString();
+						WCE = wCMax.ToString();
 					}
 				}
 
-				if(wCChecker != "N/A" && WindChill == "N/A")
+				if(wCMaxChecker != "N/A" && WindChill == "N/A")
 				{
-					WCE = wCE3.ToString();
+					WCE = wCMax.ToString();
 				}
 
-				if(wCChecker2 != "N/A" && wCE2 != 200)
+				if(wCMinChecker != "N/A" && wCLow != 200)
 				{
-					if(wCE2 <= wCL)
+					if(wCLow <= wCMin)
 					{
-						WCElow = wCE2.ToString();
+						WCElow = wCLow.ToString();
 						WCLD = newDate;
 					}
 
 					else
 					{
-						WCElow = wCL.ToString();
+						WCElow = wCMin.ToString();
 					}
 				}
 				
-				if(wCChecker2 != "N/A" && WindChill == "N/A")
+				if(wCMinChecker != "N/A" && WindChill == "N/A")
 				{
-					WCElow = wCL.ToString();
+					WCElow = wCMin.ToString();
 				}
 				
-				if(wCChecker2 == "N/A" && WindChill == "N/A")
+				if(wCMinChecker == "N/A" && WindChill == "N/A")
 				{
 					WCElow = "N/A";
 				}
@@ -776,25 +776,25 @@ namespace Temperature
 
 				if(BA != "--")
 				{
-					if(bPE >= bPE2)
+					if(bPE >= bPMax)
 					{
 						BAE = bPE.ToString();
 					}
 
 					else
 					{
-						BAE = bPE2.ToString();
+						BAE = bPMax.ToString();
 					}
 
 
-					if(bPE <= bPL && bPE != 0)
+					if(bPE <= bPMin && bPE != 0)
 					{
 						BAElow = bPE.ToString();
 					}
 
 					else
 					{
-						BAElow = bPL.ToString();
+						BAElow = bPMin.ToString();
 					}
 				}
 
@@ -808,8 +808,8 @@ namespace Temperature
 
 					else
 					{
-						BAE = bPE2.ToString();
-						BAElow = bPL.ToString();
+						BAE = bPMax.ToString();
+						BAElow = bPMin.ToString();
 					}
 				}
 				
@@ -819,9 +819,9 @@ namespace Temperature
 				GustsSE = wGE.ToString();
 				GustsSElow =  wGE.ToString();
 				HIE =  hIE.ToString();
-				HIElow = hIE2.ToString();
+				HIElow = hILow.ToString();
 				WCE = wCE.ToString();
-				WCElow = wCE2.ToString();
+				WCElow = wCLow.ToString();
 			}
 
 			if(temperature != "--")
@@ -877,11 +877,11 @@ namespace Temperature
 				dataLTWriter.Indentation = 4;
 				dataLTWriter.WriteComment("Long Term Extrema for MetWeather");
 				dataLTWriter.WriteStartElement("extrema");
-				dataLTWriter.WriteElementString("Temperature", tempE2.ToString());
+				dataLTWriter.WriteElementString("Temperature", tempMax.ToString());
 				dataLTWriter.WriteElementString("TemperatureDate", temperatureD);
-				dataLTWriter.WriteElementString("DewPoint", dewPE2.ToString());
+				dataLTWriter.WriteElementString("DewPoint", dewPMax.ToString());
 				dataLTWriter.WriteElementString("DewPointDate", dewD);
-				dataLTWriter.WriteElementString("RelativeHumidity", relHE2.ToString());
+				dataLTWriter.WriteElementString("RelativeHumidity", relHMax.ToString());
 				dataLTWriter.WriteElementString("RelativeHumidityDate", RHD);
 				
 				if(BA !="--")
@@ -894,15 +894,15 @@ namespace Temperature
 				dataLTWriter.WriteElementString("WindSpeedDate", WindSD);
 				dataLTWriter.WriteElementString("WindGusts", GustsSE);
 				dataLTWriter.WriteElementString("WindGustsDate", GustsSD);
-				dataLTWriter.WriteElementString("HeatIndex", hiChecker == "N/A" ? hiChecker : hIE3.ToString());
+				dataLTWriter.WriteElementString("HeatIndex", hiMaxChecker == "N/A" ? hiMaxChecker : hIMax.ToString());
 				dataLTWriter.WriteElementString("HeatIndexDate", HID);
-				dataLTWriter.WriteElementString("WindChill", wCChecker == "N/A" ? wCChecker : wCE3.ToString());
+				dataLTWriter.WriteElementString("WindChill", wCMaxChecker == "N/A" ? wCMaxChecker : wCMax.ToString());
 				dataLTWriter.WriteElementString("WindChillDate", WCD);
-				dataLTWriter.WriteElementString("TemperatureL", tempL.ToString());
+				dataLTWriter.WriteElementString("TemperatureL", tempMin.ToString());
 				dataLTWriter.WriteElementString("TemperatureLDate", temperatureLD);
-				dataLTWriter.WriteElementString("DewPointL", dewPL.ToString());
+				dataLTWriter.WriteElementString("DewPointL", dewPMin.ToString());
 				dataLTWriter.WriteElementString("DewPointLDate", dewLD);
-				dataLTWriter.WriteElementString("RelativeHumidityL", relHL.ToString());
+				dataLTWriter.WriteElementString("RelativeHumidityL", relHMin.ToString());
 				dataLTWriter.WriteElementString("RelativeHumidityLDate", RHLD);
 				
 				if(BA !="--")
@@ -915,9 +915,9 @@ namespace Temperature
 				dataLTWriter.WriteElementString("WindSpeedLDate", WindSLD);
 				dataLTWriter.WriteElementString("WindGustsL", GustsSElow);
 				dataLTWriter.WriteElementString("WindGustsLDate", GustsSLD);
-				dataLTWriter.WriteElementString("HeatIndexL", hiChecker2 == "N/A" ? hiChecker2 : hIL.ToString());
+				dataLTWriter.WriteElementString("HeatIndexL", hiMinChecker == "N/A" ? hiMinChecker : hIMin.ToString());
 				dataLTWriter.WriteElementString("HeatIndexLDate", HILD);
-				dataLTWriter.WriteElementString("WindChillL", wCChecker2 == "N/A" ? wCChecker2 : wCL.ToString());
+				dataLTWriter.WriteElementString("WindChillL", wCMinChecker == "N/A" ? wCMinChecker : wCMin.ToString());
 				dataLTWriter.WriteElementString("WindChillLDate", WCLD);
 				dataLTWriter.WriteEndElement();
 				dataLTWriter.Flush();
@@ -1188,13 +1188,13 @@ namespace Temperature
 			string mettestwind = @"[\d\d\d\d\d\\G?]+[KT]+";
 			string metWind = MetarRegex(page, mettestwind);
 
-			string metWindDir = "0.0";
-			string metScrub = "0.0";
-			double tempWindDir = 0;
-			double tempWindMPS = 0;
-			double totWindMPHG = 0;
+			string metGust = "0.0";
+			string metSpeed = "0.0";
+			double tempGust = 0;
+			double tempWindKT = 0;
+			double totGustMPH = 0;
 			double totWindMPH = 0;
-			double tofinRoundMPG = 0;
+			double tofinRoundG = 0;
 			double tofinRound = 0;
 
 			if(metWind != "error")
@@ -1206,34 +1206,34 @@ namespace Temperature
 				{
 					if(gustlocation == -1 && locationKT != -1)
 					{
-						metScrub = metWind.Substring(locationKT - 2, 2);
-						tempWindMPS = Convert.ToDouble(metScrub);
-						totWindMPH = tempWindMPS * 1.152;
+						metSpeed = metWind.Substring(locationKT - 2, 2);
+						tempWindKT = Convert.ToDouble(metSpeed);
+						totWindMPH = tempWindKT * 1.152;
 						tofinRound = Math.Round(totWindMPH, 1);
-						metScrub = Convert.ToString(tofinRound);
+						metSpeed = Convert.ToString(tofinRound);
 					}
 
 					else
 					{
-						metWindDir = metWind.Substring(gustlocation + 1, 2);
-						metScrub = metWind.Substring(locationKT - 5, 2);
+						metGust = metWind.Substring(gustlocation + 1, 2);
+						metSpeed = metWind.Substring(locationKT - 5, 2);
 
-						tempWindMPS = Convert.ToDouble(metScrub);
-						tempWindDir = Convert.ToDouble(metWindDir);
+						tempWindKT = Convert.ToDouble(metSpeed);
+						tempGust = Convert.ToDouble(metGust);
 
-						totWindMPHG = tempWindDir * 1.152;
-						totWindMPH = tempWindMPS * 1.152;
+						totGustMPH = tempGust * 1.152;
+						totWindMPH = tempWindKT * 1.152;
 
-						tofinRoundMPG = Math.Round(totWindMPHG, 1);
+						tofinRoundG = Math.Round(totGustMPH, 1);
 						tofinRound = Math.Round(totWindMPH, 1);
-						metWindDir = Convert.ToString(tofinRoundMPG);
-						metScrub = Convert.ToString(tofinRound);
+						metGust = Convert.ToString(tofinRoundG);
+						metSpeed = Convert.ToString(tofinRound);
 					}
 				}
 
 			}
 
-			return metScrub + "|" + metWindDir;
+			return metSpeed + "|" + metGust;
 
 		}
 
@@ -1334,24 +1334,24 @@ namespace Temperature
 
 		public string WC(string page, string temp, string wind, string gusts)
 		{
-			double wind2 =  System.Convert.ToDouble(wind);
-			double wind3 = System.Convert.ToDouble(gusts);
-			double temp4 = System.Convert.ToDouble(temp);
+			double windSpeed =  System.Convert.ToDouble(wind);
+			double gustSpeed = System.Convert.ToDouble(gusts);
+			double tempF = System.Convert.ToDouble(temp);
 			double finWC = 0;
 			double finWC2 = 0;
 			string finWC3 = "N/A";
 
-			if(wind2 != 0 && temp4 <= 50)
+			if(windSpeed != 0 && tempF <= 50)
 			{
-				if(wind2 > 3 || wind3 > 3)
+				if(windSpeed > 3 || gustSpeed > 3)
 				{
-					if(gusts != "0.0" || wind3 != 0) {
-						finWC = 35.74 + 0.6215 * temp4 - 35.75 * (Math.Pow(wind3, 0.16)) + 0.4275 * temp4 * (Math.Pow(wind3, 0.16));
+					if(gusts != "0.0" || gustSpeed != 0) {
+						finWC = 35.74 + 0.6215 * tempF - 35.75 * (Math.Pow(gustSpeed, 0.16)) + 0.4275 * tempF * (Math.Pow(gustSpeed, 0.16));
 						finWC2 = Math.Round(finWC,1);
 						finWC3 = Convert.ToString(finWC2);
 					}
 					else {
-						finWC = 35.74 + 0.6215 * temp4 - 35.75 * (Math.Pow(wind2, 0.16)) + 0.4275 * temp4 * (Math.Pow(wind2, 0.16));
+						finWC = 35.74 + 0.6215 * tempF - 35.75 * (Math.Pow(windSpeed, 0.16)) + 0.4275 * tempF * (Math.Pow(windSpeed, 0.16));
 						finWC2 = Math.Round(finWC,1);
 						finWC3 = Convert.ToString(finWC2);
 					}
