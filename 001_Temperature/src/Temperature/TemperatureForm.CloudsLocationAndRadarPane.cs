@@ -13,10 +13,8 @@ namespace Temperature
 	{
 		void parseClouds(string cl) {
 			if(cl != "") {
-				System.TimeSpan xNow = timeNow.TimeOfDay;
-				double fNow = xNow.TotalHours;
-				System.TimeSpan x = sunrise.TimeOfDay;
-				double fSunRise = x.TotalHours;
+				double fNow = timeNow.TimeOfDay.TotalHours;
+				double fSunRise = sunrise.TimeOfDay.TotalHours;
 				double fSetting = sunset.TimeOfDay.TotalHours;
 				double sr = fSunRise - fNow;
 				double sset = fSetting - fNow;
@@ -82,26 +80,26 @@ namespace Temperature
 			Clouds = "";
 			string cloudRegex = "OVC?|CLR?|SKC?|FEW?|SCT?|BKN?\\d?\\d?\\d?";
 			string cloudCheckI =  "OVC\\d?\\d?\\d?";
-			string cloudSkyClearI =  "VV?\\d?\\d?\\d?\\d?\\d?";
-			string clz = MetarRegex(page, cloudRegex);
-			string clz2 = MetarRegex(page, cloudCheckI);
-			string clz3 = MetarRegex(page, cloudSkyClearI);
-			string o = "";
-			string o2 = "";
-			string o3 = "";
+			string cloudVerticalVisI =  "VV?\\d?\\d?\\d?\\d?\\d?";
+			string cloudMatch = MetarRegex(page, cloudRegex);
+			string overcastMatch = MetarRegex(page, cloudCheckI);
+			string verticalVisMatch = MetarRegex(page, cloudVerticalVisI);
+			string cloudCode = "";
+			string overcastCode = "";
+			string verticalVisCode = "";
 
-			if(clz != "error" && clz.Length >= 3) {
-				o = clz.Substring(0, 3);
+			if(cloudMatch != "error" && cloudMatch.Length >= 3) {
+				cloudCode = cloudMatch.Substring(0, 3);
 			}
-			if(clz3 != "error" && clz3.Length >= 2) {
-				o3 = clz3.Substring(0, 2);
+			if(verticalVisMatch != "error" && verticalVisMatch.Length >= 2) {
+				verticalVisCode = verticalVisMatch.Substring(0, 2);
 			}
-			if(clz2 != "error" && clz2.Length >= 3) {
-				o2 = clz2.Substring(0,3);
+			if(overcastMatch != "error" && overcastMatch.Length >= 3) {
+				overcastCode = overcastMatch.Substring(0,3);
 			}
 
-			if(clz != "error") {
-				switch(o){
+			if(cloudMatch != "error") {
+				switch(cloudCode){
 					case "CLR":
 						Clouds = "CLR";
 						break;
@@ -125,13 +123,13 @@ namespace Temperature
 						break;
 				}
 			} else {
-				if(o3 == "VV") {
+				if(verticalVisCode == "VV") {
 					Clouds = "OVC";
 				} else {
 					Clouds = "UNA";
 				}
 			}
-			if(o2 == "OVC") {
+			if(overcastCode == "OVC") {
 				Clouds = "OVC";
 			}
 			return Clouds;
@@ -139,30 +137,30 @@ namespace Temperature
 
 		private void FindMetar_Click(object sender, System.EventArgs e)
 		{
-			Form2 r = new Form2();
-			r.MyParentForm = this;
+			Form2 locationForm = new Form2();
+			locationForm.MyParentForm = this;
 			if(Topmost.Checked == true) {
 				this.TopMost = false;
 			}
 			oldMetCode = zipcodeBox.Text.Trim();
-			r.ShowDialog();
-			if(r.DialogResult == DialogResult.OK) {
-				CityLocation.Text = r.City.Trim()+", "+r.State;
-				zipcodeBox.Text = r.Metar.Trim();
+			locationForm.ShowDialog();
+			if(locationForm.DialogResult == DialogResult.OK) {
+				CityLocation.Text = locationForm.City.Trim()+", "+locationForm.State;
+				zipcodeBox.Text = locationForm.Metar.Trim();
 				if(oldMetCode != zipcodeBox.Text && System.IO.Directory.Exists(Application.StartupPath + "\\data")) {
 					// the local loop belongs to the old station: start the new station's radar afresh
 					foreach(string frame in System.IO.Directory.GetFiles(Application.StartupPath + "\\data", "*.jpg"))
 						System.IO.File.Delete(frame);
 					imgCtrl.Image = null;
 				}
-				RadImage = r.RadURL;
-				RadCity = r.RadCityL;
-				MetLat = r.MetSaveLat;
-				MetLong = r.MetSaveLong;
-				ForecastLoc = r.ForcastCodeURL;
-				ForecastC = r.ForecastC;
-				tz = r.tZone;
-				ShowPreview = bool.Parse(r.ShowImage);
+				RadImage = locationForm.RadURL;
+				RadCity = locationForm.RadCityL;
+				MetLat = locationForm.MetSaveLat;
+				MetLong = locationForm.MetSaveLong;
+				ForecastLoc = locationForm.ForcastCodeURL;
+				ForecastC = locationForm.ForecastC;
+				tz = locationForm.tZone;
+				ShowPreview = bool.Parse(locationForm.ShowImage);
 				this._picMoving = false;
 				zooming = false;
 				this.RadarCB.Checked = false;
@@ -238,7 +236,6 @@ namespace Temperature
 			e.Graphics.DrawLine(p1, 233, 377, 233, 347);
 			if(DataFace == "O") {
 				Pen p5  = new Pen(Color.FromArgb(128, 128, 128), 4);
-				Pen p4  = new Pen(Color.FromArgb(212, 212, 212), 8);
 				e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 				Pen p5_5  = new Pen(Color.FromArgb(192, 192, 192), 4);
 				SolidBrush rcbrush = new SolidBrush(Color.FromArgb(100, 211, 211, 211));
@@ -247,12 +244,10 @@ namespace Temperature
 				rcbrush.Dispose();
 				e.Graphics.DrawRectangle(p5, 14, 90, 368, 136);
 				p5.Dispose();
-				p4.Dispose();
 				OrangeBG.Invalidate();
 			}
 			if(DataFace == "L") {
 				Pen p6  = new Pen(Color.FromArgb(128, 128, 128), 4);
-				Pen p7  = new Pen(Color.FromArgb(210, 210, 210), 3);
 				e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 				Pen p6_5  = new Pen(Color.FromArgb(192, 192, 192), 4);
 				SolidBrush rcbrush2 = new SolidBrush(Color.FromArgb(100, 211, 211, 211));
@@ -261,7 +256,6 @@ namespace Temperature
 				rcbrush2.Dispose();
 				e.Graphics.DrawRectangle(p6, 14, 90, 368, 136);
 				p6.Dispose();
-				p7.Dispose();
 				LCDBg.Invalidate();
 			}
 			if(DataFace == "G") {
@@ -337,10 +331,6 @@ namespace Temperature
 			p1.Dispose();
 			p3.Dispose();
 			Pen p = new Pen(Color.FromArgb(192, 192, 192), 4);
-			Pen pSnow = new Pen(Color.PowderBlue, 4);
-			Pen pRain = new Pen(Color.PaleGreen, 4);
-			Pen pThun = new Pen(Color.LightPink, 4);
-			SolidBrush brClowSignW = new SolidBrush(Color.FromArgb(255, 255, 225));
 			e.Graphics.DrawRectangle(p, 35, 401, 38, 38);
 			e.Graphics.DrawRectangle(p, 35, 449, 38, 38);
 			e.Graphics.DrawRectangle(p, 96, 401, 38, 38);
@@ -364,13 +354,9 @@ namespace Temperature
 			DrawRoundRect(e.Graphics, p, 367, 257, 78, 236, 8, true, rbrush3);
 			DrawRoundRect(e.Graphics, p, 240, 320, 117, 55, 8, true, grbrushCl);
 			p.Dispose();
-			pSnow.Dispose();
-			pRain.Dispose();
-			pThun.Dispose();
 			rbrush.Dispose();
 			rbrush2.Dispose();
 			rbrush3.Dispose();
-			brClowSignW.Dispose();
 			grbrushCl.Dispose();
 		}
 
@@ -409,16 +395,13 @@ namespace Temperature
 				ryIMG = imgCtrl.Image.PhysicalDimension.Height / imgCtrl.Size.Height;
 				float pbZoomcc = -1;
 				float pbZoomrr = -1;
-				float movmx;
 				Point p = Cursor.Position;
 				if (_picMoving) {
-					Point pointPb = imgCtrlZoom.PointToClient(imgCtrl.PointToClient(p));
 					Point inpoint = imgCtrl.PointToClient(p);
-					movmx = inpoint.X;
-					_mouseX = (int)movmx;
-					_mouseY = (int)(imgCtrl.PointToClient(p).Y);
-					mouseZoomX = (float)((_mouseX * rxIMG) - pbZoomcc) / zoom;
-					mouseZoomY = (float)((_mouseY * -ryIMG) + pbZoomrr) / zoom;
+					_mouseX = inpoint.X;
+					_mouseY = imgCtrl.PointToClient(p).Y;
+					mouseZoomX = ((_mouseX * rxIMG) - pbZoomcc) / zoom;
+					mouseZoomY = ((_mouseY * -ryIMG) + pbZoomrr) / zoom;
 					imgCtrl.Refresh();
 					imgCtrlZoom.Refresh();
 				}
@@ -428,9 +411,6 @@ namespace Temperature
 		private void imgCtrlZoom_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			Graphics gg = e.Graphics;
-			Pen drawPen = new Pen(Brushes.Red, 1.0f);
-			Point p = Cursor.Position;
-			Point pointPb = imgCtrlZoom.PointToClient(imgCtrl.PointToClient(p));
 			Image img  = imgCtrl.Image;
 			gg.FillRectangle(Brushes.Black, this.ClientRectangle);
 			gg.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -441,7 +421,7 @@ namespace Temperature
 			if (img != null && _picMoving) {
 				float fX = -mouseZoomX + (imgCtrl.Width / zoom) * zoom / 2.0f + 1f;
 				float fY = mouseZoomY + (imgCtrl.Height / zoom) * zoom / 2.0f - 1f;
-				gg.DrawImage(img, fX, fY, (float)(imgCtrl.Image.Width / zoom), (float)(imgCtrl.Image.Height / zoom));
+				gg.DrawImage(img, fX, fY, imgCtrl.Image.Width / zoom, imgCtrl.Image.Height / zoom);
 			} else {
 				if (img != null && !_picMoving && !zooming) {
 					float penwidth = 1.0f;
@@ -452,16 +432,16 @@ namespace Temperature
 					float cYsz = rectYsize * rateY;
 					float cXpos = _mouseX * rateX;
 					float cYpos = _mouseY * rateY;
-					float r = cXpos - (cXsz / 2);
-					float c = cYpos - (cYsz / 2);
+					float srcX = cXpos - (cXsz / 2);
+					float srcY = cYpos - (cYsz / 2);
 					Point leftP = new Point(0, 0);
 					Point rightP = new Point(106, 0);
 					Point bottomP = new Point(0, 96);
-					Point[] mossPoints = { leftP, rightP, bottomP };
-					Rectangle pba = new Rectangle(((int)r + (int)zz - ((int)penwidth / 2)), ((int)c + (int)zz - ((int)penwidth / 2)), (int)cXsz + (int)penwidth, (int)cYsz + (int)penwidth);
-					gg.DrawImage(img, mossPoints, pba, GraphicsUnit.Pixel);
-					memMousePosX = r;
-					memMousePosY = c;
+					Point[] destPoints = { leftP, rightP, bottomP };
+					Rectangle srcRect = new Rectangle(((int)srcX + (int)zz - ((int)penwidth / 2)), ((int)srcY + (int)zz - ((int)penwidth / 2)), (int)cXsz + (int)penwidth, (int)cYsz + (int)penwidth);
+					gg.DrawImage(img, destPoints, srcRect, GraphicsUnit.Pixel);
+					memMousePosX = srcX;
+					memMousePosY = srcY;
 				} else {
 					if (img != null && !_picMoving && zooming) {
 						float penwidth = 1.0f;
@@ -472,21 +452,20 @@ namespace Temperature
 						float cYsz = rectYsize * rateY;
 						float cXpos = _mouseX * rateX;
 						float cYpos = _mouseY * rateY;
-						float r = cXpos - (cXsz / 2);
-						float c = cYpos - (cYsz / 2);
+						float srcX = cXpos - (cXsz / 2);
+						float srcY = cYpos - (cYsz / 2);
 						Point leftP = new Point(0, 0);
 						Point rightP = new Point(106, 0);
 						Point bottomP = new Point(0, 96);
-						Point[] mossPoints = { leftP, rightP, bottomP };
-						Rectangle pba = new Rectangle(((int)r + (int)zz - ((int)penwidth / 2)), ((int)c + (int)zz - ((int)penwidth / 2)), (int)cXsz + (int)penwidth, (int)cYsz + (int)penwidth);
-						gg.DrawImage(img, mossPoints, pba, GraphicsUnit.Pixel);
-						memMousePosX = r;
-						memMousePosY = c;
+						Point[] destPoints = { leftP, rightP, bottomP };
+						Rectangle srcRect = new Rectangle(((int)srcX + (int)zz - ((int)penwidth / 2)), ((int)srcY + (int)zz - ((int)penwidth / 2)), (int)cXsz + (int)penwidth, (int)cYsz + (int)penwidth);
+						gg.DrawImage(img, destPoints, srcRect, GraphicsUnit.Pixel);
+						memMousePosX = srcX;
+						memMousePosY = srcY;
 						zooming = false;
 					}
 				}
 			}
-			drawPen.Dispose();
 		}
 
 		private void imgCtrl_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -516,7 +495,6 @@ namespace Temperature
 			if (imgCtrl.Image != null) {
 				rectXsize = ((float)imgCtrl.Width / (float)imgCtrl.Image.Width) * imgCtrl.Width * zoom;
 				rectYsize = ((float)imgCtrl.Height / (float)imgCtrl.Image.Height) * imgCtrl.Height * zoom;
-				Pen drawPen = new Pen(Brushes.Red, 1.0f);
 				System.Windows.Forms.ToolTip toolTip1 = new System.Windows.Forms.ToolTip();
 				if (_picMoving) {
 					toolTip1.SetToolTip(this.imgCtrl, null);
@@ -529,13 +507,11 @@ namespace Temperature
 					_picMoving = true;
 					this.Cursor = System.Windows.Forms.Cursors.Cross;
 				}
-				drawPen.Dispose();
 			}
 		}
 
 		private void imgCtrl_Click(object sender, System.EventArgs e)
 		{
-			Pen drawPen = new Pen(Brushes.Red, 1.0f);
 			System.Windows.Forms.ToolTip toolTip1 = new System.Windows.Forms.ToolTip();
 			if (_picMoving) {
 				toolTip1.SetToolTip(this.imgCtrl, null);
@@ -549,7 +525,6 @@ namespace Temperature
 				}
 				this.SaveSettings();
 			}
-			drawPen.Dispose();
 			GC.Collect();
 			GC.WaitForPendingFinalizers();
 		}
