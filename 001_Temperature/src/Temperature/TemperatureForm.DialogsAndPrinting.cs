@@ -26,7 +26,6 @@ namespace Temperature
 			  	float curImgScale = mapSize / imgCtrl.Image.Width;
 				
 				float imgPictW = imgCtrl.Image.Width/106f;
-				float imgPictH = imgCtrl.Image.Height/96f;
 								
 				// Width of rectagle size
 				rectXsize = ((float)imgCtrl.Width/(float)imgCtrl.Image.Width)*(float)imgCtrl.Width*zoom;
@@ -176,8 +175,8 @@ namespace Temperature
 			{	
 				this.TopMost = false; 
 			}	
-			DialogResult result2 = printDialog1.ShowDialog(this);
-			if(result2 == DialogResult.OK)
+			DialogResult result = printDialog1.ShowDialog(this);
+			if(result == DialogResult.OK)
 			{
 				printDocument1.Print();
 				
@@ -213,10 +212,10 @@ namespace Temperature
 		private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
 			printDocument1.DocumentName = "MetWeather v1.1 Default Location";
-			int Right_Page = printDocument1.PrinterSettings.DefaultPageSettings.PaperSize.Width;
-			int Lef_tMargines = printDocument1.PrinterSettings.DefaultPageSettings.Margins.Left; 
-			int Right_Margine = printDocument1.PrinterSettings.DefaultPageSettings.Margins.Right;
-			int TopPage = printDocument1.PrinterSettings.DefaultPageSettings.Margins.Top;
+			int pageWidth = printDocument1.PrinterSettings.DefaultPageSettings.PaperSize.Width;
+			int leftMargin = printDocument1.PrinterSettings.DefaultPageSettings.Margins.Left; 
+			int rightMargin = printDocument1.PrinterSettings.DefaultPageSettings.Margins.Right;
+			int topMargin = printDocument1.PrinterSettings.DefaultPageSettings.Margins.Top;
 			
 // THESE ARE NEEDED FOR SIZING OPTIONS
 #region Pencils
@@ -231,108 +230,108 @@ namespace Temperature
 			e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 			e.Graphics.DrawString(CityLocation.Text, 
 				new Font("Arial", 14, FontStyle.Bold), Brushes.Firebrick, 
-				Lef_tMargines, TopPage);
+				leftMargin, topMargin);
 				
 			e.Graphics.DrawString(MetTime.Text, 
 				new Font("Arial", 10, FontStyle.Regular), Brushes.Black, 
-				Lef_tMargines, TopPage+25); 
+				leftMargin, topMargin+25); 
 				
 			e.Graphics.DrawString("Radar Source: " + RadCity, 
 				new Font("Arial", 10, FontStyle.Regular), Brushes.Black, 
-				Lef_tMargines, TopPage+40);
+				leftMargin, topMargin+40);
 				
 // DRAWING CLOUDS.IMAGES - FROM IMAGELIST
 			
 			if(toolDay == true)
 			{
    				int modeD = Int32.Parse(taskCloudsD);
-   				e.Graphics.DrawImage(CloudsD.Images[modeD], Lef_tMargines, TopPage+85, CloudsD.Images[modeD].Width+4, CloudsD.Images[modeD].Height);
+   				e.Graphics.DrawImage(CloudsD.Images[modeD], leftMargin, topMargin+85, CloudsD.Images[modeD].Width+4, CloudsD.Images[modeD].Height);
 			}
 			else
 			{
    				int modeN = Int32.Parse(taskCloudsN);
-    			e.Graphics.DrawImage(CloudsN.Images[modeN], Lef_tMargines, TopPage+85, CloudsN.Images[modeN].Width+4, CloudsN.Images[modeN].Height);
+    			e.Graphics.DrawImage(CloudsN.Images[modeN], leftMargin, topMargin+85, CloudsN.Images[modeN].Width+4, CloudsN.Images[modeN].Height);
 			}
 			
 			SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(255, 255, 225));
 			Pen gray_Pen = new Pen(Color.Gray, 1);
 			Pen blue_Pen = new Pen(Color.MidnightBlue, 2);
-			e.Graphics.DrawLine(blue_Pen, Lef_tMargines, TopPage+75, Right_Page-Right_Margine, TopPage+75);
-			e.Graphics.DrawLine(gray_Pen, Lef_tMargines, TopPage+77, Right_Page-Right_Margine, TopPage+77);
+			e.Graphics.DrawLine(blue_Pen, leftMargin, topMargin+75, pageWidth-rightMargin, topMargin+75);
+			e.Graphics.DrawLine(gray_Pen, leftMargin, topMargin+77, pageWidth-rightMargin, topMargin+77);
 			
 //			DRAWING LABLES			
-			e.Graphics.FillRectangle(myBrush2, Lef_tMargines, TopPage+170, 460, 15);
-			e.Graphics.DrawRectangle(lightPen, Lef_tMargines, TopPage+170, 460, 135);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines, TopPage+185, 460+Lef_tMargines, TopPage+185);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines, TopPage+200, 460+Lef_tMargines, TopPage+200);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines, TopPage+215, 460+Lef_tMargines, TopPage+215);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines, TopPage+230, 460+Lef_tMargines, TopPage+230);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines, TopPage+245, 460+Lef_tMargines, TopPage+245);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines, TopPage+260, 460+Lef_tMargines, TopPage+260);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines, TopPage+275, 460+Lef_tMargines, TopPage+275);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines, TopPage+290, 460+Lef_tMargines, TopPage+290);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines+125, TopPage+170, Lef_tMargines+125, TopPage+305);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines+210, TopPage+170, Lef_tMargines+210, TopPage+305);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines+280, TopPage+170, Lef_tMargines+280, TopPage+305);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines+335, TopPage+170, Lef_tMargines+335, TopPage+305);
-			e.Graphics.DrawLine(lightPen, Lef_tMargines+405, TopPage+170, Lef_tMargines+405, TopPage+305);
+			e.Graphics.FillRectangle(myBrush2, leftMargin, topMargin+170, 460, 15);
+			e.Graphics.DrawRectangle(lightPen, leftMargin, topMargin+170, 460, 135);
+			e.Graphics.DrawLine(lightPen, leftMargin, topMargin+185, 460+leftMargin, topMargin+185);
+			e.Graphics.DrawLine(lightPen, leftMargin, topMargin+200, 460+leftMargin, topMargin+200);
+			e.Graphics.DrawLine(lightPen, leftMargin, topMargin+215, 460+leftMargin, topMargin+215);
+			e.Graphics.DrawLine(lightPen, leftMargin, topMargin+230, 460+leftMargin, topMargin+230);
+			e.Graphics.DrawLine(lightPen, leftMargin, topMargin+245, 460+leftMargin, topMargin+245);
+			e.Graphics.DrawLine(lightPen, leftMargin, topMargin+260, 460+leftMargin, topMargin+260);
+			e.Graphics.DrawLine(lightPen, leftMargin, topMargin+275, 460+leftMargin, topMargin+275);
+			e.Graphics.DrawLine(lightPen, leftMargin, topMargin+290, 460+leftMargin, topMargin+290);
+			e.Graphics.DrawLine(lightPen, leftMargin+125, topMargin+170, leftMargin+125, topMargin+305);
+			e.Graphics.DrawLine(lightPen, leftMargin+210, topMargin+170, leftMargin+210, topMargin+305);
+			e.Graphics.DrawLine(lightPen, leftMargin+280, topMargin+170, leftMargin+280, topMargin+305);
+			e.Graphics.DrawLine(lightPen, leftMargin+335, topMargin+170, leftMargin+335, topMargin+305);
+			e.Graphics.DrawLine(lightPen, leftMargin+405, topMargin+170, leftMargin+405, topMargin+305);
 
 			
 			Font gridFont = new Font("Microsoft Sans Serif", 8);
-			e.Graphics.DrawString(grid1.getHeader(0), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+171);
-			e.Graphics.DrawString(grid1.getHeader(1), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+171);
-			e.Graphics.DrawString(grid1.getHeader(2), gridFont, Brushes.Red, Lef_tMargines+211, TopPage+171);
-			e.Graphics.DrawString(grid1.getHeader(3), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+171);
-			e.Graphics.DrawString(grid1.getHeader(4), gridFont, Brushes.Blue, Lef_tMargines+336, TopPage+171);
-			e.Graphics.DrawString(grid1.getHeader(5), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+171);
-			e.Graphics.DrawString(grid1.getValue(0,0), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+186);
-			e.Graphics.DrawString(grid1.getValue(0,1), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+201);
-			e.Graphics.DrawString(grid1.getValue(0,2), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+216);
-			e.Graphics.DrawString(grid1.getValue(0,3), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+231);
-			e.Graphics.DrawString(grid1.getValue(0,4), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+246);
-			e.Graphics.DrawString(grid1.getValue(0,5), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+261);
-			e.Graphics.DrawString(grid1.getValue(0,6), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+276);
-			e.Graphics.DrawString(grid1.getValue(0,7), gridFont, Brushes.Black, Lef_tMargines+2, TopPage+291);
-			e.Graphics.DrawString(grid1.getValue(1,0), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+186);
-			e.Graphics.DrawString(grid1.getValue(1,1), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+201);
-			e.Graphics.DrawString(grid1.getValue(1,2), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+216);
-			e.Graphics.DrawString(grid1.getValue(1,3), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+231);
-			e.Graphics.DrawString(grid1.getValue(1,4), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+246);
-			e.Graphics.DrawString(grid1.getValue(1,5), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+261);
-			e.Graphics.DrawString(grid1.getValue(1,6), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+276);
-			e.Graphics.DrawString(grid1.getValue(1,7), gridFont, Brushes.Black, Lef_tMargines+126, TopPage+291);
-			e.Graphics.DrawString(grid1.getValue(2,0), gridFont, Brushes.Black, Lef_tMargines+211, TopPage+186);
-			e.Graphics.DrawString(grid1.getValue(2,1), gridFont, Brushes.Black, Lef_tMargines+211, TopPage+201);
-			e.Graphics.DrawString(grid1.getValue(2,2), gridFont, Brushes.Black, Lef_tMargines+211, TopPage+216);
-			e.Graphics.DrawString(grid1.getValue(2,3), gridFont, Brushes.Black, Lef_tMargines+211, TopPage+231);
-			e.Graphics.DrawString(grid1.getValue(2,4), gridFont, Brushes.Black, Lef_tMargines+211, TopPage+246);
-			e.Graphics.DrawString(grid1.getValue(2,5), gridFont, Brushes.Black, Lef_tMargines+211, TopPage+261);
-			e.Graphics.DrawString(grid1.getValue(2,6), gridFont, Brushes.Black, Lef_tMargines+211, TopPage+276);
-			e.Graphics.DrawString(grid1.getValue(2,7), gridFont, Brushes.Black, Lef_tMargines+211, TopPage+291);
-			e.Graphics.DrawString(grid1.getValue(3,0), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+186);
-			e.Graphics.DrawString(grid1.getValue(3,1), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+201);
-			e.Graphics.DrawString(grid1.getValue(3,2), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+216);
-			e.Graphics.DrawString(grid1.getValue(3,3), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+231);
-			e.Graphics.DrawString(grid1.getValue(3,4), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+246);
-			e.Graphics.DrawString(grid1.getValue(3,5), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+261);
-			e.Graphics.DrawString(grid1.getValue(3,6), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+276);
-			e.Graphics.DrawString(grid1.getValue(3,7), gridFont, Brushes.Black, Lef_tMargines+281, TopPage+291);
-			e.Graphics.DrawString(grid1.getValue(4,0), gridFont, Brushes.Black, Lef_tMargines+336, TopPage+186);
-			e.Graphics.DrawString(grid1.getValue(4,1), gridFont, Brushes.Black, Lef_tMargines+336, TopPage+201);
-			e.Graphics.DrawString(grid1.getValue(4,2), gridFont, Brushes.Black, Lef_tMargines+336, TopPage+216);
-			e.Graphics.DrawString(grid1.getValue(4,3), gridFont, Brushes.Black, Lef_tMargines+336, TopPage+231);
-			e.Graphics.DrawString(grid1.getValue(4,4), gridFont, Brushes.Black, Lef_tMargines+336, TopPage+246);
-			e.Graphics.DrawString(grid1.getValue(4,5), gridFont, Brushes.Black, Lef_tMargines+336, TopPage+261);
-			e.Graphics.DrawString(grid1.getValue(4,6), gridFont, Brushes.Black, Lef_tMargines+336, TopPage+276);
-			e.Graphics.DrawString(grid1.getValue(4,7), gridFont, Brushes.Black, Lef_tMargines+336, TopPage+291);
-			e.Graphics.DrawString(grid1.getValue(5,0), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+186);
-			e.Graphics.DrawString(grid1.getValue(5,1), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+201);
-			e.Graphics.DrawString(grid1.getValue(5,2), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+216);
-			e.Graphics.DrawString(grid1.getValue(5,3), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+231);
-			e.Graphics.DrawString(grid1.getValue(5,4), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+246);
-			e.Graphics.DrawString(grid1.getValue(5,5), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+261);
-			e.Graphics.DrawString(grid1.getValue(5,6), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+276);
-			e.Graphics.DrawString(grid1.getValue(5,7), gridFont, Brushes.Black, Lef_tMargines+406, TopPage+291);
+			e.Graphics.DrawString(grid1.getHeader(0), gridFont, Brushes.Black, leftMargin+2, topMargin+171);
+			e.Graphics.DrawString(grid1.getHeader(1), gridFont, Brushes.Black, leftMargin+126, topMargin+171);
+			e.Graphics.DrawString(grid1.getHeader(2), gridFont, Brushes.Red, leftMargin+211, topMargin+171);
+			e.Graphics.DrawString(grid1.getHeader(3), gridFont, Brushes.Black, leftMargin+281, topMargin+171);
+			e.Graphics.DrawString(grid1.getHeader(4), gridFont, Brushes.Blue, leftMargin+336, topMargin+171);
+			e.Graphics.DrawString(grid1.getHeader(5), gridFont, Brushes.Black, leftMargin+406, topMargin+171);
+			e.Graphics.DrawString(grid1.getValue(0,0), gridFont, Brushes.Black, leftMargin+2, topMargin+186);
+			e.Graphics.DrawString(grid1.getValue(0,1), gridFont, Brushes.Black, leftMargin+2, topMargin+201);
+			e.Graphics.DrawString(grid1.getValue(0,2), gridFont, Brushes.Black, leftMargin+2, topMargin+216);
+			e.Graphics.DrawString(grid1.getValue(0,3), gridFont, Brushes.Black, leftMargin+2, topMargin+231);
+			e.Graphics.DrawString(grid1.getValue(0,4), gridFont, Brushes.Black, leftMargin+2, topMargin+246);
+			e.Graphics.DrawString(grid1.getValue(0,5), gridFont, Brushes.Black, leftMargin+2, topMargin+261);
+			e.Graphics.DrawString(grid1.getValue(0,6), gridFont, Brushes.Black, leftMargin+2, topMargin+276);
+			e.Graphics.DrawString(grid1.getValue(0,7), gridFont, Brushes.Black, leftMargin+2, topMargin+291);
+			e.Graphics.DrawString(grid1.getValue(1,0), gridFont, Brushes.Black, leftMargin+126, topMargin+186);
+			e.Graphics.DrawString(grid1.getValue(1,1), gridFont, Brushes.Black, leftMargin+126, topMargin+201);
+			e.Graphics.DrawString(grid1.getValue(1,2), gridFont, Brushes.Black, leftMargin+126, topMargin+216);
+			e.Graphics.DrawString(grid1.getValue(1,3), gridFont, Brushes.Black, leftMargin+126, topMargin+231);
+			e.Graphics.DrawString(grid1.getValue(1,4), gridFont, Brushes.Black, leftMargin+126, topMargin+246);
+			e.Graphics.DrawString(grid1.getValue(1,5), gridFont, Brushes.Black, leftMargin+126, topMargin+261);
+			e.Graphics.DrawString(grid1.getValue(1,6), gridFont, Brushes.Black, leftMargin+126, topMargin+276);
+			e.Graphics.DrawString(grid1.getValue(1,7), gridFont, Brushes.Black, leftMargin+126, topMargin+291);
+			e.Graphics.DrawString(grid1.getValue(2,0), gridFont, Brushes.Black, leftMargin+211, topMargin+186);
+			e.Graphics.DrawString(grid1.getValue(2,1), gridFont, Brushes.Black, leftMargin+211, topMargin+201);
+			e.Graphics.DrawString(grid1.getValue(2,2), gridFont, Brushes.Black, leftMargin+211, topMargin+216);
+			e.Graphics.DrawString(grid1.getValue(2,3), gridFont, Brushes.Black, leftMargin+211, topMargin+231);
+			e.Graphics.DrawString(grid1.getValue(2,4), gridFont, Brushes.Black, leftMargin+211, topMargin+246);
+			e.Graphics.DrawString(grid1.getValue(2,5), gridFont, Brushes.Black, leftMargin+211, topMargin+261);
+			e.Graphics.DrawString(grid1.getValue(2,6), gridFont, Brushes.Black, leftMargin+211, topMargin+276);
+			e.Graphics.DrawString(grid1.getValue(2,7), gridFont, Brushes.Black, leftMargin+211, topMargin+291);
+			e.Graphics.DrawString(grid1.getValue(3,0), gridFont, Brushes.Black, leftMargin+281, topMargin+186);
+			e.Graphics.DrawString(grid1.getValue(3,1), gridFont, Brushes.Black, leftMargin+281, topMargin+201);
+			e.Graphics.DrawString(grid1.getValue(3,2), gridFont, Brushes.Black, leftMargin+281, topMargin+216);
+			e.Graphics.DrawString(grid1.getValue(3,3), gridFont, Brushes.Black, leftMargin+281, topMargin+231);
+			e.Graphics.DrawString(grid1.getValue(3,4), gridFont, Brushes.Black, leftMargin+281, topMargin+246);
+			e.Graphics.DrawString(grid1.getValue(3,5), gridFont, Brushes.Black, leftMargin+281, topMargin+261);
+			e.Graphics.DrawString(grid1.getValue(3,6), gridFont, Brushes.Black, leftMargin+281, topMargin+276);
+			e.Graphics.DrawString(grid1.getValue(3,7), gridFont, Brushes.Black, leftMargin+281, topMargin+291);
+			e.Graphics.DrawString(grid1.getValue(4,0), gridFont, Brushes.Black, leftMargin+336, topMargin+186);
+			e.Graphics.DrawString(grid1.getValue(4,1), gridFont, Brushes.Black, leftMargin+336, topMargin+201);
+			e.Graphics.DrawString(grid1.getValue(4,2), gridFont, Brushes.Black, leftMargin+336, topMargin+216);
+			e.Graphics.DrawString(grid1.getValue(4,3), gridFont, Brushes.Black, leftMargin+336, topMargin+231);
+			e.Graphics.DrawString(grid1.getValue(4,4), gridFont, Brushes.Black, leftMargin+336, topMargin+246);
+			e.Graphics.DrawString(grid1.getValue(4,5), gridFont, Brushes.Black, leftMargin+336, topMargin+261);
+			e.Graphics.DrawString(grid1.getValue(4,6), gridFont, Brushes.Black, leftMargin+336, topMargin+276);
+			e.Graphics.DrawString(grid1.getValue(4,7), gridFont, Brushes.Black, leftMargin+336, topMargin+291);
+			e.Graphics.DrawString(grid1.getValue(5,0), gridFont, Brushes.Black, leftMargin+406, topMargin+186);
+			e.Graphics.DrawString(grid1.getValue(5,1), gridFont, Brushes.Black, leftMargin+406, topMargin+201);
+			e.Graphics.DrawString(grid1.getValue(5,2), gridFont, Brushes.Black, leftMargin+406, topMargin+216);
+			e.Graphics.DrawString(grid1.getValue(5,3), gridFont, Brushes.Black, leftMargin+406, topMargin+231);
+			e.Graphics.DrawString(grid1.getValue(5,4), gridFont, Brushes.Black, leftMargin+406, topMargin+246);
+			e.Graphics.DrawString(grid1.getValue(5,5), gridFont, Brushes.Black, leftMargin+406, topMargin+261);
+			e.Graphics.DrawString(grid1.getValue(5,6), gridFont, Brushes.Black, leftMargin+406, topMargin+276);
+			e.Graphics.DrawString(grid1.getValue(5,7), gridFont, Brushes.Black, leftMargin+406, topMargin+291);
 			
 			
 			//DRAWING PICTURES =- RADAR and INDEX MAP
@@ -341,13 +340,13 @@ namespace Temperature
  				//this is for the map
 			     int ImageSpace = 0;
 			     double imgWidth = imgCtrl.Image.Width;
-			     double imgHeeight = imgCtrl.Image.Height;
-			     e.Graphics.DrawImage(imgCtrl.Image, Lef_tMargines, TopPage+315-ImageSpace, (int)imgWidth, (int)imgHeeight);
+			     double imgHeight = imgCtrl.Image.Height;
+			     e.Graphics.DrawImage(imgCtrl.Image, leftMargin, topMargin+315-ImageSpace, (int)imgWidth, (int)imgHeight);
 			
 				float myZoom = zoom;
 			
-				float imgPictW = imgCtrl.Image.Width/(float)106;
-				float imgPictH = imgCtrl.Image.Height/(float)96;
+				float imgPictW = imgCtrl.Image.Width/106f;
+				float imgPictH = imgCtrl.Image.Height/96f;
 			
 				float redRectW = (rectXsize * imgPictW);
 				float redRectH = (rectYsize * imgPictH);
@@ -358,7 +357,7 @@ namespace Temperature
 			          
 			          float mouseYN = (_mouseY*imgPictH)-(redRectH/2);
 			          Pen redPen = new Pen(Brushes.Red, 2);
-			          e.Graphics.DrawRectangle(redPen, Lef_tMargines + mouseXN+myZoom-redPen.Width, TopPage + mouseYN-myZoom + 315-redPen.Width, redRectW, redRectH);  
+			          e.Graphics.DrawRectangle(redPen, leftMargin + mouseXN+myZoom-redPen.Width, topMargin + mouseYN-myZoom + 315-redPen.Width, redRectW, redRectH);  
 			          redPen.Dispose();
     		} 
 			
@@ -366,35 +365,35 @@ namespace Temperature
 			Pen gray24_Pen = new Pen(Color.FromArgb(128, 128, 128), 1);
 			Pen gray32_Pen = new Pen(Color.FromArgb(128, 128, 128), 2);
 			LinearGradientBrush myBrush44 = new LinearGradientBrush(
-				    				new Rectangle(Lef_tMargines+178, TopPage+118, 41, 45),
+				    				new Rectangle(leftMargin+178, topMargin+118, 41, 45),
 				    	       		Color.FromArgb(80, 0, 191, 255), 
 					           		Color.FromArgb(50, 0, 0, 255),
 					           		180,
 					           		false);
 			LinearGradientBrush myBrush45 = new LinearGradientBrush(
-				    				new Rectangle(Lef_tMargines+219, TopPage+118, 41, 45),
+				    				new Rectangle(leftMargin+219, topMargin+118, 41, 45),
 				    	       		Color.FromArgb(80, 255, 255, 0), 
 					           		Color.FromArgb(80, 0, 191, 255),
 					           		180,
 					           		false);
 			LinearGradientBrush myBrush46 = new LinearGradientBrush(
-				    				new Rectangle(Lef_tMargines+260, TopPage+118, 41, 45),
+				    				new Rectangle(leftMargin+260, topMargin+118, 41, 45),
 				    	       		Color.FromArgb(80, 0, 191, 255), 
 					           		Color.FromArgb(80, 255, 255, 0),
 					           		180,
 					           		false);
 			LinearGradientBrush myBrush47 = new LinearGradientBrush(
-				    				new Rectangle(Lef_tMargines+301, TopPage+118, 41, 45),
+				    				new Rectangle(leftMargin+301, topMargin+118, 41, 45),
 				    	       		Color.FromArgb(50, 0, 0, 255), 
 					           		Color.FromArgb(80, 0, 191, 255),
 					           		180,
 					           		false);
 			SolidBrush myBrush48 = new SolidBrush(Color.FromArgb(150, 220, 220, 220));
-			e.Graphics.FillRectangle(myBrush44, new Rectangle(Lef_tMargines+178, TopPage+118, 41, 45));
-			e.Graphics.FillRectangle(myBrush45, new Rectangle(Lef_tMargines+219, TopPage+118, 41, 45));
-			e.Graphics.FillRectangle(myBrush46, new Rectangle(Lef_tMargines+260, TopPage+118, 41, 45));
-			e.Graphics.FillRectangle(myBrush47, new Rectangle(Lef_tMargines+301, TopPage+118, 41, 45));
-			e.Graphics.FillRectangle(myBrush48, new Rectangle(Lef_tMargines+93, TopPage+118, 85, 15));
+			e.Graphics.FillRectangle(myBrush44, new Rectangle(leftMargin+178, topMargin+118, 41, 45));
+			e.Graphics.FillRectangle(myBrush45, new Rectangle(leftMargin+219, topMargin+118, 41, 45));
+			e.Graphics.FillRectangle(myBrush46, new Rectangle(leftMargin+260, topMargin+118, 41, 45));
+			e.Graphics.FillRectangle(myBrush47, new Rectangle(leftMargin+301, topMargin+118, 41, 45));
+			e.Graphics.FillRectangle(myBrush48, new Rectangle(leftMargin+93, topMargin+118, 85, 15));
 			myBrush44.Dispose();
 			myBrush45.Dispose();
 			myBrush46.Dispose();
@@ -402,43 +401,43 @@ namespace Temperature
 			myBrush48.Dispose();
 
 			
-			e.Graphics.DrawRectangle(gray24_Pen, Lef_tMargines+92, TopPage+118, 250, 45);
-			e.Graphics.DrawLine(gray32_Pen, Lef_tMargines+92, TopPage+133, Lef_tMargines+341, TopPage+133);
-			e.Graphics.DrawLine(gray24_Pen, Lef_tMargines+92, TopPage+148, Lef_tMargines+341, TopPage+148);
-			e.Graphics.DrawLine(gray24_Pen, Lef_tMargines+178, TopPage+118, Lef_tMargines+178, TopPage+163);
-			e.Graphics.DrawLine(gray24_Pen, Lef_tMargines+219, TopPage+118, Lef_tMargines+219, TopPage+163);
-			e.Graphics.DrawLine(gray24_Pen, Lef_tMargines+260, TopPage+118, Lef_tMargines+260, TopPage+163);
-			e.Graphics.DrawLine(gray24_Pen, Lef_tMargines+301, TopPage+118, Lef_tMargines+301, TopPage+163);
+			e.Graphics.DrawRectangle(gray24_Pen, leftMargin+92, topMargin+118, 250, 45);
+			e.Graphics.DrawLine(gray32_Pen, leftMargin+92, topMargin+133, leftMargin+341, topMargin+133);
+			e.Graphics.DrawLine(gray24_Pen, leftMargin+92, topMargin+148, leftMargin+341, topMargin+148);
+			e.Graphics.DrawLine(gray24_Pen, leftMargin+178, topMargin+118, leftMargin+178, topMargin+163);
+			e.Graphics.DrawLine(gray24_Pen, leftMargin+219, topMargin+118, leftMargin+219, topMargin+163);
+			e.Graphics.DrawLine(gray24_Pen, leftMargin+260, topMargin+118, leftMargin+260, topMargin+163);
+			e.Graphics.DrawLine(gray24_Pen, leftMargin+301, topMargin+118, leftMargin+301, topMargin+163);
 
 			e.Graphics.DrawString("Today", new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black),
-				Lef_tMargines+93, TopPage+135);
+				leftMargin+93, topMargin+135);
 			e.Graphics.DrawString(twiRise2.DayOfWeek.ToString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+93, TopPage+150);
+				leftMargin+93, topMargin+150);
 			
 			e.Graphics.DrawString("Twilight", new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black),
-				Lef_tMargines+180, TopPage+120);
+				leftMargin+180, topMargin+120);
 			e.Graphics.DrawString("Sunrise", new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+222, TopPage+120);
+				leftMargin+222, topMargin+120);
 			e.Graphics.DrawString("Sunset", new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+263, TopPage+120);
+				leftMargin+263, topMargin+120);
 			e.Graphics.DrawString("Twilight", new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+303, TopPage+120);
+				leftMargin+303, topMargin+120);
 			e.Graphics.DrawString(twiRise.ToShortTimeString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+179, TopPage+135);
+				leftMargin+179, topMargin+135);
 			e.Graphics.DrawString(sunrise.ToShortTimeString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+220, TopPage+135);
+				leftMargin+220, topMargin+135);
 			e.Graphics.DrawString(sunset.ToShortTimeString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+261, TopPage+135);
+				leftMargin+261, topMargin+135);
 			e.Graphics.DrawString(twiSet.ToShortTimeString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+302, TopPage+135);
+				leftMargin+302, topMargin+135);
 			e.Graphics.DrawString(twiRise2.ToShortTimeString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+179, TopPage+150);
+				leftMargin+179, topMargin+150);
 			e.Graphics.DrawString(sunrise2.ToShortTimeString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+220, TopPage+150);
+				leftMargin+220, topMargin+150);
 			e.Graphics.DrawString(sunset2.ToShortTimeString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+261, TopPage+150);
+				leftMargin+261, topMargin+150);
 			e.Graphics.DrawString(twiSet2.ToShortTimeString(), new Font("Control", 7, FontStyle.Regular), new SolidBrush(Color.Black), 
-				Lef_tMargines+302, TopPage+150);
+				leftMargin+302, topMargin+150);
 
 			//END TWILLIGHT STUFF
 			
@@ -457,15 +456,15 @@ namespace Temperature
 					string headRow = taskHeadTemp.Replace("\r\n\r\n", "\r\n");
 					e.Graphics.DrawString(headRow, rowFont, 
 						new SolidBrush(Color.Red),
-						new System.Drawing.Rectangle(Lef_tMargines+92, TopPage+85, 
-						Right_Page-Right_Margine-Lef_tMargines, 25), sfRow);
+						new System.Drawing.Rectangle(leftMargin+92, topMargin+85, 
+						pageWidth-rightMargin-leftMargin, 25), sfRow);
 			}
 			else //Orginal Format
 			{    
     				e.Graphics.DrawString(taskHeadTemp, warningFont, 
 						new SolidBrush(Color.FromArgb(57, 38, 147)),
-						new System.Drawing.Rectangle(Lef_tMargines+92, TopPage+85, 
-						Right_Page-Right_Margine-Lef_tMargines, 25), sfRow);
+						new System.Drawing.Rectangle(leftMargin+92, topMargin+85, 
+						pageWidth-rightMargin-leftMargin, 25), sfRow);
 			}
 			
 			gray24_Pen.Dispose();
