@@ -10,7 +10,7 @@ namespace Temperature
 	{
 		private void LCDBg_Paint(object sender, System.Windows.Forms.PaintEventArgs e) 
 		{
-			Graphics Temperatura = e.Graphics;
+			Graphics g = e.Graphics;
 			string digit1st = "";
 			string digit2nd = "";
 			string digit3rd = "";
@@ -58,8 +58,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitBG.Draw(Temperatura,46, 14, dig1);
-							DigitBG.Draw(Temperatura,70, 14, dig2);
+							DigitBG.Draw(g,46, 14, dig1);
+							DigitBG.Draw(g,70, 14, dig2);
 							break;
 						}
 
@@ -81,9 +81,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitBG.Draw(Temperatura, 26, 14, dig1);
-							DigitBG.Draw(Temperatura, 46, 14, dig2);
-							DigitBG.Draw(Temperatura, 70, 14, dig3);
+							DigitBG.Draw(g, 26, 14, dig1);
+							DigitBG.Draw(g, 46, 14, dig2);
+							DigitBG.Draw(g, 70, 14, dig3);
 							break;
 						}
 						case 5:
@@ -106,10 +106,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 
-							DigitBG.Draw(Temperatura, 9, 14, dig1);
-							DigitBG.Draw(Temperatura, 26, 14, dig2);
-							DigitBG.Draw(Temperatura, 46, 14, dig3);
-							DigitBG.Draw(Temperatura, 70, 14, dig4);
+							DigitBG.Draw(g, 9, 14, dig1);
+							DigitBG.Draw(g, 26, 14, dig2);
+							DigitBG.Draw(g, 46, 14, dig3);
+							DigitBG.Draw(g, 70, 14, dig4);
 							break;
 						}
 						case 6:
@@ -160,8 +160,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitSm.Draw(Temperatura,38, 48, dig1);
-							DigitSm.Draw(Temperatura,54, 48, dig2);
+							DigitSm.Draw(g,38, 48, dig1);
+							DigitSm.Draw(g,54, 48, dig2);
 							break;
 						}
 
@@ -183,9 +183,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitSm.Draw(Temperatura, 25, 48, dig1);
-							DigitSm.Draw(Temperatura, 38, 48, dig2);
-							DigitSm.Draw(Temperatura, 54, 48, dig3);
+							DigitSm.Draw(g, 25, 48, dig1);
+							DigitSm.Draw(g, 38, 48, dig2);
+							DigitSm.Draw(g, 54, 48, dig3);
 							break;
 						}
 						case 5:
@@ -208,10 +208,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 
-							DigitSm.Draw(Temperatura, 13, 48, dig1);
-							DigitSm.Draw(Temperatura, 25, 48, dig2);
-							DigitSm.Draw(Temperatura, 38, 48, dig3);
-							DigitSm.Draw(Temperatura, 54, 48, dig4);
+							DigitSm.Draw(g, 13, 48, dig1);
+							DigitSm.Draw(g, 25, 48, dig2);
+							DigitSm.Draw(g, 38, 48, dig3);
+							DigitSm.Draw(g, 54, 48, dig4);
 							break;
 						}
 						case 6:
@@ -262,8 +262,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitSm.Draw(Temperatura,105, 48, dig1);
-							DigitSm.Draw(Temperatura,121, 48, dig2);
+							DigitSm.Draw(g,105, 48, dig1);
+							DigitSm.Draw(g,121, 48, dig2);
 							break;
 						}
 
@@ -285,9 +285,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitSm.Draw(Temperatura, 92, 48, dig1);
-							DigitSm.Draw(Temperatura, 105, 48, dig2);
-							DigitSm.Draw(Temperatura, 121, 48, dig3);
+							DigitSm.Draw(g, 92, 48, dig1);
+							DigitSm.Draw(g, 105, 48, dig2);
+							DigitSm.Draw(g, 121, 48, dig3);
 							break;
 						}
 						case 5:
@@ -310,10 +310,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 
-							DigitSm.Draw(Temperatura, 79, 48, dig1);
-							DigitSm.Draw(Temperatura, 92, 48, dig2);
-							DigitSm.Draw(Temperatura, 105,  48, dig3);
-							DigitSm.Draw(Temperatura, 121, 48, dig4);
+							DigitSm.Draw(g, 79, 48, dig1);
+							DigitSm.Draw(g, 92, 48, dig2);
+							DigitSm.Draw(g, 105,  48, dig3);
+							DigitSm.Draw(g, 121, 48, dig4);
 							break;
 						}
 						case 6:
@@ -364,8 +364,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitBG.Draw(Temperatura,46, 80, dig1);
-							DigitBG.Draw(Temperatura,70, 80, dig2);
+							DigitBG.Draw(g,46, 80, dig1);
+							DigitBG.Draw(g,70, 80, dig2);
 							break;
 						}
 
@@ -387,9 +387,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitBG.Draw(Temperatura, 26, 80, dig1);
-							DigitBG.Draw(Temperatura, 46, 80, dig2);
-							DigitBG.Draw(Temperatura, 70, 80, dig3);
+							DigitBG.Draw(g, 26, 80, dig1);
+							DigitBG.Draw(g, 46, 80, dig2);
+							DigitBG.Draw(g, 70, 80, dig3);
 							break;
 						}
 
@@ -413,10 +413,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 
-							DigitBG.Draw(Temperatura, 9, 80, dig1);
-							DigitBG.Draw(Temperatura, 26, 80, dig2);
-							DigitBG.Draw(Temperatura, 46, 80, dig3);
-							DigitBG.Draw(Temperatura, 70, 80, dig4);
+							DigitBG.Draw(g, 9, 80, dig1);
+							DigitBG.Draw(g, 26, 80, dig2);
+							DigitBG.Draw(g, 46, 80, dig3);
+							DigitBG.Draw(g, 70, 80, dig4);
 							break;
 						}
 						case 6:
@@ -467,8 +467,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitSm.Draw(Temperatura,38, 112, dig1);
-							DigitSm.Draw(Temperatura,54, 112, dig2);
+							DigitSm.Draw(g,38, 112, dig1);
+							DigitSm.Draw(g,54, 112, dig2);
 							break;
 						}
 
@@ -490,9 +490,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitSm.Draw(Temperatura, 25, 112, dig1);
-							DigitSm.Draw(Temperatura, 38, 112, dig2);
-							DigitSm.Draw(Temperatura, 54, 112, dig3);
+							DigitSm.Draw(g, 25, 112, dig1);
+							DigitSm.Draw(g, 38, 112, dig2);
+							DigitSm.Draw(g, 54, 112, dig3);
 							break;
 						}
 
@@ -516,10 +516,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 
-							DigitSm.Draw(Temperatura, 13, 112, dig1);
-							DigitSm.Draw(Temperatura, 25, 112, dig2);
-							DigitSm.Draw(Temperatura, 38, 112, dig3);
-							DigitSm.Draw(Temperatura, 54, 112, dig4);
+							DigitSm.Draw(g, 13, 112, dig1);
+							DigitSm.Draw(g, 25, 112, dig2);
+							DigitSm.Draw(g, 38, 112, dig3);
+							DigitSm.Draw(g, 54, 112, dig4);
 							break;
 						}
 						case 6:
@@ -570,8 +570,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitSm.Draw(Temperatura,107, 112, dig1);
-							DigitSm.Draw(Temperatura,123, 112, dig2);
+							DigitSm.Draw(g,107, 112, dig1);
+							DigitSm.Draw(g,123, 112, dig2);
 							break;
 						}
 
@@ -593,9 +593,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitSm.Draw(Temperatura, 94, 112, dig1);
-							DigitSm.Draw(Temperatura, 107, 112, dig2);
-							DigitSm.Draw(Temperatura, 123, 112, dig3);
+							DigitSm.Draw(g, 94, 112, dig1);
+							DigitSm.Draw(g, 107, 112, dig2);
+							DigitSm.Draw(g, 123, 112, dig3);
 							break;
 						}
 
@@ -619,10 +619,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 
-							DigitSm.Draw(Temperatura, 81, 112, dig1);
-							DigitSm.Draw(Temperatura, 94, 112, dig2);
-							DigitSm.Draw(Temperatura, 107, 112, dig3);
-							DigitSm.Draw(Temperatura, 123, 112, dig4);
+							DigitSm.Draw(g, 81, 112, dig1);
+							DigitSm.Draw(g, 94, 112, dig2);
+							DigitSm.Draw(g, 107, 112, dig3);
+							DigitSm.Draw(g, 123, 112, dig4);
 							break;
 						}
 						case 6:
@@ -656,7 +656,7 @@ namespace Temperature
 			
 							dig1= int.Parse(digit1st);
 			
-							DigitBG.Draw(Temperatura,183, 45, dig1);						
+							DigitBG.Draw(g,183, 45, dig1);						
 							break;
 						}
 
@@ -668,8 +668,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitBG.Draw(Temperatura,166, 45, dig1);
-							DigitBG.Draw(Temperatura,183, 45, dig2);
+							DigitBG.Draw(g,166, 45, dig1);
+							DigitBG.Draw(g,183, 45, dig2);
 							break;
 						}
 
@@ -683,9 +683,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitBG.Draw(Temperatura, 148, 45, dig1);
-							DigitBG.Draw(Temperatura, 166, 45, dig2);
-							DigitBG.Draw(Temperatura, 183, 45, dig3);
+							DigitBG.Draw(g, 148, 45, dig1);
+							DigitBG.Draw(g, 166, 45, dig2);
+							DigitBG.Draw(g, 183, 45, dig3);
 							break;
 						}
 
@@ -763,10 +763,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 							
-							DigitBG.Draw(Temperatura, 147, 87, dig1);
-							DigitBG.Draw(Temperatura, 166, 87, dig2);
-							DigitBG.Draw(Temperatura, 191, 87, dig3);
-							DigitBG.Draw(Temperatura, 209, 87, dig4);
+							DigitBG.Draw(g, 147, 87, dig1);
+							DigitBG.Draw(g, 166, 87, dig2);
+							DigitBG.Draw(g, 191, 87, dig3);
+							DigitBG.Draw(g, 209, 87, dig4);
 							break;
 						}
 
@@ -819,8 +819,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 
-							DigitSm.Draw(Temperatura, 141, 13, dig1);
-							DigitSm.Draw(Temperatura, 158, 13, dig2);
+							DigitSm.Draw(g, 141, 13, dig1);
+							DigitSm.Draw(g, 158, 13, dig2);
 							break;
 						}
 
@@ -842,9 +842,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitSm.Draw(Temperatura, 128, 13, dig1);
-							DigitSm.Draw(Temperatura, 141, 13, dig2);
-							DigitSm.Draw(Temperatura, 158, 13, dig3);
+							DigitSm.Draw(g, 128, 13, dig1);
+							DigitSm.Draw(g, 141, 13, dig2);
+							DigitSm.Draw(g, 158, 13, dig3);
 							break;
 						}
 
@@ -868,10 +868,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 
-							DigitSm.Draw(Temperatura, 115, 13, dig1);
-							DigitSm.Draw(Temperatura, 128, 13, dig2);
-							DigitSm.Draw(Temperatura, 141, 13, dig3);
-							DigitSm.Draw(Temperatura, 158, 13, dig4);
+							DigitSm.Draw(g, 115, 13, dig1);
+							DigitSm.Draw(g, 128, 13, dig2);
+							DigitSm.Draw(g, 141, 13, dig3);
+							DigitSm.Draw(g, 158, 13, dig4);
 							break;
 						}
 						
@@ -888,10 +888,10 @@ namespace Temperature
 				}
 				if (WindChill != null && WindChill == "N/A")
 				{
-					DigitSm.Draw(Temperatura, 115, 13, 10);
-					DigitSm.Draw(Temperatura, 128, 13, 10);
-					DigitSm.Draw(Temperatura, 141, 13, 10);
-					DigitSm.Draw(Temperatura, 158, 13, 10);
+					DigitSm.Draw(g, 115, 13, 10);
+					DigitSm.Draw(g, 128, 13, 10);
+					DigitSm.Draw(g, 141, 13, 10);
+					DigitSm.Draw(g, 158, 13, 10);
 				}
 			}
 			catch {}  //No Data
@@ -931,8 +931,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitSm.Draw(Temperatura, 210, 13, dig1);
-							DigitSm.Draw(Temperatura, 226, 13, dig2);
+							DigitSm.Draw(g, 210, 13, dig1);
+							DigitSm.Draw(g, 226, 13, dig2);
 							break;
 						}
 
@@ -946,9 +946,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 
-							DigitSm.Draw(Temperatura, 197, 13, dig1);
-							DigitSm.Draw(Temperatura, 210, 13, dig2);
-							DigitSm.Draw(Temperatura, 226, 13, dig3);
+							DigitSm.Draw(g, 197, 13, dig1);
+							DigitSm.Draw(g, 210, 13, dig2);
+							DigitSm.Draw(g, 226, 13, dig3);
 							break;
 						}
 
@@ -964,10 +964,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 
-							DigitSm.Draw(Temperatura, 184, 13, dig1);
-							DigitSm.Draw(Temperatura, 197, 13, dig2);
-							DigitSm.Draw(Temperatura, 210, 13, dig3);
-							DigitSm.Draw(Temperatura, 226, 13, dig4);
+							DigitSm.Draw(g, 184, 13, dig1);
+							DigitSm.Draw(g, 197, 13, dig2);
+							DigitSm.Draw(g, 210, 13, dig3);
+							DigitSm.Draw(g, 226, 13, dig4);
 							break;
 						}
 						
@@ -984,10 +984,10 @@ namespace Temperature
 				}
 				if (HeatIndex != null && HeatIndex == "N/A")
 				{
-					DigitSm.Draw(Temperatura, 184, 13, 10);
-					DigitSm.Draw(Temperatura, 197, 13, 10);
-					DigitSm.Draw(Temperatura, 210, 13, 10);
-					DigitSm.Draw(Temperatura, 226, 13, 10);
+					DigitSm.Draw(g, 184, 13, 10);
+					DigitSm.Draw(g, 197, 13, 10);
+					DigitSm.Draw(g, 210, 13, 10);
+					DigitSm.Draw(g, 226, 13, 10);
 								
 				}
 			}
@@ -1028,8 +1028,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitSm.Draw(Temperatura,299, 40, dig1);
-							DigitSm.Draw(Temperatura,315, 40, dig2);
+							DigitSm.Draw(g,299, 40, dig1);
+							DigitSm.Draw(g,315, 40, dig2);
 							break;
 						}
 
@@ -1043,9 +1043,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitSm.Draw(Temperatura, 286, 40, dig1);
-							DigitSm.Draw(Temperatura, 299, 40, dig2);
-							DigitSm.Draw(Temperatura, 315, 40, dig3);
+							DigitSm.Draw(g, 286, 40, dig1);
+							DigitSm.Draw(g, 299, 40, dig2);
+							DigitSm.Draw(g, 315, 40, dig3);
 							break;
 						}
 
@@ -1061,10 +1061,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 							
-							DigitSm.Draw(Temperatura, 273, 40, dig1);
-							DigitSm.Draw(Temperatura, 286, 40, dig2);
-							DigitSm.Draw(Temperatura, 299, 40, dig3);
-							DigitSm.Draw(Temperatura, 315, 40, dig4);
+							DigitSm.Draw(g, 273, 40, dig1);
+							DigitSm.Draw(g, 286, 40, dig2);
+							DigitSm.Draw(g, 299, 40, dig3);
+							DigitSm.Draw(g, 315, 40, dig4);
 							break;
 						}
 						
@@ -1081,10 +1081,10 @@ namespace Temperature
 				}
 				if (WindS != null && WindS == "N/A")
 				{
-					DigitSm.Draw(Temperatura, 273, 40, 10);
-					DigitSm.Draw(Temperatura, 286, 40, 10);
-					DigitSm.Draw(Temperatura, 299, 40, 10);
-					DigitSm.Draw(Temperatura, 315, 40, 10);
+					DigitSm.Draw(g, 273, 40, 10);
+					DigitSm.Draw(g, 286, 40, 10);
+					DigitSm.Draw(g, 299, 40, 10);
+					DigitSm.Draw(g, 315, 40, 10);
 				}
 			}
 			catch {} //No data
@@ -1124,8 +1124,8 @@ namespace Temperature
 							dig1 = int.Parse(digit1st);
 							dig2 = int.Parse(digit2nd);
 			
-							DigitSm.Draw(Temperatura,299, 75, dig1);
-							DigitSm.Draw(Temperatura,315, 75, dig2);
+							DigitSm.Draw(g,299, 75, dig1);
+							DigitSm.Draw(g,315, 75, dig2);
 							break;
 						}
 
@@ -1139,9 +1139,9 @@ namespace Temperature
 							dig2 = int.Parse(digit2nd);
 							dig3 = int.Parse(digit3rd);
 							
-							DigitSm.Draw(Temperatura, 286, 75, dig1);
-							DigitSm.Draw(Temperatura, 299, 75, dig2);
-							DigitSm.Draw(Temperatura, 315, 75, dig3);
+							DigitSm.Draw(g, 286, 75, dig1);
+							DigitSm.Draw(g, 299, 75, dig2);
+							DigitSm.Draw(g, 315, 75, dig3);
 							break;
 						}
 
@@ -1157,10 +1157,10 @@ namespace Temperature
 							dig3 = int.Parse(digit3rd);
 							dig4 = int.Parse(digit4th);
 							
-							DigitSm.Draw(Temperatura, 273, 75, dig1);
-							DigitSm.Draw(Temperatura, 286, 75, dig2);
-							DigitSm.Draw(Temperatura, 299, 75, dig3);
-							DigitSm.Draw(Temperatura, 315, 75, dig4);
+							DigitSm.Draw(g, 273, 75, dig1);
+							DigitSm.Draw(g, 286, 75, dig2);
+							DigitSm.Draw(g, 299, 75, dig3);
+							DigitSm.Draw(g, 315, 75, dig4);
 							break;
 						}
 						
@@ -1177,10 +1177,10 @@ namespace Temperature
 				}
 				if (GustsS != null && GustsS == "0.0")
 				{
-					DigitSm.Draw(Temperatura, 273, 75, 10);
-					DigitSm.Draw(Temperatura, 286, 75, 10);
-					DigitSm.Draw(Temperatura, 299, 75, 10);
-					DigitSm.Draw(Temperatura, 315, 75, 10);
+					DigitSm.Draw(g, 273, 75, 10);
+					DigitSm.Draw(g, 286, 75, 10);
+					DigitSm.Draw(g, 299, 75, 10);
+					DigitSm.Draw(g, 315, 75, 10);
 				}
 			}
 			catch {}  //No Data

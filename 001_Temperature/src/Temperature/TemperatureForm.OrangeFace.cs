@@ -11,14 +11,14 @@ namespace Temperature
 		private void OrangeBG_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			string dsr = "";
-			string dsr2 = "";
-			string dsr3 = "";
-			string dsr4 = "";
-			int Ones = 10;
-			int Twos = 10;
-			int Threes = 10;
-			int Fours = 10;
+			string digit1st = "";
+			string digit2nd = "";
+			string digit3rd = "";
+			string digit4th = "";
+			int dig1 = 10;
+			int dig2 = 10;
+			int dig3 = 10;
+			int dig4 = 10;
 			ODigitBG.TransparentColor = Color.FromArgb(232,161,102);
 			ODigitSm.TransparentColor = Color.FromArgb(232,161,102);
 
@@ -36,53 +36,53 @@ namespace Temperature
 					switch (temperature.Length)
 					{
 						case 3:
-							dsr = temperature.Substring(0,1);
-							dsr2 = temperature.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitBG.Draw(g,46,14,Ones);
-							this.ODigitBG.Draw(g,70,14,Twos);
+							digit1st = temperature.Substring(0,1);
+							digit2nd = temperature.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitBG.Draw(g,46,14,dig1);
+							this.ODigitBG.Draw(g,70,14,dig2);
 							break;
 
 						case 4: 
-							dsr = temperature.Substring(0,1);
-							dsr2 = temperature.Substring(1,1);
-							dsr3 = temperature.Substring(3,1);
-							if(dsr == "-")
+							digit1st = temperature.Substring(0,1);
+							digit2nd = temperature.Substring(1,1);
+							digit3rd = temperature.Substring(3,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitBG.Draw(g,26,14,Ones);
-							this.ODigitBG.Draw(g,46,14,Twos);
-							this.ODigitBG.Draw(g,70,14,Threes);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitBG.Draw(g,26,14,dig1);
+							this.ODigitBG.Draw(g,46,14,dig2);
+							this.ODigitBG.Draw(g,70,14,dig3);
 							break;
 
 						case 5:
-							dsr = temperature.Substring(0,1);
-							dsr2 = temperature.Substring(1,1);
-							dsr3 = temperature.Substring(2,1);
-							dsr4 = temperature.Substring(4,1);
-							if(dsr == "-")
+							digit1st = temperature.Substring(0,1);
+							digit2nd = temperature.Substring(1,1);
+							digit3rd = temperature.Substring(2,1);
+							digit4th = temperature.Substring(4,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitBG.Draw(g,9,14,Ones);
-							this.ODigitBG.Draw(g,26,14,Twos);
-							this.ODigitBG.Draw(g,46,14,Threes);
-							this.ODigitBG.Draw(g,70,14,Fours);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitBG.Draw(g,9,14,dig1);
+							this.ODigitBG.Draw(g,26,14,dig2);
+							this.ODigitBG.Draw(g,46,14,dig3);
+							this.ODigitBG.Draw(g,70,14,dig4);
 							break;
 					}
 				}
@@ -105,53 +105,53 @@ namespace Temperature
 					switch (temperatureEDigital.Length)
 					{
 						case 3:
-							dsr = temperatureEDigital.Substring(0,1);
-							dsr2 = temperatureEDigital.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitSm.Draw(g,38,48,Ones);
-							this.ODigitSm.Draw(g,54,48,Twos);
+							digit1st = temperatureEDigital.Substring(0,1);
+							digit2nd = temperatureEDigital.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitSm.Draw(g,38,48,dig1);
+							this.ODigitSm.Draw(g,54,48,dig2);
 							break;
 
 						case 4: 
-							dsr = temperatureEDigital.Substring(0,1);
-							dsr2 = temperatureEDigital.Substring(1,1);
-							dsr3 = temperatureEDigital.Substring(3,1);
-							if(dsr == "-")
+							digit1st = temperatureEDigital.Substring(0,1);
+							digit2nd = temperatureEDigital.Substring(1,1);
+							digit3rd = temperatureEDigital.Substring(3,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitSm.Draw(g,25,48,Ones);
-							this.ODigitSm.Draw(g,38,48,Twos);
-							this.ODigitSm.Draw(g,54,48,Threes);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitSm.Draw(g,25,48,dig1);
+							this.ODigitSm.Draw(g,38,48,dig2);
+							this.ODigitSm.Draw(g,54,48,dig3);
 							break;
 
 						case 5:
-							dsr = temperatureEDigital.Substring(0,1);
-							dsr2 = temperatureEDigital.Substring(1,1);
-							dsr3 = temperatureEDigital.Substring(2,1);
-							dsr4 = temperatureEDigital.Substring(4,1);
-							if(dsr == "-")
+							digit1st = temperatureEDigital.Substring(0,1);
+							digit2nd = temperatureEDigital.Substring(1,1);
+							digit3rd = temperatureEDigital.Substring(2,1);
+							digit4th = temperatureEDigital.Substring(4,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitSm.Draw(g,13,48,Ones);
-							this.ODigitSm.Draw(g,25,48,Twos);
-							this.ODigitSm.Draw(g,38,48,Threes);
-							this.ODigitSm.Draw(g,54,48,Fours);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitSm.Draw(g,13,48,dig1);
+							this.ODigitSm.Draw(g,25,48,dig2);
+							this.ODigitSm.Draw(g,38,48,dig3);
+							this.ODigitSm.Draw(g,54,48,dig4);
 							break;
 					}
 				}
@@ -174,53 +174,53 @@ namespace Temperature
 					switch (temperatureElowDigital.Length)
 					{
 						case 3:
-							dsr = temperatureElowDigital.Substring(0,1);
-							dsr2 = temperatureElowDigital.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitSm.Draw(g,105,48,Ones);
-							this.ODigitSm.Draw(g,121,48,Twos);
+							digit1st = temperatureElowDigital.Substring(0,1);
+							digit2nd = temperatureElowDigital.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitSm.Draw(g,105,48,dig1);
+							this.ODigitSm.Draw(g,121,48,dig2);
 							break;
 
 						case 4: 
-							dsr = temperatureElowDigital.Substring(0,1);
-							dsr2 = temperatureElowDigital.Substring(1,1);
-							dsr3 = temperatureElowDigital.Substring(3,1);
-							if(dsr == "-")
+							digit1st = temperatureElowDigital.Substring(0,1);
+							digit2nd = temperatureElowDigital.Substring(1,1);
+							digit3rd = temperatureElowDigital.Substring(3,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitSm.Draw(g,92,48,Ones);
-							this.ODigitSm.Draw(g,105,48,Twos);
-							this.ODigitSm.Draw(g,121,48,Threes);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitSm.Draw(g,92,48,dig1);
+							this.ODigitSm.Draw(g,105,48,dig2);
+							this.ODigitSm.Draw(g,121,48,dig3);
 							break;
 
 						case 5:
-							dsr = temperatureElowDigital.Substring(0,1);
-							dsr2 = temperatureElowDigital.Substring(1,1);
-							dsr3 = temperatureElowDigital.Substring(2,1);
-							dsr4 = temperatureElowDigital.Substring(4,1);
-							if(dsr == "-")
+							digit1st = temperatureElowDigital.Substring(0,1);
+							digit2nd = temperatureElowDigital.Substring(1,1);
+							digit3rd = temperatureElowDigital.Substring(2,1);
+							digit4th = temperatureElowDigital.Substring(4,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitSm.Draw(g,79,48,Ones);
-							this.ODigitSm.Draw(g,92,48,Twos);
-							this.ODigitSm.Draw(g,105,48,Threes);
-							this.ODigitSm.Draw(g,121,48,Fours);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitSm.Draw(g,79,48,dig1);
+							this.ODigitSm.Draw(g,92,48,dig2);
+							this.ODigitSm.Draw(g,105,48,dig3);
+							this.ODigitSm.Draw(g,121,48,dig4);
 							break;
 					}
 				}
@@ -244,53 +244,53 @@ namespace Temperature
 					switch (dew.Length)
 					{
 						case 3:
-							dsr = dew.Substring(0,1);
-							dsr2 = dew.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitBG.Draw(g,46,80,Ones);
-							this.ODigitBG.Draw(g,70,80,Twos);
+							digit1st = dew.Substring(0,1);
+							digit2nd = dew.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitBG.Draw(g,46,80,dig1);
+							this.ODigitBG.Draw(g,70,80,dig2);
 							break;
 
 						case 4: 
-							dsr = dew.Substring(0,1);
-							dsr2 = dew.Substring(1,1);
-							dsr3 = dew.Substring(3,1);
-							if(dsr == "-")
+							digit1st = dew.Substring(0,1);
+							digit2nd = dew.Substring(1,1);
+							digit3rd = dew.Substring(3,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitBG.Draw(g,26,80,Ones);
-							this.ODigitBG.Draw(g,46,80,Twos);
-							this.ODigitBG.Draw(g,70,80,Threes);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitBG.Draw(g,26,80,dig1);
+							this.ODigitBG.Draw(g,46,80,dig2);
+							this.ODigitBG.Draw(g,70,80,dig3);
 							break;
 
 						case 5:
-							dsr = dew.Substring(0,1);
-							dsr2 = dew.Substring(1,1);
-							dsr3 = dew.Substring(2,1);
-							dsr4 = dew.Substring(4,1);
-							if(dsr == "-")
+							digit1st = dew.Substring(0,1);
+							digit2nd = dew.Substring(1,1);
+							digit3rd = dew.Substring(2,1);
+							digit4th = dew.Substring(4,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitBG.Draw(g,9,80,Ones);
-							this.ODigitBG.Draw(g,26,80,Twos);
-							this.ODigitBG.Draw(g,46,80,Threes);
-							this.ODigitBG.Draw(g,70,80,Fours);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitBG.Draw(g,9,80,dig1);
+							this.ODigitBG.Draw(g,26,80,dig2);
+							this.ODigitBG.Draw(g,46,80,dig3);
+							this.ODigitBG.Draw(g,70,80,dig4);
 							break;
 					}
 				}
@@ -313,53 +313,53 @@ namespace Temperature
 					switch (dewEDigital.Length)
 					{
 						case 3:
-							dsr = dewEDigital.Substring(0,1);
-							dsr2 = dewEDigital.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitSm.Draw(g,38,112,Ones);
-							this.ODigitSm.Draw(g,54,112,Twos);
+							digit1st = dewEDigital.Substring(0,1);
+							digit2nd = dewEDigital.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitSm.Draw(g,38,112,dig1);
+							this.ODigitSm.Draw(g,54,112,dig2);
 							break;
 
 						case 4: 
-							dsr = dewEDigital.Substring(0,1);
-							dsr2 = dewEDigital.Substring(1,1);
-							dsr3 = dewEDigital.Substring(3,1);
-							if(dsr == "-")
+							digit1st = dewEDigital.Substring(0,1);
+							digit2nd = dewEDigital.Substring(1,1);
+							digit3rd = dewEDigital.Substring(3,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitSm.Draw(g,25,112,Ones);
-							this.ODigitSm.Draw(g,38,112,Twos);
-							this.ODigitSm.Draw(g,54,112,Threes);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitSm.Draw(g,25,112,dig1);
+							this.ODigitSm.Draw(g,38,112,dig2);
+							this.ODigitSm.Draw(g,54,112,dig3);
 							break;
 
 						case 5:
-							dsr = dewEDigital.Substring(0,1);
-							dsr2 = dewEDigital.Substring(1,1);
-							dsr3 = dewEDigital.Substring(2,1);
-							dsr4 = dewEDigital.Substring(4,1);
-							if(dsr == "-")
+							digit1st = dewEDigital.Substring(0,1);
+							digit2nd = dewEDigital.Substring(1,1);
+							digit3rd = dewEDigital.Substring(2,1);
+							digit4th = dewEDigital.Substring(4,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitSm.Draw(g,13,112,Ones);
-							this.ODigitSm.Draw(g,25,112,Twos);
-							this.ODigitSm.Draw(g,38,112,Threes);
-							this.ODigitSm.Draw(g,54,112,Fours);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitSm.Draw(g,13,112,dig1);
+							this.ODigitSm.Draw(g,25,112,dig2);
+							this.ODigitSm.Draw(g,38,112,dig3);
+							this.ODigitSm.Draw(g,54,112,dig4);
 							break;
 					}
 				}
@@ -382,53 +382,53 @@ namespace Temperature
 					switch (dewElowDigital.Length)
 					{
 						case 3:
-							dsr = dewElowDigital.Substring(0,1);
-							dsr2 = dewElowDigital.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitSm.Draw(g,107,112,Ones);
-							this.ODigitSm.Draw(g,123,112,Twos);
+							digit1st = dewElowDigital.Substring(0,1);
+							digit2nd = dewElowDigital.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitSm.Draw(g,107,112,dig1);
+							this.ODigitSm.Draw(g,123,112,dig2);
 							break;
 
 						case 4: 
-							dsr = dewElowDigital.Substring(0,1);
-							dsr2 = dewElowDigital.Substring(1,1);
-							dsr3 = dewElowDigital.Substring(3,1);
-							if(dsr == "-")
+							digit1st = dewElowDigital.Substring(0,1);
+							digit2nd = dewElowDigital.Substring(1,1);
+							digit3rd = dewElowDigital.Substring(3,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitSm.Draw(g,94,112,Ones);
-							this.ODigitSm.Draw(g,107,112,Twos);
-							this.ODigitSm.Draw(g,123,112,Threes);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitSm.Draw(g,94,112,dig1);
+							this.ODigitSm.Draw(g,107,112,dig2);
+							this.ODigitSm.Draw(g,123,112,dig3);
 							break;
 
 						case 5:
-							dsr = dewElowDigital.Substring(0,1);
-							dsr2 = dewElowDigital.Substring(1,1);
-							dsr3 = dewElowDigital.Substring(2,1);
-							dsr4 = dewElowDigital.Substring(4,1);
-							if(dsr == "-")
+							digit1st = dewElowDigital.Substring(0,1);
+							digit2nd = dewElowDigital.Substring(1,1);
+							digit3rd = dewElowDigital.Substring(2,1);
+							digit4th = dewElowDigital.Substring(4,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitSm.Draw(g,81,112,Ones);
-							this.ODigitSm.Draw(g,94,112,Twos);
-							this.ODigitSm.Draw(g,107,112,Threes);
-							this.ODigitSm.Draw(g,123,112,Fours);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitSm.Draw(g,81,112,dig1);
+							this.ODigitSm.Draw(g,94,112,dig2);
+							this.ODigitSm.Draw(g,107,112,dig3);
+							this.ODigitSm.Draw(g,123,112,dig4);
 							break;
 					}
 				}
@@ -447,30 +447,30 @@ namespace Temperature
 					switch (RH.Length)
 					{
 						case 1:
-							dsr = RH.Substring(0,1);
-							Ones = int.Parse(dsr);
-							this.ODigitBG.Draw(g,183,45,Ones);
+							digit1st = RH.Substring(0,1);
+							dig1 = int.Parse(digit1st);
+							this.ODigitBG.Draw(g,183,45,dig1);
 							break;
 
 						case 2: 
-							dsr = RH.Substring(0,1);
-							dsr2 = RH.Substring(1,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitBG.Draw(g,166,45,Ones);
-							this.ODigitBG.Draw(g,183,45,Twos);
+							digit1st = RH.Substring(0,1);
+							digit2nd = RH.Substring(1,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitBG.Draw(g,166,45,dig1);
+							this.ODigitBG.Draw(g,183,45,dig2);
 							break;
 
 						case 3: 
-							dsr = RH.Substring(0,1);
-							dsr2 = RH.Substring(1,1);
-							dsr3 = RH.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitBG.Draw(g,148,45,Ones);
-							this.ODigitBG.Draw(g,166,45,Twos);
-							this.ODigitBG.Draw(g,183,45,Threes);
+							digit1st = RH.Substring(0,1);
+							digit2nd = RH.Substring(1,1);
+							digit3rd = RH.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitBG.Draw(g,148,45,dig1);
+							this.ODigitBG.Draw(g,166,45,dig2);
+							this.ODigitBG.Draw(g,183,45,dig3);
 							break;
 					}
 				
@@ -499,18 +499,18 @@ namespace Temperature
 					switch (BA.Length)
 					{
 						case 5: 
-							dsr = BA.Substring(0,1);
-							dsr2 = BA.Substring(1,1);
-							dsr3 = BA.Substring(3,1);
-							dsr4 = BA.Substring(4,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitBG.Draw(g,147,87,Ones);
-							this.ODigitBG.Draw(g,166,87,Twos);
-							this.ODigitBG.Draw(g,191,87,Threes);
-							this.ODigitBG.Draw(g,209,87,Fours);
+							digit1st = BA.Substring(0,1);
+							digit2nd = BA.Substring(1,1);
+							digit3rd = BA.Substring(3,1);
+							digit4th = BA.Substring(4,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitBG.Draw(g,147,87,dig1);
+							this.ODigitBG.Draw(g,166,87,dig2);
+							this.ODigitBG.Draw(g,191,87,dig3);
+							this.ODigitBG.Draw(g,209,87,dig4);
 							break;
 					}
 				
@@ -535,53 +535,53 @@ namespace Temperature
 					switch (WindChill.Length)
 					{
 						case 3:
-							dsr = WindChill.Substring(0,1);
-							dsr2 = WindChill.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitSm.Draw(g,141,13,Ones);
-							this.ODigitSm.Draw(g,158,13,Twos);
+							digit1st = WindChill.Substring(0,1);
+							digit2nd = WindChill.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitSm.Draw(g,141,13,dig1);
+							this.ODigitSm.Draw(g,158,13,dig2);
 							break;
 
 						case 4: 
-							dsr = WindChill.Substring(0,1);
-							dsr2 = WindChill.Substring(1,1);
-							dsr3 = WindChill.Substring(3,1);
-							if(dsr == "-")
+							digit1st = WindChill.Substring(0,1);
+							digit2nd = WindChill.Substring(1,1);
+							digit3rd = WindChill.Substring(3,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitSm.Draw(g,128,13,Ones);
-							this.ODigitSm.Draw(g,141,13,Twos);
-							this.ODigitSm.Draw(g,158,13,Threes);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitSm.Draw(g,128,13,dig1);
+							this.ODigitSm.Draw(g,141,13,dig2);
+							this.ODigitSm.Draw(g,158,13,dig3);
 							break;
 
 						case 5:
-							dsr = WindChill.Substring(0,1);
-							dsr2 = WindChill.Substring(1,1);
-							dsr3 = WindChill.Substring(2,1);
-							dsr4 = WindChill.Substring(4,1);
-							if(dsr == "-")
+							digit1st = WindChill.Substring(0,1);
+							digit2nd = WindChill.Substring(1,1);
+							digit3rd = WindChill.Substring(2,1);
+							digit4th = WindChill.Substring(4,1);
+							if(digit1st == "-")
 							{
-								Ones = 10;
+								dig1 = 10;
 							}
 							else
 							{
-								Ones = int.Parse(dsr);
+								dig1 = int.Parse(digit1st);
 							}
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitSm.Draw(g,115,13,Ones);
-							this.ODigitSm.Draw(g,128,13,Twos);
-							this.ODigitSm.Draw(g,141,13,Threes);
-							this.ODigitSm.Draw(g,158,13,Fours);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitSm.Draw(g,115,13,dig1);
+							this.ODigitSm.Draw(g,128,13,dig2);
+							this.ODigitSm.Draw(g,141,13,dig3);
+							this.ODigitSm.Draw(g,158,13,dig4);
 							break;
 					}
 				}
@@ -612,39 +612,39 @@ namespace Temperature
 					switch (HeatIndex.Length)
 					{
 						case 3:
-							dsr = HeatIndex.Substring(0,1);
-							dsr2 = HeatIndex.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitSm.Draw(g,210,13,Ones);
-							this.ODigitSm.Draw(g,226,13,Twos);
+							digit1st = HeatIndex.Substring(0,1);
+							digit2nd = HeatIndex.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitSm.Draw(g,210,13,dig1);
+							this.ODigitSm.Draw(g,226,13,dig2);
 							break;
 
 						case 4: 
-							dsr = HeatIndex.Substring(0,1);
-							dsr2 = HeatIndex.Substring(1,1);
-							dsr3 = HeatIndex.Substring(3,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitSm.Draw(g,197,13,Ones);
-							this.ODigitSm.Draw(g,210,13,Twos);
-							this.ODigitSm.Draw(g,226,13,Threes);
+							digit1st = HeatIndex.Substring(0,1);
+							digit2nd = HeatIndex.Substring(1,1);
+							digit3rd = HeatIndex.Substring(3,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitSm.Draw(g,197,13,dig1);
+							this.ODigitSm.Draw(g,210,13,dig2);
+							this.ODigitSm.Draw(g,226,13,dig3);
 							break;
 
 						case 5:
-							dsr = HeatIndex.Substring(0,1);
-							dsr2 = HeatIndex.Substring(1,1);
-							dsr3 = HeatIndex.Substring(2,1);
-							dsr4 = HeatIndex.Substring(4,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitSm.Draw(g,184,13,Ones);
-							this.ODigitSm.Draw(g,197,13,Twos);
-							this.ODigitSm.Draw(g,210,13,Threes);
-							this.ODigitSm.Draw(g,226,13,Fours);
+							digit1st = HeatIndex.Substring(0,1);
+							digit2nd = HeatIndex.Substring(1,1);
+							digit3rd = HeatIndex.Substring(2,1);
+							digit4th = HeatIndex.Substring(4,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitSm.Draw(g,184,13,dig1);
+							this.ODigitSm.Draw(g,197,13,dig2);
+							this.ODigitSm.Draw(g,210,13,dig3);
+							this.ODigitSm.Draw(g,226,13,dig4);
 							break;
 					}
 				}
@@ -675,39 +675,39 @@ namespace Temperature
 					switch (WindS.Length)
 					{
 						case 3:
-							dsr = WindS.Substring(0,1);
-							dsr2 = WindS.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitSm.Draw(g,299,40,Ones);
-							this.ODigitSm.Draw(g,315,40,Twos);
+							digit1st = WindS.Substring(0,1);
+							digit2nd = WindS.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitSm.Draw(g,299,40,dig1);
+							this.ODigitSm.Draw(g,315,40,dig2);
 							break;
 
 						case 4: 
-							dsr = WindS.Substring(0,1);
-							dsr2 = WindS.Substring(1,1);
-							dsr3 = WindS.Substring(3,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitSm.Draw(g,286,40,Ones);
-							this.ODigitSm.Draw(g,299,40,Twos);
-							this.ODigitSm.Draw(g,315,40,Threes);
+							digit1st = WindS.Substring(0,1);
+							digit2nd = WindS.Substring(1,1);
+							digit3rd = WindS.Substring(3,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitSm.Draw(g,286,40,dig1);
+							this.ODigitSm.Draw(g,299,40,dig2);
+							this.ODigitSm.Draw(g,315,40,dig3);
 							break;
 
 						case 5:
-							dsr = WindS.Substring(0,1);
-							dsr2 = WindS.Substring(1,1);
-							dsr3 = WindS.Substring(2,1);
-							dsr4 = WindS.Substring(4,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitSm.Draw(g,273,40,Ones);
-							this.ODigitSm.Draw(g,286,40,Twos);
-							this.ODigitSm.Draw(g,299,40,Threes);
-							this.ODigitSm.Draw(g,315,40,Fours);
+							digit1st = WindS.Substring(0,1);
+							digit2nd = WindS.Substring(1,1);
+							digit3rd = WindS.Substring(2,1);
+							digit4th = WindS.Substring(4,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitSm.Draw(g,273,40,dig1);
+							this.ODigitSm.Draw(g,286,40,dig2);
+							this.ODigitSm.Draw(g,299,40,dig3);
+							this.ODigitSm.Draw(g,315,40,dig4);
 							break;
 					}
 				}
@@ -738,39 +738,39 @@ namespace Temperature
 					switch (GustsS.Length)
 					{
 						case 3:
-							dsr = GustsS.Substring(0,1);
-							dsr2 = GustsS.Substring(2,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							this.ODigitSm.Draw(g,299,75,Ones);
-							this.ODigitSm.Draw(g,315,75,Twos);
+							digit1st = GustsS.Substring(0,1);
+							digit2nd = GustsS.Substring(2,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							this.ODigitSm.Draw(g,299,75,dig1);
+							this.ODigitSm.Draw(g,315,75,dig2);
 							break;
 
 						case 4: 
-							dsr = GustsS.Substring(0,1);
-							dsr2 = GustsS.Substring(1,1);
-							dsr3 = GustsS.Substring(3,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							this.ODigitSm.Draw(g,286,75,Ones);
-							this.ODigitSm.Draw(g,299,75,Twos);
-							this.ODigitSm.Draw(g,315,75,Threes);
+							digit1st = GustsS.Substring(0,1);
+							digit2nd = GustsS.Substring(1,1);
+							digit3rd = GustsS.Substring(3,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							this.ODigitSm.Draw(g,286,75,dig1);
+							this.ODigitSm.Draw(g,299,75,dig2);
+							this.ODigitSm.Draw(g,315,75,dig3);
 							break;
 
 						case 5:
-							dsr = GustsS.Substring(0,1);
-							dsr2 = GustsS.Substring(1,1);
-							dsr3 = GustsS.Substring(2,1);
-							dsr4 = GustsS.Substring(4,1);
-							Ones = int.Parse(dsr);
-							Twos = int.Parse(dsr2);
-							Threes = int.Parse(dsr3);
-							Fours = int.Parse(dsr4);
-							this.ODigitSm.Draw(g,273,75,Ones);
-							this.ODigitSm.Draw(g,286,75,Twos);
-							this.ODigitSm.Draw(g,299,75,Threes);
-							this.ODigitSm.Draw(g,315,75,Fours);
+							digit1st = GustsS.Substring(0,1);
+							digit2nd = GustsS.Substring(1,1);
+							digit3rd = GustsS.Substring(2,1);
+							digit4th = GustsS.Substring(4,1);
+							dig1 = int.Parse(digit1st);
+							dig2 = int.Parse(digit2nd);
+							dig3 = int.Parse(digit3rd);
+							dig4 = int.Parse(digit4th);
+							this.ODigitSm.Draw(g,273,75,dig1);
+							this.ODigitSm.Draw(g,286,75,dig2);
+							this.ODigitSm.Draw(g,299,75,dig3);
+							this.ODigitSm.Draw(g,315,75,dig4);
 							break;
 					}
 				}
