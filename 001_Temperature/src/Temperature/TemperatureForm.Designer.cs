@@ -13,7 +13,7 @@ namespace Temperature
 {
 	public partial class TemperatureForm : System.Windows.Forms.Form
 	{
-        #region Added Declarations
+        #region Windows Form Designer generated code
         private void InitializeComponent()
 	{
             this.components = new System.ComponentModel.Container();
@@ -821,8 +821,6 @@ namespace Temperature
             this.PerformLayout();
 
 	}
-        #endregion
-        #region Non Designer Modified Declarations
         #endregion
 	}
 }

@@ -19,10 +19,9 @@ namespace Temperature
 	public partial class TemperatureForm : System.Windows.Forms.Form
 	{
 
-        #region Forecast MetWeather.FormTool.FormTool
+        #region Forecast
         private void GetForecast()
         {
-            string httpPath = ForecastLoc;
             int WarningFound = 0;
             taskHeadTemp = "";
             taskbarForecast = "";
@@ -64,11 +63,9 @@ namespace Temperature
             XmlTextWriter tWriter = null;
             try
             {
-                System.Net.WebRequest httpReq = System.Net.WebRequest.Create(httpPath);
+                System.Net.WebRequest httpReq = System.Net.WebRequest.Create(ForecastLoc);
                 httpResp = (System.Net.HttpWebResponse)httpReq.GetResponse();
                 System.IO.Stream httpRtr = httpResp.GetResponseStream();
-                long respLength = httpResp.ContentLength;
-                Convert.ToInt32(respLength);
                 System.Text.Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
                 StreamReader respReader = new StreamReader(httpRtr, encode);
                 string line = "";
@@ -1059,8 +1056,7 @@ namespace Temperature
 
                     taskbarNotifier.nws = true;
 
-                    System.Drawing.Bitmap cgB = new System.Drawing.Bitmap(400, 300);
-                    string newSkinPath = System.Windows.Forms.Application.StartupPath + Convert.ToChar(47) + "mwb" + Convert.ToChar(47) + "cg.bmp";
+                    string newSkinPath = System.Windows.Forms.Application.StartupPath + "/mwb/cg.bmp";
                     LoadBitmap(newSkinPath);
 
                     taskbarNotifier.SetBackgroundBitmap(newSkinPath, System.Drawing.Color.FromArgb(255, 0, 255));

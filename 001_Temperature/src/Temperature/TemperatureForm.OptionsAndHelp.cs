@@ -52,7 +52,7 @@ namespace Temperature
         #endregion
 
         #region Numeric
-        public static float TaskfontSize = (float)9.75;
+        public static float TaskfontSize = 9.75f;
         #endregion
 
         #region Font Style
@@ -100,7 +100,7 @@ namespace Temperature
         #endregion
 
 
-        #region Resize Colored Aray
+        #region Resize Colored Array
         public static int _mouseX = 0;
         public static int _mouseY = 0;
         #endregion
@@ -137,9 +137,9 @@ namespace Temperature
         {
             if (warning.Text != "     No Watches, Warnings, or Advisories...") 
             {
-                Form8 productsform = new Form8();
-                productsform.ShowDialog();
-                productsform.Dispose();
+                Form8 forecastForm = new Form8();
+                forecastForm.ShowDialog();
+                forecastForm.Dispose();
             }
         }
 
@@ -162,10 +162,10 @@ namespace Temperature
 
         private void Options_Click(object sender, EventArgs e)
         {
-            Form9 satform = new Form9();
+            Form9 optionsForm = new Form9();
             if (Topmost.Checked) { TopMost = false;}
             CurrentRadarRegion = imgCtrlZoom.Image;
-            if (satform.ShowDialog() == DialogResult.OK)
+            if (optionsForm.ShowDialog() == DialogResult.OK)
             {
                 SaveSettings();
 
@@ -214,7 +214,7 @@ namespace Temperature
 
                 ShowToolTips(showToolTip);
             }
-            satform.Dispose();
+            optionsForm.Dispose();
             if (Topmost.Checked) { TopMost = true; }
         }
 

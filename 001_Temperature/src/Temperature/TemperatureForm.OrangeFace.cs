@@ -866,12 +866,12 @@ namespace Temperature
 			{
 				CurrentRadar = imgCrtlNation.Image;
 				MetWeather.Form5.imgName = "US";
-				MetWeather.Form5 Form5 = new MetWeather.Form5();
+				MetWeather.Form5 radarForm = new MetWeather.Form5();
 				if (this.Topmost.Checked)
 				{
 					this.TopMost = false;
 				}
-				Form5.ShowDialog();
+				radarForm.ShowDialog();
 				if (this.Topmost.Checked)
 				{
 					this.TopMost = true;
@@ -890,8 +890,8 @@ namespace Temperature
 				}
 				CurrentRadar = imgCtrlZoom.Image;
 				MetWeather.Form5.imgName = "Local";
-				MetWeather.Form5 Form5 = new MetWeather.Form5();
-				Form5.ShowDialog();
+				MetWeather.Form5 radarForm = new MetWeather.Form5();
+				radarForm.ShowDialog();
 				if (this.Topmost.Checked)
 				{
 					this.TopMost = true;
