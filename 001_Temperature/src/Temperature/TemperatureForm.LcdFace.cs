@@ -1191,9 +1191,9 @@ namespace Temperature
 				if (WindS != null && WindS != "0.0" && WindS != "N/A")
 				{
 					Pen ArrowBlack = new Pen(Color.FromArgb(15, 15, 15), 8);
-					Pen ArrowRed = new Pen(Color.FromArgb(128, 128, 128), 8);
+					Pen ArrowShadow = new Pen(Color.FromArgb(128, 128, 128), 8);
 					ArrowBlack.EndCap = LineCap.ArrowAnchor;
-					ArrowRed.EndCap = LineCap.ArrowAnchor;
+					ArrowShadow.EndCap = LineCap.ArrowAnchor;
 
 					if (WDeg == "180")
 					{
@@ -1220,11 +1220,11 @@ namespace Temperature
                     
 					Path.AddLine(p2.X, p2.Y, p1.X, p1.Y);
 					e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-					e.Graphics.DrawLine(ArrowRed, p2.X-3, p2.Y-3, p1.X-3, p1.Y-3);
+					e.Graphics.DrawLine(ArrowShadow, p2.X-3, p2.Y-3, p1.X-3, p1.Y-3);
 					e.Graphics.DrawPath(ArrowBlack, Path);
 					
 					ArrowBlack.Dispose();
-					ArrowRed.Dispose();
+					ArrowShadow.Dispose();
 					Path1.Dispose();
 					Path2.Dispose();
 					Path.Dispose();

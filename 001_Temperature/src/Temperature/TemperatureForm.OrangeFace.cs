@@ -795,10 +795,8 @@ namespace Temperature
 				if (WindS != null && WindS != "0.0" && WindS != "N/A")
 				{
 					Pen blackPen = new Pen(Color.FromArgb(15,15,15),8);
-					Pen whitePen = new Pen(Color.FromArgb(128,128,128),8);
 
 					blackPen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
-					whitePen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
 
 					if (WDeg == "180")
 					{
@@ -837,7 +835,6 @@ namespace Temperature
 					e.Graphics.DrawPath(blackPen,gPath5);
 
 					blackPen.Dispose();
-					whitePen.Dispose();
 					gPath1.Dispose();
 					gPath3.Dispose();
 					gPath5.Dispose();
