@@ -29,11 +29,11 @@ namespace ImgProcessing
         private BitmapData bitmapData2 = null;
         private BitmapData bitmapData3 = null;
 
-        public unsafe void LockBitmap(Bitmap flag)
+        public unsafe void LockBitmap(Bitmap bitmap)
         {
             // Get bounds of bitmap
             GraphicsUnit unit = GraphicsUnit.Pixel;
-            RectangleF bounds = flag.GetBounds(ref unit);
+            RectangleF bounds = bitmap.GetBounds(ref unit);
 
             // Create rectangle to lock
             Rectangle rect = new Rectangle((int)bounds.X, (int)bounds.Y, (int)bounds.Width, (int)bounds.Height);
@@ -42,15 +42,15 @@ namespace ImgProcessing
             width = ((int)bounds.Width) * sizeof(PixelData);
             if (width % 4 != 0) width = 4 * (width / 4 + 1);
 
-            bitmapData = flag.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+            bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
             pBase = (byte*)bitmapData.Scan0.ToPointer();
         }
 
-        public unsafe void UnlockBitmap(Bitmap flag)
+        public unsafe void UnlockBitmap(Bitmap bitmap)
         {
 
-            flag.UnlockBits(bitmapData);
+            bitmap.UnlockBits(bitmapData);
             bitmapData = null;
             pBase = null;
         }
