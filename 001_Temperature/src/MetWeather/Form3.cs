@@ -569,11 +569,9 @@ namespace MetWeather
 		{
 			if (!markRegion) return;
 			Graphics g = e.Graphics;
-			float zoom2 = TemperatureForm.zoom * 1f;
+			float zoom2 = TemperatureForm.zoom;
 			float ptX=logoPictureBox.Width / (640f * .165625f) ;
 			float ptY = logoPictureBox.Height / (600f * .16f);
-			float xOff = 20f / ptX;
-			float yOff = 70f / ptY;
 			float rectXsize = TemperatureForm.rectXsize * ptX;
 			float rectYsize = TemperatureForm.rectYsize * ptY;
 			float rectX = ((TemperatureForm._mouseX * ptX ) - (rectXsize/ 2f)) ;
@@ -664,8 +662,6 @@ namespace MetWeather
 		/// </summary>
 		private void Cavi_Click(object sender, System.EventArgs e)
 		{
-			// Specifies the location of the .jpg images to be compiled into the avi
-			string m_imagePathA = m_imagePath;
 			System.DateTime rightNow = System.DateTime.Now;
 			saveAvi.FileName = "Local" + rightNow.ToString().Replace("/","").Replace(":","");
 			if (this.checkBox1.Checked) Timer.Stop();
@@ -682,7 +678,7 @@ namespace MetWeather
 				this.checkBox1.Enabled = false;
 				this.Cavi.Enabled = false;
 				this.Closed.Enabled = false;
-				CreateAvi(this.saveAvi.FileName, m_imagePathA);
+				CreateAvi(this.saveAvi.FileName, m_imagePath);
 				this.progressBar1.Visible = false;
 				this.framePos.Enabled = true;
 				this.checkBox1.Enabled = true;
@@ -708,12 +704,12 @@ namespace MetWeather
 		/// <summary>
 		/// Create an .avi file out of the images which comprise this radar loop
 		/// </summary>
-		private void CreateAvi(string path, string m_imagePathA)
+		private void CreateAvi(string path, string imagePath)
 		{
 			this.Cursor = Cursors.WaitCursor;
 			AviWriter writer = new AviWriter();
 			writer.Open(path, 30);
-			string[] arrayImages = Directory.GetFiles(m_imagePathA,"*.jpg");
+			string[] arrayImages = Directory.GetFiles(imagePath,"*.jpg");
 			this.fileCountAvi = arrayImages.Length  ;
 			this.progressBar1.Maximum = this.fileCountAvi;
 			this.progressBar1.Minimum = 0;
@@ -810,7 +806,7 @@ namespace MetWeather
 			penHorLine.Dispose();
 			penHorLine2.Dispose();
 			if (!markRegion) return;
-			float zoom2 = TemperatureForm.zoom * 1f;
+			float zoom2 = TemperatureForm.zoom;
 						float ptX=logoPictureBox.Width / (640f * .165625f) ;
 			float ptY = logoPictureBox.Height / (640f * .15f);
 			float rectXsize = TemperatureForm.rectXsize * ptX;
@@ -871,10 +867,6 @@ namespace MetWeather
 				Font fontx12b = new Font("Microsoft Sans Serif",11,FontStyle.Bold);
 				Pen Penx = new Pen(Brushes.Gray,1);
 				Pen Penx2 = new Pen(Color.FromArgb(192,192,192),4);
-				//#B0E0E6 light blue
-				SolidBrush brushLightBlue = new SolidBrush(Color.FromArgb(100,176,224,230));
-				//#98FB98 light green
-				SolidBrush brushLightGreen = new SolidBrush(Color.FromArgb(100,152,251,152));
 				SolidBrush brushLightGainsboro = new SolidBrush(Color.FromArgb(100,211,211,211));
 				this.DrawRoundRect(gx, Penx2, 6, 555, 130, 55, 8, true, brushLightGainsboro);
 				this.DrawRoundRect(gx, Penx2, 145, 555, 415, 55, 8, true, brushLightGainsboro);
@@ -885,8 +877,6 @@ namespace MetWeather
 				gx.DrawString(this.span, fontx8, Brushes.DimGray, new Rectangle(148,594,210,20));
 				Penx.Dispose();
 				Penx2.Dispose();
-				brushLightBlue.Dispose();
-				brushLightGreen.Dispose();
 				brushLightGainsboro.Dispose();
 
 			}
