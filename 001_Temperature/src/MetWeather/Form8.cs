@@ -414,7 +414,6 @@ namespace MetWeather
                 reader.WhitespaceHandling = WhitespaceHandling.None;
                 string nodeName = null;
                 Match m1;
-                Match m4;
                 Match m5;
                 int cnt = 1;
                 bool daySel = false;
@@ -459,46 +458,44 @@ namespace MetWeather
                                     }
                                     day1.Font = new Font("Arial", 14f, FontStyle.Bold);
 
-                                    string nn = "";
-                                    nn = reader.Value.Replace(".", "");
+                                    string dayName = "";
+                                    dayName = reader.Value.Replace(".", "");
                                     if (cnt > 1)
                                     {
-                                        richForcast.AppendText(nn + "\n");
+                                        richForcast.AppendText(dayName + "\n");
                                         daySel = false;
                                     }
                                     else
                                     {
-                                        day1.Text = nn;
+                                        day1.Text = dayName;
                                         daySel = true;
                                     }
                                     cnt++;
                                     break;
                                 case "Data":
-                                    string kk = "";
-                                    int exEx;
-                                    exEx = reader.Value.IndexOf("&&", 0, reader.Value.Length);
-                                    if (exEx != -1)
+                                    string dataText = "";
+                                    int endMark;
+                                    endMark = reader.Value.IndexOf("&&", 0, reader.Value.Length);
+                                    if (endMark != -1)
                                     {
                                         exData = true;
                                     }
                                     if (exData)
                                         break;
                                     else
-                                        kk = reader.Value.Replace("$$", "");
-
-                                    Match m3 = regex1.Match(reader.Value);
+                                        dataText = reader.Value.Replace("$$", "");
 
                                     if (daySel == false)
                                     {
                                         richForcast.SelectionFont = new Font("Arial", 10.0f);
                                         richForcast.SelectionColor = Color.Black;
-                                        richForcast.AppendText(kk + " ");
+                                        richForcast.AppendText(dataText + " ");
                                     }
                                     else
                                     {
                                         data.Font = new Font("Arial", 10.0f);
                                         data.ForeColor = Color.Black;
-                                        data.Text += kk + " ";
+                                        data.Text += dataText + " ";
                                     }
                                     break;
                                 case "Night1":
@@ -650,8 +647,8 @@ namespace MetWeather
             g.DrawLine(P3, 8, 40, 640, 40);
             g.DrawLine(P2, 8, 44, 640, 44);
 
-            g.DrawLine(P2, 8, 40, 8, (269 + 0));
-            g.DrawLine(P2, 640, 40, 640, (269 + 0));
+            g.DrawLine(P2, 8, 40, 8, 269);
+            g.DrawLine(P2, 640, 40, 640, 269);
            
             if (sky == "")
                 skyVis = false;
@@ -674,10 +671,10 @@ namespace MetWeather
                 conditionVis = true;
 
             Pen P4 = new Pen(Color.FromArgb(192, 192, 192), 4.0f);
-            SolidBrush PennBrush = new SolidBrush(Color.FromArgb(100, 211, 211, 211));
+            SolidBrush frameBrush = new SolidBrush(Color.FromArgb(100, 211, 211, 211));
 
-            Font Bost = new Font("Microsoft Sans Serif", 11.00f, FontStyle.Bold);
-            Font Bost2 = new Font("Microsoft Sans Serif", 9.00f);
+            Font titleFont = new Font("Microsoft Sans Serif", 11.00f, FontStyle.Bold);
+            Font countyFont = new Font("Microsoft Sans Serif", 9.00f);
 
             int s1 = county.IndexOf(":", 0, county.Length);
             string cName = "";
@@ -690,8 +687,8 @@ namespace MetWeather
                 cName2 = cName2.TrimEnd();
             }
 
-            DrawRoundRect(g, P4, 9.0f, (750.0f + 0), (580.0f - 0), 45.0f, 8, true, PennBrush);
-            DrawRoundRect(g, P4, 9.0f, (3.0f), (630.0f - 0), 32.0f, 8, true, PennBrush);
+            DrawRoundRect(g, P4, 9.0f, 750.0f, 580.0f, 45.0f, 8, true, frameBrush);
+            DrawRoundRect(g, P4, 9.0f, 3.0f, 630.0f, 32.0f, 8, true, frameBrush);
 
             StringFormat f = new StringFormat();
             f.Alignment = StringAlignment.Center;
@@ -699,19 +696,19 @@ namespace MetWeather
             f.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
             f.Trimming = StringTrimming.Word;
 
-            g.DrawString(cName2 + " County:  " + dateF, Bost, Brushes.Black, new Rectangle(6, 4, 630 - 0, (29 + 0)), f);
+            g.DrawString(cName2 + " County:  " + dateF, titleFont, Brushes.Black, new Rectangle(6, 4, 630, 29), f);
 
             f.Alignment = StringAlignment.Near;
             f.LineAlignment = StringAlignment.Near;
 
-            g.DrawString(cName, Bost2, Brushes.Black, new Rectangle(155, (757 + 0), (450 + 0), 44), f);
+            g.DrawString(cName, countyFont, Brushes.Black, new Rectangle(155, 757, 450, 44), f);
 
             P4.Dispose();
-            PennBrush.Dispose();
+            frameBrush.Dispose();
             P2.Dispose();
             P3.Dispose();
-            Bost.Dispose();
-            Bost2.Dispose();
+            titleFont.Dispose();
+            countyFont.Dispose();
             f.Dispose();
         }
 
@@ -733,7 +730,7 @@ namespace MetWeather
             g.DrawPath(p, gp);
 	        
 	        if(fill)
-		        g.FillPath((System.Drawing.Brush) b, gp);
+		        g.FillPath(b, gp);
 	        gp.Dispose();
         }
 
@@ -771,31 +768,31 @@ namespace MetWeather
 
             if (pgCount > 1)
             {
-                e.Graphics.DrawString("Page " + pgCount.ToString(), new Drawing.Font("Arial", 10.0f, Drawing.FontStyle.Regular), Brushes.Black, (float)(w - mRight - mLeft), (float)(mTop + 20));
+                e.Graphics.DrawString("Page " + pgCount.ToString(), new Drawing.Font("Arial", 10.0f, Drawing.FontStyle.Regular), Brushes.Black, w - mRight - mLeft, mTop + 20);
                 printDocument1.PrinterSettings.ToPage = pgCount;
             }
 
             Drawing.Pen P1 = new Drawing.Pen(Brushes.Brown, 1);
-            e.Graphics.DrawString(Temperature.TemperatureForm.fullCityName, new Drawing.Font("Arial", 14f, Drawing.FontStyle.Bold), Brushes.Firebrick, (float)(mLeft), mTop + 15);
-            e.Graphics.DrawString("Current Regional Forecast", new Drawing.Font("Arial", 12.0f, Drawing.FontStyle.Bold), Brushes.Black, (float)(mLeft), mTop + 40);
-            e.Graphics.DrawString(dateF, new Drawing.Font("Arial", 10.0f, Drawing.FontStyle.Regular), Brushes.DarkOliveGreen, (float)(mLeft), (float)(mTop + 60));
+            e.Graphics.DrawString(Temperature.TemperatureForm.fullCityName, new Drawing.Font("Arial", 14f, Drawing.FontStyle.Bold), Brushes.Firebrick, mLeft, mTop + 15);
+            e.Graphics.DrawString("Current Regional Forecast", new Drawing.Font("Arial", 12.0f, Drawing.FontStyle.Bold), Brushes.Black, mLeft, mTop + 40);
+            e.Graphics.DrawString(dateF, new Drawing.Font("Arial", 10.0f, Drawing.FontStyle.Regular), Brushes.DarkOliveGreen, mLeft, mTop + 60);
 
             Pen P2 = new Pen(Color.Gray, 1.0f);
             Pen P3 = new Pen(Color.MidnightBlue, 2.0f);
 
-            e.Graphics.DrawLine(P3, mLeft, mTop + (50 + (40 - 0)), (w - mRight), mTop + (50 + (40 - 0)));
-            e.Graphics.DrawLine(P2, mLeft, mTop + ((50 + 44) - 0), (w - mRight), mTop + ((50 + 44) - 0));
+            e.Graphics.DrawLine(P3, mLeft, mTop + (50 + 40), (w - mRight), mTop + (50 + 40));
+            e.Graphics.DrawLine(P2, mLeft, mTop + (50 + 44), (w - mRight), mTop + (50 + 44));
 
             if (pgCount == 1)
             {
-                e.Graphics.DrawLine(P3, mLeft, mTop + (269 + (50 - 0)), (w - mRight), mTop + (269 + (50 - 0)));
-                e.Graphics.DrawLine(P2, mLeft, mTop + ((269 + 54) - 0), (w - mRight), mTop + ((269 + 54) - 0));
+                e.Graphics.DrawLine(P3, mLeft, mTop + (269 + 50), (w - mRight), mTop + (269 + 50));
+                e.Graphics.DrawLine(P2, mLeft, mTop + (269 + 54), (w - mRight), mTop + (269 + 54));
 
                 SolidBrush fBr = new SolidBrush(day1.ForeColor);
 
-                e.Graphics.DrawString(day1.Text, day1.Font, fBr, (float)(mLeft), (float)(mTop + (50 + 40 + 0)));
+                e.Graphics.DrawString(day1.Text, day1.Font, fBr, mLeft, mTop + (50 + 40));
 
-                int s = 90 + 15 - 0;
+                int s = 90 + 15;
                 int a = s + 80;
                 int m = a + 80;
                 int t = m + 80;
@@ -803,24 +800,24 @@ namespace MetWeather
                 if (D)
                 {
                     if (sky1.Image != null)
-                        e.Graphics.DrawImage(sky1.Image, s, mTop + (140 + (0 - 0)), 75, 79);
+                        e.Graphics.DrawImage(sky1.Image, s, mTop + 140, 75, 79);
                     if (atm1.Image != null)
-                        e.Graphics.DrawImage(atm1.Image, a, mTop + (140 + (0 - 0)), 75, 79);
+                        e.Graphics.DrawImage(atm1.Image, a, mTop + 140, 75, 79);
                     if (action1.Image != null)
-                        e.Graphics.DrawImage(action1.Image, m, mTop + (140 + (0 - 0)), 75, 79);
+                        e.Graphics.DrawImage(action1.Image, m, mTop + 140, 75, 79);
                     if (cond1.Image != null)
-                        e.Graphics.DrawImage(cond1.Image, t, mTop + (140 + (0 - 0)), 75, 79);
+                        e.Graphics.DrawImage(cond1.Image, t, mTop + 140, 75, 79);
                 }
                 else
                 {
                     if (sky1.Image != null)
-                        e.Graphics.DrawImage(sky1.Image, s, mTop + (140 + (0 - 0)), 75, 79);
+                        e.Graphics.DrawImage(sky1.Image, s, mTop + 140, 75, 79);
                     if (atm1.Image != null)
-                        e.Graphics.DrawImage(atm1.Image, a, mTop + (140 + (0 - 0)), 75, 79);
+                        e.Graphics.DrawImage(atm1.Image, a, mTop + 140, 75, 79);
                     if (action1.Image != null)
-                        e.Graphics.DrawImage(action1.Image, m, mTop + (140 + (0 - 0)), 75, 79);
+                        e.Graphics.DrawImage(action1.Image, m, mTop + 140, 75, 79);
                     if (cond1.Image != null)
-                        e.Graphics.DrawImage(cond1.Image, t, mTop + (140 + (0 - 0)), 75, 79);
+                        e.Graphics.DrawImage(cond1.Image, t, mTop + 140, 75, 79);
                 }
 
                 StringFormat sf = new StringFormat();
@@ -828,7 +825,7 @@ namespace MetWeather
                 sf.LineAlignment = StringAlignment.Near;
                 sf.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
                 sf.Trimming = StringTrimming.Word;
-                RectangleF rect1 = new RectangleF(mLeft + 5, mTop + (50 + 180 + 0), w - mLeft - mRight, 160);
+                RectangleF rect1 = new RectangleF(mLeft + 5, mTop + (50 + 180), w - mLeft - mRight, 160);
 
                 e.Graphics.DrawString(data.Text, data.Font, Brushes.Black, rect1, sf);
 
