@@ -73,7 +73,6 @@ namespace MetWeather
                 tip.SetToolTip(this.OK, "Close this window.");
             }
             county = Temperature.TemperatureForm.ForecastC;
-            Thread thread = new Thread(new ThreadStart(FirstEntryPoint));
             LoadForecast();
 		}
 
