@@ -1043,13 +1043,10 @@ namespace MetWeather {
 				g.DrawString( SmDataR, fb9, myBrush,1.65f, 34.5f);
 //WARNING BUTTONS___________________________________________________________
 				if (warning) {
-					int o = 0;
-					float oO = 0;
-					oO = opac*255;
-					o = (int)oO;
-					SolidBrush myBrushO = new SolidBrush(Color.FromArgb(o,255,0,0));
-					SolidBrush myBrush1 = new SolidBrush(Color.FromArgb(o,0,0,0));
-					SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(o,255,255,255));
+					int alpha = (int)(opac*255);
+					SolidBrush myBrushO = new SolidBrush(Color.FromArgb(alpha,255,0,0));
+					SolidBrush myBrush1 = new SolidBrush(Color.FromArgb(alpha,0,0,0));
+					SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(alpha,255,255,255));
 					Pen p = new System.Drawing.Pen(myBrush1, 2);
 					g.SmoothingMode = SmoothingMode.HighQuality;
 					g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -1065,13 +1062,10 @@ namespace MetWeather {
 					myBrush1.Dispose();
 					myBrush2.Dispose();
 				} else {
-					int r = 0;
-					float rO = 0;
-					rO = opac*255;
-					r = (int)rO;
-					SolidBrush myBrushO = new SolidBrush(Color.FromArgb(r,0,255,0));
-					SolidBrush myBrush1 = new SolidBrush(Color.FromArgb(r,0,0,0));
-					SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(r,255,255,255));
+					int alpha = (int)(opac*255);
+					SolidBrush myBrushO = new SolidBrush(Color.FromArgb(alpha,0,255,0));
+					SolidBrush myBrush1 = new SolidBrush(Color.FromArgb(alpha,0,0,0));
+					SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(alpha,255,255,255));
 					Pen p = new System.Drawing.Pen(myBrush1, 2f);
 					g.SmoothingMode = SmoothingMode.HighQuality;
 					g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -1179,14 +1173,11 @@ namespace MetWeather {
 					
 					if (TemperatureForm.TemperatureLocRadar || TemperatureForm.TemperatureLocClouds) {
 						if (warning) {
-							int y = 0;
-							float yY = 0;
-							yY = opac*255;
-							y = (int)yY;
-							SolidBrush myBrushY = new SolidBrush(Color.FromArgb(y,255,0,0));
-							SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(y,0,0,0));
-							SolidBrush myBrush3 = new SolidBrush(Color.FromArgb(y,255,255,255));
-							SolidBrush myBrushG = new SolidBrush(Color.FromArgb(y,192,192,192));
+							int alpha = (int)(opac*255);
+							SolidBrush myBrushY = new SolidBrush(Color.FromArgb(alpha,255,0,0));
+							SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(alpha,0,0,0));
+							SolidBrush myBrush3 = new SolidBrush(Color.FromArgb(alpha,255,255,255));
+							SolidBrush myBrushG = new SolidBrush(Color.FromArgb(alpha,192,192,192));
 
 							g.SmoothingMode = SmoothingMode.HighQuality;
 							g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -1208,14 +1199,11 @@ namespace MetWeather {
 							myBrush3.Dispose();
 							myBrushG.Dispose();
 						} else {
-							int rr = 0;
-							float rrR = 0;
-							rrR = opac*255;
-							rr = (int)rrR;
-							SolidBrush myBrushY = new SolidBrush(Color.FromArgb(rr,0,255,0));
-							SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(rr,0,0,0));
-							SolidBrush myBrush3 = new SolidBrush(Color.FromArgb(rr,255,255,255));
-							SolidBrush myBrushG = new SolidBrush(Color.FromArgb(rr,192,192,192));
+							int alpha = (int)(opac*255);
+							SolidBrush myBrushY = new SolidBrush(Color.FromArgb(alpha,0,255,0));
+							SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(alpha,0,0,0));
+							SolidBrush myBrush3 = new SolidBrush(Color.FromArgb(alpha,255,255,255));
+							SolidBrush myBrushG = new SolidBrush(Color.FromArgb(alpha,192,192,192));
 							g.SmoothingMode = SmoothingMode.HighQuality;
 							g.SmoothingMode = SmoothingMode.AntiAlias;
 							g.DrawEllipse(new System.Drawing.Pen(myBrush2, 1.5f), 70, 110, 10, 7);
@@ -1238,13 +1226,10 @@ namespace MetWeather {
 						}
 					} else {
 					if (warning) {
-						int w = 0;
-						float wW = 0;
-						wW = opac*255;
-						w = (int)wW;
-						SolidBrush myBrushW = new SolidBrush(Color.FromArgb(w,255,0,0));
-						SolidBrush myBrush1 = new SolidBrush(Color.FromArgb(w,0,0,0));
-						SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(w,255,255,255));
+						int alpha = (int)(opac*255);
+						SolidBrush myBrushW = new SolidBrush(Color.FromArgb(alpha,255,0,0));
+						SolidBrush myBrush1 = new SolidBrush(Color.FromArgb(alpha,0,0,0));
+						SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(alpha,255,255,255));
 						Pen p = new System.Drawing.Pen(myBrush1, 1f);
 						g.SmoothingMode = SmoothingMode.HighQuality;
 						g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -1262,13 +1247,10 @@ namespace MetWeather {
 						myBrush2.Dispose();
 						p.Dispose();
 					} else {
-						int o = 0;
-						float oO = 0;
-						oO = opac*255;
-						o = (int)oO;
-						SolidBrush myBrushG = new SolidBrush(Color.FromArgb(o,0,255,0));
-						SolidBrush myBrush1 = new SolidBrush(Color.FromArgb(o,0,0,0));
-						SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(o,255,255,255));
+						int alpha = (int)(opac*255);
+						SolidBrush myBrushG = new SolidBrush(Color.FromArgb(alpha,0,255,0));
+						SolidBrush myBrush1 = new SolidBrush(Color.FromArgb(alpha,0,0,0));
+						SolidBrush myBrush2 = new SolidBrush(Color.FromArgb(alpha,255,255,255));
 						Pen p = new System.Drawing.Pen(myBrush1, 2f);
 						g.SmoothingMode = SmoothingMode.HighQuality;
 						g.SmoothingMode = SmoothingMode.AntiAlias;
