@@ -657,7 +657,7 @@ namespace MetWeather
 		{
 			// Converts the position to a fraction, for example 75 becomes 0.75, then back to a
 			// whole percent for the label.
-			opac = trackBar1.Value / (float)100;
+			opac = trackBar1.Value / 100f;
 			double db = Math.Round((double)opac * 100);
 			label1.Text = "Opacity: " + db.ToString() + "%";
 		}
@@ -668,7 +668,7 @@ namespace MetWeather
 		/// </summary>
 		private void trackBar1_ValueChanged(object sender, System.EventArgs e)
 		{
-			Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / (double)100, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+			Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / 100.0, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			FormTool.opacityChange = true;
 			refreshTool = true;
 		}

@@ -1163,19 +1163,19 @@ namespace MetWeather
                 SolidBrush b = new SolidBrush(System.Drawing.Color.FromArgb(240 , 0, 0, 0));
 
                 using (Font cityFont = new Font("Arial", 12, FontStyle.Bold))
-                g.DrawString(Temperature.TemperatureForm.fullCityName, cityFont, PaintBrush, (float)13, (float)5);
+                g.DrawString(Temperature.TemperatureForm.fullCityName, cityFont, PaintBrush, 13f, 5f);
 
                 string temp = Temperature.TemperatureForm.reportTime;
                 temp = temp.Replace("Reported Time:","");
 
                 using (Font timeFont = new Font("Arial", 9))
-                g.DrawString("As of: "+ temp , timeFont, b, (float)13, (float)25);
+                g.DrawString("As of: "+ temp , timeFont, b, 13f, 25f);
 
 
                 // Round frame
                 Pen myPenframe = new Pen(System.Drawing.Color.FromArgb(192, 192, 192), 4);
                 SolidBrush frame = new SolidBrush(System.Drawing.Color.FromArgb(100, 211, 211, 211));
-                DrawRoundRect(g, myPenframe, (float)16, (float)355, (float)540, (float)41, 8, true, frame);
+                DrawRoundRect(g, myPenframe, 16f, 355f, 540f, 41f, 8, true, frame);
                 myPenframe.Dispose();
                 frame.Dispose();
 

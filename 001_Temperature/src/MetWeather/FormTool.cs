@@ -425,14 +425,14 @@ namespace MetWeather {
 		}
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
-			if (msg.Msg == (int)WM_KEYDOWN || msg.Msg == (int)WM_SYSKEYDOWN) {
+			if (msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN) {
 				Keys keyCode = keyData;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);
 		}
 		Region GetRegion(Bitmap _img, Color color)
 		{
-			System.Drawing.Color BgColor   = System.Drawing.Color.FromArgb((int)color.R,(int)color.G,(int)color.B);
+			System.Drawing.Color BgColor   = System.Drawing.Color.FromArgb(color.R,color.G,color.B);
 			System.Drawing.Region trRegion = new System.Drawing.Region();
 			trRegion.MakeEmpty();
 			Rectangle r=new Rectangle(0,0,0,0);
