@@ -1384,12 +1384,12 @@ namespace MetWeather
 			Pen p2 = new Pen(Color.MidnightBlue,2);
 			e.Graphics.DrawLine(p2,leftBorder,topBorder+90,(pageWidth-rightBorder),topBorder+90);
 			e.Graphics.DrawLine(p,leftBorder,topBorder+94,(pageWidth-rightBorder),topBorder+94);
-			float shulk = 1.0f;
+			float shrink = 1.0f;
 			if(heading == "Current US Graphical Forecast")
 			{
-				shulk = 1.50f;
+				shrink = 1.50f;
 			}
-			e.Graphics.DrawImage(pictureBox1.Image,(pageWidth-pictureBox1.Image.Width/shulk)/2 ,topBorder+120 ,pictureBox1.Image.Width/shulk ,pictureBox1.Image.Height/shulk);
+			e.Graphics.DrawImage(pictureBox1.Image,(pageWidth-pictureBox1.Image.Width/shrink)/2 ,topBorder+120 ,pictureBox1.Image.Width/shrink ,pictureBox1.Image.Height/shrink);
 
 			if(imgName == "Local")
 			{	
@@ -1401,7 +1401,7 @@ namespace MetWeather
 				float rectX = Temperature.TemperatureForm._mouseX * pBxXsize-tempXsize/2;
 				float rectY = Temperature.TemperatureForm._mouseY * pBxYsize-tempYsize/2;
 				Pen rectPen = new Pen(Brushes.Red,2);
-				e.Graphics.DrawRectangle(rectPen,rectX+zoom+(pageWidth-pictureBox1.Image.Width/shulk)/2-rectPen.Width,rectY-zoom+topBorder+120-rectPen.Width,tempXsize,tempYsize);
+				e.Graphics.DrawRectangle(rectPen,rectX+zoom+(pageWidth-pictureBox1.Image.Width/shrink)/2-rectPen.Width,rectY-zoom+topBorder+120-rectPen.Width,tempXsize,tempYsize);
 				rectPen.Dispose();
 			}
 			p.Dispose();
