@@ -339,8 +339,6 @@ namespace MetWeather
 			// rectXsize 10, _sizeX is 64.6 and x is 310 − 32.3 = 277.7.
 			float x = Temperature.TemperatureForm._mouseX*_zoomPic-_sizeX/2;
 			float y = Temperature.TemperatureForm._mouseY*_zoomY-_sizeY/2;
-			RectangleF _rectf = new RectangleF(x+zoom-expansion/2, y+zoom-expansion/2,_sizeX+expansion,_sizeY+expansion  ) ;
-			Rectangle _rect = new Rectangle((int)x+(int)zoom-(int)expansion/2, (int)y+(int)zoom-(int)expansion/2,(int)_sizeX+(int)expansion,(int)_sizeY+(int)expansion  ) ;
 
 			// Filtering a copy leaves img unchanged for the next redraw and for
 			// pictureResult_Paint, whatever Apply does to its input.
