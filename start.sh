@@ -3,7 +3,7 @@
 # with a window manager and a system tray, when there is no display. Run as root (it sets up a printer and certificates).
 set -eu
 cd "$(dirname "$0")"
-bin=001_Temperature/bin/Debug/net48
+bin=Temperature/bin/Debug/net48
 export MONO_IOMAP=all LANG=en_US.UTF-8
 # Mono's CommonApplicationData is /usr/share: the installer put a settings file there.
 settings=/usr/share/Jennings/Metar
