@@ -261,7 +261,7 @@ namespace Temperature
             AllText = "";
 
             helpPath = System.Windows.Forms.Application.StartupPath;
-            helpPath += "\\" + "MetWeather.chm";
+            helpPath += "\\MetWeather.chm";
 		}
 
         public bool startMin = true;
