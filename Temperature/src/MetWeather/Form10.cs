@@ -328,17 +328,11 @@ namespace MetWeather
 			// Cleared here and refilled by pictureResult_Paint once the invalidation below makes
 			// it repaint.
 			enumT.Text = "";
-			float zoom = Temperature.TemperatureForm.zoom;
 			float _zoomPic = region.Width/96f;
 
 			float _zoomY = region.Height/96f;
 			float _sizeX = Temperature.TemperatureForm.rectXsize*_zoomPic;
 			float _sizeY = Temperature.TemperatureForm.rectYsize*_zoomY;
-
-			// Centres the selection on the main form's mouse position. With _mouseX 48 and
-			// rectXsize 10, _sizeX is 64.6 and x is 310 − 32.3 = 277.7.
-			float x = Temperature.TemperatureForm._mouseX*_zoomPic-_sizeX/2;
-			float y = Temperature.TemperatureForm._mouseY*_zoomY-_sizeY/2;
 
 			// Filtering a copy leaves img unchanged for the next redraw and for
 			// pictureResult_Paint, whatever Apply does to its input.
