@@ -523,27 +523,20 @@ namespace MetWeather
 		
 		private void Cancela_Click(object sender, System.EventArgs e)
 		{
-            // Restores the constructor snapshots both to the controls and to the statics. This
-            // undoes the writes the handlers made while the dialog was open.
+            // Restores the constructor snapshots to the controls; OnClosing, which Close below
+            // raises, puts them back into the statics. This undoes the writes the handlers made
+            // while the dialog was open.
             radioTop.Checked = dockState;
             radioBot.Checked = freeState;
-            Temperature.TemperatureForm.TemperatureLocDock = dockState;
-            Temperature.TemperatureForm.TemperatureLocFree = freeState;
 
             radioTask.Checked = taskState;
-            Temperature.TemperatureForm.TemperatureLoc = !taskState;
 
             radioSm.Checked = smState;
             radioLg.Checked = !smState;
-            Temperature.TemperatureForm.TemperatureLocSm = smState;
 
             // If opState differs from the current value, this raises trackBar1_ValueChanged, which
             // sets the opacity flags again.
             trackBar1.Value = opState;
-            
-            // Writes the fraction with two decimals. For example, 75 gives 0.75, stored as "0.75"
-            // whatever the culture.
-            Temperature.TemperatureForm.TemperatureLocOpacity = Math.Round(trackBar1.Value / 100.0, 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			
 			// The preview images are released and a collection is forced before the form closes.
 			pictureBox1.Dispose();
@@ -556,7 +549,8 @@ namespace MetWeather
 		}
 
 		/// <summary>
-		/// Closing by the title bar puts the snapshots back into the statics, as Cancel does.
+		/// Closing other than by OK, by Cancel or the title bar, puts the snapshots back into the
+		/// statics.
 		/// </summary>
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
