@@ -7,7 +7,6 @@ namespace MetWeather
 	using Drawing = System.Drawing;
 	using System.Drawing.Printing;
 	using System.Text.RegularExpressions;
-	using System.Threading;
 	using System.Windows.Forms;
 	using System.Xml;
     using System.Drawing.Text;
@@ -387,10 +386,6 @@ namespace MetWeather
             this.cond1.Dispose();
 			Close();
 		}
-        public void FirstEntryPoint()
-        {
-                LoadForecast();
-        }
         private void LoadForecast()
         {
             day1.Font = new Font("Arial", 10.0f, FontStyle.Bold);
@@ -401,9 +396,6 @@ namespace MetWeather
             appPath = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
             appPath += @"\Jennings\Metar\forecast.xml";
 
-            Regex regex1 = new Regex("THUNDERSTORMS|THUNDERSTORM", RegexOptions.Compiled | RegexOptions.CultureInvariant);
-            Regex regex2 = new Regex("FREEZING RAIN", RegexOptions.Compiled | RegexOptions.CultureInvariant);
-            Regex regex3 = new Regex("FREEZING RAIN OR RAIN|FREEZING DRIZZLE OR DRIZZLE|LIGHT FREEZING RAIN OR RAIN", RegexOptions.Compiled | RegexOptions.CultureInvariant);
             Regex regex4 = new Regex("\\.[MONDAY|TUESDAY|WEDNESDAY|THURSDAY|FRIDAY|SATURDAY|SUNDAY]+\\.\\.\\.", RegexOptions.Compiled | RegexOptions.CultureInvariant);
             Regex regex5 = new Regex("\\.[MONDAY|TUESDAY|WEDNESDAY|THURSDAY|FRIDAY|SATURDAY|SUNDAY]+[\\sNIGHT]+\\.\\.\\.", RegexOptions.Compiled | RegexOptions.CultureInvariant);
 
